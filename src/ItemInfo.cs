@@ -17,6 +17,14 @@ public class ItemInfo{
     /// </summary>
     public int consume;//注意，这个消耗是数值，和价格不一样
 
+    /// <summary>
+    /// Values of obj, the item's use. 4 (POSITION.SANGONGLIUYUAN) is the consort rewards.
+    /// </summary>
+    public enum Type
+    {
+        WUJIN_SHANGCI = 4,
+    }
+
     public ItemInfo()
     { 
         id = -1;

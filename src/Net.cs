@@ -17,6 +17,7 @@ public class MsgThread
 
     //声明线程
     private Thread MsgThead;
+    private volatile bool running = true;
 
     public MsgThread()
     {
@@ -24,6 +25,7 @@ public class MsgThread
         ResultQue = new Queue<String>();
         // The worker thread starts in the constructor, so each new MsgThread starts its own loop.
         MsgThead = new Thread(MsgProcess);
+        MsgThead.IsBackground = true;
         MsgThead.Start();
         Debug.Log("消息线程开启");
         Instance = this;
@@ -35,7 +37,7 @@ public class MsgThread
     /// </summary>
     private void MsgProcess()
     {
-        while (true)
+        while (running)
         {
             if (SendQue.Count > 0)
             {
@@ -57,8 +59,8 @@ public class MsgThread
     }
     public void CloseThead()
     {
-        // Abort ends the endless loop; it may interrupt a request in progress.
-        MsgThead.Abort();
+        // Clearing the flag ends the loop after the current pass; a request in progress finishes first.
+        running = false;
         Debug.Log("消息线程关闭");
     }
 

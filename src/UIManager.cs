@@ -873,7 +873,7 @@ public class UIManager: MonoBehaviour {
 	/// </summary>
 	/// <returns>The item2 grid.</returns>
 	/// <param name="mTempLate">M temp late.</param>
-	public GameObject AddItem2Grid(GameObject mTempLate, bool isReposition)
+	public GameObject AddItem2Grid(GameObject mTempLate, bool isReposition = true)
 	{
 		GameObject go = Instantiate(mTempLate, mTempLate.transform.position, mTempLate.transform.rotation) as GameObject;
 		go.transform.parent = mTempLate.transform.parent;
@@ -931,10 +931,10 @@ public class UIManager: MonoBehaviour {
 	/// <summary>
 	// set photo.
 	/// </summary>
-	public UISprite GetFeiZiHeadName(string name,int state)
+	public string GetFeiZiHeadName(string name,int state)
 	{
 		
-		// State 1 loads the image from local storage asynchronously. The returned sprite receives
+		// State 1 loads the image from local storage asynchronously. The shared m_uiSprite receives
 		// its atlas only when LoadTexture finishes, and isGetData turns true at that point. Any
 		// other state uses the built-in FEIZI_HEAD atlas right away.
 		if(state==1)
@@ -946,7 +946,7 @@ public class UIManager: MonoBehaviour {
 			m_uiSprite.atlas=FEIZI_HEAD;
 			m_uiSprite.spriteName=name;
 		}
-		return m_uiSprite;
+		return m_uiSprite.spriteName;
 	}
 	
 	/// <summary>

@@ -98,7 +98,7 @@ public class UIZFSJ_AttackPanel : UIGamePanelBase
 	public override void OnActivePanel()
 	{
 		zhandouPanel.SetActive(false);
-		UIMainMenu_ZhengFuShiJie.Instance.levelPanel.SetActive(false);
+		UIMainMenu_ZhengFuShiJie.Instance.levelPanel.gameObject.SetActive(false);
 	}
 
     public void SetAttackInfo(bool isSet)

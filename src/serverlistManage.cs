@@ -13,7 +13,8 @@ public class serverlistManage : UIGamePanelBase
     // Use this for initialization
     void Start()
     {
-
+        Init();
+        ClosePanel();
     }
 
     // Update is called once per frame

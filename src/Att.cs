@@ -1,0 +1,2 @@
+// Five files say "using Att;" but use nothing from it; the empty namespace lets them compile.
+namespace Att { }

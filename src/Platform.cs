@@ -1,0 +1,7 @@
+/// <summary>
+/// Values of UIManager.PlatformID.
+/// </summary>
+public enum Platform
+{
+    XIAOMI = 1,
+}
