@@ -18,7 +18,7 @@ public class newNet : MonoBehaviour {
 			// queued instead of a response.
 			if(count>3) {
 				count = 0;
-				Net.GetInstance().m_MsgThread.EnResultQue("{ErrorCode:91}");
+				Net.GetInstance().m_MsgThread.EnResultQue("{\"ErrorCode\":\"91\"}");
 				break;
 			}
 			Data = new WWW(mUri);
