@@ -7,39 +7,85 @@ using UnityEngine;
 public static class Scenes
 {
 	// Panel templates: "Class: field=Child,Child ..." - each field typed UIGamePanelBase, UIGamePanelBase[] or
-	// GameObject gets its concrete child panels, made inside the parent so that a clone carries them (jobs.md).
+	// GameObject gets its concrete child panels, made inside the parent so that a clone carries them (jobs.md);
+	// a kind that names no class makes a blank slot of that name, "Kind@path" puts it under that child, "^Name"
+	// links the object of that name made before beside the owner (Part); "+Class" adds that engine component to the owner.
 	static readonly string[] Table = {
 		"UIManager: m_chongzhiPanel=UIMainMenu_ChongZhi m_guoliPanel=UINationalPower m_jiangChenInfoPanel=UIDetail_JiangChen m_msgBox=UIMsgTipBox helpPanel=UIHelpPanel shenJiPanel=UITipShenJi itemDetail=UIDetail_ZhenBao selectPropPanel=UiSelectItemPanel",
-		"mainManage: main_panel=main_1Manage,main_2Manage,main_3Manage PanelInMain=UIMainMenu_Shenji,UIMainMenu_XianGong,UIMainMenu_Message,UIMainMenu_HuoDong,UIMainMenu_QiFu,UIMainMenu_QianDao,UIMainMenu_Store,UIMainMenu_JiaoLiu,UIMainMenu_SheZhi",
+		"mainManage: main_panel=main_1Manage,main_2Manage,main_3Manage PanelInMain=UIMainMenu_Shenji,UIMainMenu_XianGong,UIMainMenu_Message,UIMainMenu_HuoDong,UIMainMenu_QiFu,UIMainMenu_QianDao,UIMainMenu_Store,UIMainMenu_JiaoLiu,UIMainMenu_SheZhi bg_lv=bg_lv@tianBingPanel bg_lv_2=bg_lv_2@tianBingPanel skill_name=skill_name@tianBingPanel skill_effect=skill_effect@tianBingPanel up_effect=up_effect@tianBingPanel consumeGold=consumeGold@tianBingPanel btn_qingshen=btn_qingshen@tianBingPanel btn_up=btn_up@tianBingPanel tbCount=tbCount@tianBingPanel m_icons=icon1@scPanel,icon2@scPanel btn_cz=btn_cz@scPanel btn_lq=btn_lq@scPanel",
+		"UIHelpPanel: lab_content=content0,content1,content2,content3,content4,content5,content6,content7,content8,content9,content10",
 		"UIMainMenu_HouGong: m_Panels=UIHG_Loading,UIHG_MainMenu,UIHG_ChuXiuGong,UIHG_SanGongLiuYuan,UIHG_JiaoTaiDianPanel,UIHG_LengGong,UIHG_TaiHeDian,UIHG_YuHuaYuan,UIHG_XiuJianPanel,UIHG_FeiZiInfoPanel,UIHG_HouGongShiLi",
-		"UIHG_ChuXiuGong: xuanxiuPanel=UIHG_CXG_XuanXiu peiyangPanel=UIHG_CXG_PeiYang fzlbPanel=UIHG_CXG_FeiziLiebiao",
-		"UIHG_SanGongLiuYuan: m_Panels=UISGLY_Feizi,UISGLY_FeiWeiPanel,UISGLY_LiGongPanel,UIDetail_FeiZi,UIDetail_FeiWei",
+		"UIHG_ChuXiuGong: xuanxiuPanel=UIHG_CXG_XuanXiu peiyangPanel=UIHG_CXG_PeiYang fzlbPanel=UIHG_CXG_FeiziLiebiao m_Buttons=tab_xuanxiu,tab_peiyang",
+		"UIHG_CXG_PeiYang: m_template=UiSlotMaid@grid",
+		"UIHG_CXG_FeiziLiebiao: m_template=UiSlotCXGFeiZiItem@grid",
+		"UIHG_SanGongLiuYuan: m_Panels=UISGLY_Feizi,UISGLY_FeiWeiPanel,UISGLY_LiGongPanel,UIDetail_FeiZi,UIDetail_FeiWei m_Buttons=tab_feizi,tab_feiwei,tab_ligong m_resultItem=result1@resultPanel,result2@resultPanel,result3@resultPanel",
+		"UISGLY_Feizi: m_template=slot@grid",
+		"UISGLY_FeiWeiPanel: m_template=slot@grid",
+		"UISGLY_LiGongPanel: m_liguanItem=UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan",
 		"UIDetail_FeiZi: m_panel=UINaShaPanel,UIShangCiPanel",
-		"UIHG_JiaoTaiDianPanel: m_Panels=UIHG_JTD_MainPanel,UIHG_JTD_WeiRenPanel,UIHG_JTD_ZhiXingPanel chayuePanel=UIHG_JTD_ChaYue",
-		"UIHG_LengGong: addPanel=UIHG_LG_AddPanel",
-		"UIHG_TaiHeDian: m_Panels=UIHG_THD_YanHui,UIHG_THD_BangDan,UIHG_THD_DuiHuan",
+		"UIShangCiPanel: m_template=UiSlotShangCi@grid",
+		"UIHG_JiaoTaiDianPanel: +AudioSource m_Panels=UIHG_JTD_MainPanel,UIHG_JTD_WeiRenPanel,UIHG_JTD_ZhiXingPanel chayuePanel=UIHG_JTD_ChaYue m_btns=btn_zhengdian,btn_zuocedian,btn_youcedian",
+		"UIHG_JTD_ChaYue: m_template=UiSlotChaYue@grid",
+		"UIHG_LengGong: addPanel=UIHG_LG_AddPanel m_template=UiSlotLGLeave@grid",
+		"UIHG_LG_AddPanel: m_template=UiSlotLGAdd@grid",
+		"UIHG_TaiHeDian: m_Panels=UIHG_THD_YanHui,UIHG_THD_BangDan,UIHG_THD_DuiHuan m_btns=btn_yanhui,btn_bangdan,btn_duihuan",
 		"UIHG_THD_YanHui: qwfyPanel=UIHG_THD_YH_FuYan mdyhPanel=UIHG_THD_YH_MyYanHui",
+		"UIHG_THD_YH_FuYan: m_item=item1,item2,item3",
+		"UIHG_THD_BangDan: m_template=UiSlotPdOfTHD@grid",
+		"UIHG_THD_DuiHuan: m_template=UiSlotDuiHuan@grid",
 		"UIHG_YuHuaYuan: goumaiPanel=UIHG_YHY_GouMai",
-		"UIHG_YHY_GouMai: finishPanel=UIHG_YHY_FinishPanel",
-		"UIMainMenu_JinLuanDian: m_panels=qinzhengManage,zouzhangManage,UIJLD_RenWu,UIJLD_LiBao",
-		"qinzhengManage: m_panels=UIJLD_QZ_ZhengShou,UIJLD_QZ_GuoKu,UIJLD_QZ_BangZhu",
-		"UIJLD_RenWu: m_Panels=UIJLD_RW_Day,UIJLD_RW_MingChen,UIJLD_RW_FeiZi,UIJLD_RW_ZhuXian",
-		"UIMainMenu_ShangShuFang: m_Panels=UISSF_PeiYangPanel,UISSF_JueWeiPanel",
-		"UISSF_PeiYangPanel: m_huangziInfoPanel=UIDetail_HuangZi",
-		"UIMainMenu_HanLinYuan: m_Panels=UIHLY_DaChenListPanel,UIHLY_ZhaoMu",
-		"UIMainMenu_ZhenBaoGe: m_Panels=UIZBG_ZhenBao,UIZBG_Item,UIZBG_Synthesis m_detailPanel=UIDetail_ZhenBao",
-		"UIMainMenu_WangFuNeiYuan: qinganPanel=UIDetail_QingAn",
+		"UIHG_YHY_GouMai: finishPanel=UIHG_YHY_FinishPanel m_wuping=1,2,3,4,5,6,7",
+		"UIHG_XiuJianPanel: m_template=UiSlotJianZhu@grid",
+		"UIHG_FeiZiInfoPanel: m_template=UislotFzinfoItem maidTotalNum=maidTotalNum@m_xqPanel maid1Num=maid1Num@m_xqPanel maid2Num=maid2Num@m_xqPanel maid3Num=maid3Num@m_xqPanel childAbility=childAbility@m_xqPanel m_template_nan=m_template_nan@m_xqPanel m_template_nv=m_template_nv@m_xqPanel",
+		"UIHG_HouGongShiLi: m_template=UiSlotPd@grid",
+		"UIMainMenu_JinLuanDian: m_panels=qinzhengManage,zouzhangManage,UIJLD_RenWu,UIJLD_LiBao m_template=UiSlotXianShiLBItem@mXslbPanel/grid lab_time=lab_time@mXslbPanel gg_context=gg_context@ggPanel ss_num=ss_num@libuPanel sy_num=sy_num@libuPanel time=time@beijinPanel name_lab=name_lab@beijinPanel",
+		"UiSlotXianShiLBItem: mIcon=icon1,icon2,icon3",
+		"qinzhengManage: m_panels=UIJLD_QZ_ZhengShou,UIJLD_QZ_GuoKu,UIJLD_QZ_BangZhu m_Buttons=tab_zhengshou,tab_guoku,tab_bangzhu",
+		"UIJLD_RenWu: m_Panels=UIJLD_RW_Day,UIJLD_RW_MingChen,UIJLD_RW_FeiZi,UIJLD_RW_ZhuXian m_buttons=btn_zhuxian,btn_day,btn_mingchen,btn_feizi",
+		"UIJLD_RW_Day: m_template=UiSlotRenWu",
+		"UIJLD_RW_MingChen: m_template=UiSlotRenWu",
+		"UIJLD_RW_FeiZi: m_template=UiSlotRenWu",
+		"UiSlotRenWu: rw_reward=reward1,reward2,reward3,reward4",
+		"UIMainMenu_ShangShuFang: m_Panels=UISSF_PeiYangPanel,UISSF_JueWeiPanel m_btns=btn_peiyang,btn_juewei",
+		"UISSF_PeiYangPanel: m_huangziInfoPanel=UIDetail_HuangZi m_template=UiSlotHuangzi@grid s_nan=nan1 s_nv=nv1 +AudioSource m_input=m_input@quMingPanel btn_sure=btn_sure@quMingPanel btn_close=btn_close@quMingPanel",
+		"UiSlotHuangzi: m_huoli=huoli1,huoli2,huoli3,huoli4,huoli5",
+		"UISSF_JueWeiPanel: m_template_nan=row_nan@list m_template_nv=row_nv@list",
+		"UIMainMenu_HanLinYuan: m_Panels=UIHLY_DaChenListPanel,UIHLY_ZhaoMu m_btns=btn_dachen,btn_zhaomu",
+		"UIHLY_DaChenListPanel: m_template=UiSlotDaChen@grid",
+		"UIHLY_ZhaoMu: m_template=UiSlotDaChen_Zhaomu@grid",
+		"UIMainMenu_LingYanGe: m_template=UiSlotMingJiang@grid",
+		"UIDetail_JiangChen: skillItem=UiSlotSkillItem,UiSlotSkillItem,UiSlotSkillItem,UiSlotSkillItem",
+		"UiSlotSkillItem: m_stars=star1,star2,star3",
+		"UIMainMenu_ZhenBaoGe: m_Panels=UIZBG_ZhenBao,UIZBG_Item,UIZBG_Synthesis m_detailPanel=UIDetail_ZhenBao m_btns=btn_zhenbao,btn_item,btn_hecheng",
+		"UIZBG_ZhenBao: m_zhenbaoPanels=UiSlotZhenBao,UiSlotZhenBao,UiSlotZhenBao,UiSlotZhenBao",
+		"UiSlotZhenBao: m_btnZhenbao=zb1,zb2,zb3,zb4 num=num1,num2,num3,num4",
+		"UIZBG_Item: m_template=UiSlotItem@grid",
+		"UIZBG_Synthesis: m_template=UiSlotSysthesis@grid",
+		"UIMainMenu_WangFuNeiYuan: qinganPanel=UIDetail_QingAn qingAnData=UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat",
 		"UIMainMenu_LongFengDian: weihunPanel=UILFD_WeiHunPanel yihunPanel=UILFD_YiHuanPanel tqInfoPanel=UILFD_InfoList m_huangziInfoPanel=UIDetail_HuangZi",
 		"UIMainMenu_ZhengFuShiJie: levelPanel=UIZFSJ_GuanKaPanel attackPanel=UIZFSJ_AttackPanel taofaPanel=UIZFSJ_TaoFaBang zhengzhanPanel=UIZFSJ_ZhengZhanBang",
 		"UIMainMenu_LianMeng: m_Panels=UILM_JiaRuPanel,UILM_MainPanel,UILM_DetailPanel pdPanel=UILM_Paihangbang",
 		"UILM_DetailPanel: m_Panels=UILM_MemberPanel,UILM_ManagerPanel,UILM_DuiHuanPanel,UILM_FuBenPanel,UILM_ConstructForDay,UILM_CreateMiracle detailMorePanel=UILM_MoreDetail",
+		"UILM_MemberPanel: m_template=UiSlotLmMember@grid",
+		"UILM_ManagerPanel: m_template=UiSlotLabTwo@objParent",
+		"UILM_MoreDetail: btn_lmManager=btn_lmManager@grid",
+		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji",
+		"UILM_CreateMiracle: m_template=UiSlotQiJi@cm_mainPanel/grid m_template1=UiSlotQjXiangQing@infoPanel/grid",
 		"UIMainMenu_JiaoChang: fengguanPanel=UIJC_GZRM_FengGuan guanweiPanel=UIJC_GZRM_GuanWei fangsouInfoPanel=UIJC_LFXX_FangSouInfo chourenPanel=UIJC_LFXX_ChouRen duizhanPanel=UIYXD_LZ_DuiZhan",
-		"UIMainMenu_YangXinDian: mainPanel=UIYXD_MainPanel m_Panels=UIYXD_LunZhanPanel,UIYXD_RenMianPanel,UIYXD_InfoPanel,UIYXD_BangDanPanel",
-		"UIYXD_LunZhanPanel: zhenrongPanel=UIYXD_LZ_ZhenRong yanqingPanel=UIYXD_LZ_YanQing duizhanPanel=UIYXD_LZ_DuiZhan",
-		"UIYXD_RenMianPanel: mcPanel=UIYXD_RM_MingChen",
+		"UIMainMenu_YangXinDian: mainPanel=UIYXD_MainPanel m_Panels=UIYXD_LunZhanPanel,UIYXD_InfoPanel,UIYXD_RenMianPanel,UIYXD_BangDanPanel",
+		"UIYXD_LunZhanPanel: zhenrongPanel=UIYXD_LZ_ZhenRong yanqingPanel=UIYXD_LZ_YanQing duizhanPanel=UIYXD_LZ_DuiZhan m_aItem=0,1,2,3,4,5",
+		"UIYXD_LZ_DuiZhan: enemy_skills=e_skill1,e_skill2,e_skill3,e_skill4 myCz_skills=m_skill1,m_skill2,m_skill3,m_skill4",
+		"UIYXD_RenMianPanel: mcPanel=UIYXD_RM_MingChen infoPanel=^UIYXD_InfoPanel shijie=shijie1,shijie2,shijie3",
+		"UIYXD_RM_MingChen: m_template=UiSlotMingChen",
+		"UIYXD_InfoPanel: m_template=UiSlotChuShiItem",
+		"UIYXD_BangDanPanel: m_template=UiSlotPdThour m_btns=btn_mingxing,btn_renqi",
 		"UIMainMenu_ChongZhi: rechargeListPanel=UICZ_RechargeList tequanPanel=UICZ_TeQuan",
-		"UINationalPower: m_panels=UINP_NationalPower,UINP_Paihangbang,UINP_Achievement",
+		"UINationalPower: m_panels=UINP_NationalPower,UINP_Paihangbang,UINP_Achievement m_btns=btn_guoli,btn_chengjiu,btn_paihang",
+		"UINP_Paihangbang: m_template=UiSlotPd",
+		"UINP_Achievement: m_template=UiSlotAchievement@list",
 		"UIMainMenu_XianGong: detailPanel=UIDetail_ShenXian",
+		"UIMainMenu_Shenji: m_template=UiSlotShenJi@grid",
+		"UIMainMenu_JiangShiFuBen: fb_bangdanPanel=UIYMLX_PangDan m_template=UiSlotFBDachen",
 		"UIMainMenu_HuoDong: yhPanel=UIHD_FuYanPanel",
 		"UIMainMenu_QianDao: qdPanel=UIQD_QianDao leijiPanel=UIQD_LeiJi awardListPanel=UIQD_AwardPanel",
 		"UIMainMenu_Store: m_Panels=UISC_ChongZhiLiBao,UISC_TeMai,UISC_HuoDongLiBao",
@@ -94,6 +140,110 @@ public static class Scenes
 		Child(ui.oneItemTip, "c").AddComponent<UILabel>();
 		ui.oneItemTip.SetActive(false);
 		ui.itemTip.SetActive(false);
+		// The portrait atlas object is plain: LoadTexture gives it its UIAtlas when the first custom portrait loads.
+		ui.m_uiAltas = Child(ui.gameObject, "m_uiAltas");
+		// The map's YangXinDian icon starts locked, as its button sprite in the scene.
+		((mainManage)ui.m_Panels[1]).btn_yanxindian.GetComponent<UIButton>().normalSprite = "icon_9_gray";
+		// The deity palace's buttons, one a deity, named by the deity id that ActiveXianGongDetailPanel reads.
+		UIMainMenu_XianGong xiangong = ((mainManage)ui.m_Panels[1]).PanelInMain[1].GetComponent<UIMainMenu_XianGong>();
+		for (int i = 1; i <= 3; i++) Button(xiangong.mainPanel, i.ToString(), xiangong.gameObject, "ActiveXianGongDetailPanel");
+		// The other locked map icons and the tribute hall's, each wired to mainManage.AskUnlockInfo.
+		mainManage main = (mainManage)ui.m_Panels[1];
+		main.btn_jiaochang.GetComponent<UIButton>().normalSprite = "icon_1_gray";
+		main.btn_lianmeng.GetComponent<UIButton>().normalSprite = "icon_10_gray";
+		main.btn_linyange.GetComponent<UIButton>().normalSprite = "icon_12_gray";
+		GameObject waiwufu = Button(main.gameObject, "btn_waiwufu", main.gameObject, "AskUnlockInfo");
+		waiwufu.AddComponent<UIButton>();
+		waiwufu.AddComponent<UISprite>().spriteName = "btn_waiwufu";
+		foreach (GameObject icon in new GameObject[] { main.btn_yanxindian, main.btn_jiaochang, main.btn_lianmeng, main.btn_linyange })
+		{
+			Wire(icon, main.gameObject, "AskUnlockInfo");
+		}
+		// The alliance join panel's inputs: each label sits under its UIInput, where the code reads the value.
+		UILM_JiaRuPanel join = (UILM_JiaRuPanel)((UIMainMenu_LianMeng)ui.m_Panels[14]).m_Panels[0];
+		Input(join.chaxunPanel, "input_lmid", join.select_lmID);
+		Input(join.createPanel, "input_lmname", join.cre_lm_name);
+		Input(join.createPanel, "input_xuanyan", join.cre_lm_xuanyan);
+		// Alliance buttons whose parent's name is the number the code sends: the three construction tiers, the
+		// donate button in each miracle row (named by building id) and the donation kinds in its dialog.
+		UILM_DetailPanel lmDetail = (UILM_DetailPanel)((UIMainMenu_LianMeng)ui.m_Panels[14]).m_Panels[2];
+		UILM_ConstructForDay construct = (UILM_ConstructForDay)lmDetail.m_Panels[4];
+		UILM_CreateMiracle miracle = (UILM_CreateMiracle)lmDetail.m_Panels[5];
+		for (int i = 1; i <= 3; i++)
+		{
+			Button(Child(construct.gameObject, "" + i), "btn_jianshe", construct.gameObject, "AskJianShe");
+			Button(Child(miracle.m_choosePanel, "" + i), "btn_juanxian", miracle.gameObject, "AskJuanXian");
+		}
+		Button(miracle.m_template, "btn_qiji", miracle.gameObject, "ShowChoosePanel");
+		// A recharge pack's buy button sits in the pack (AskRecharge reads the pack's name); the cost dialog's
+		// slots are its buttons.
+		GameObject pack = ((UICZ_RechargeList)((UIMainMenu_ChongZhi)ui.m_chongzhiPanel).rechargeListPanel).m_template;
+		Button(pack, "btn_recharge", pack, "AskRecharge");
+		UiSelectItemPanel select = ui.selectPropPanel.GetComponent<UiSelectItemPanel>();
+		foreach (GameObject item in new GameObject[] { select.item_1, select.item_2, select.item_3 })
+		{
+			Wire(item, item, "AskUse");
+		}
+		// The harem's building buttons show their icons (AskUnlockInfo tells the buildings apart by them); the
+		// JiaoTaiDian main hall's tab shows its own; the hidden selection effect (cloned when shown) carries
+		// TagerFpz; a cold palace row and a drafting hall consort row have their buttons.
+		UIMainMenu_HouGong hougong = (UIMainMenu_HouGong)ui.m_Panels[2];
+		string[] icons = { "icon_2", "icon_11", "icon_5", "icon_17" };
+		GameObject[] buildings = { hougong.btn_chuxiugong, hougong.btn_taihedian, hougong.btn_jiaotaidian, hougong.btn_yuhuayuan };
+		for (int i = 0; i < buildings.Length; i++)
+		{
+			buildings[i].GetComponent<UIButton>().normalSprite = icons[i];
+			Wire(buildings[i], hougong.gameObject, "AskUnlockInfo");
+		}
+		((UIHG_JiaoTaiDianPanel)hougong.m_Panels[4]).m_btns[0].GetComponent<UIButton>().normalSprite = "btn_zhengdian_1";
+		GameObject effect = ((UISGLY_Feizi)((UIHG_SanGongLiuYuan)hougong.m_Panels[3]).m_Panels[0]).feiziTeXiao;
+		effect.AddComponent<TagerFpz>();
+		effect.SetActive(false);
+		GameObject row = ((UIHG_LengGong)hougong.m_Panels[5]).m_template;
+		Button(row, "btn_chugong", row, "AskLeaveLG");
+		UIHG_ChuXiuGong chuxiugong = (UIHG_ChuXiuGong)hougong.m_Panels[2];
+		Button(((UIHG_CXG_FeiziLiebiao)chuxiugong.fzlbPanel).m_template, "btn_sifeng", chuxiugong.gameObject, "AskSiFeng");
+		// The garden's labels and consort seats that it finds by name; its seeds show their prices (ShowBox adds
+		// them up): silver below id 6, else gold. A harem building row has its upgrade button; a consort info row
+		// its view and fold buttons.
+		foreach (string name in new string[] { "txt_LV", "txt_jindu", "bg_1", "bg_2", "bg_3", "txt_nenglijiacheng" })
+		{
+			Engine.Placeholder(name, hougong.m_Panels[7].gameObject);
+		}
+		foreach (GameObject seed in ((UIHG_YuHuaYuan)hougong.m_Panels[7]).goumaiPanel.GetComponent<UIHG_YHY_GouMai>().m_wuping)
+		{
+			int id = int.Parse(seed.name);
+			seed.transform.Find(id < 6 ? "txt_yinliang" : "txt_yuanbao").GetComponent<UILabel>().text = (id < 6 ? id * 1000 : id * 5).ToString();
+		}
+		GameObject building = ((UIHG_XiuJianPanel)hougong.m_Panels[8]).m_template;
+		Button(building, "btn_up", building, "AskUpLevel");
+		UislotFzinfoItem consort = ((UIHG_FeiZiInfoPanel)hougong.m_Panels[9]).m_template.GetComponent<UislotFzinfoItem>();
+		Wire(consort.btn_chakan, consort.gameObject, "ActiveDetail");
+		Wire(consort.btn_shouqi, consort.gameObject, "Shouqi");
+		// Culture and treasure-house rows carry their buttons; a treasure opens its detail. A treasure panel's
+		// second bonus label is its total label jc1 (the treasure tab adds both labels up as numbers).
+		UiSlotCulture culture = ((UIMainMenu_CultureMonument)ui.m_Panels[7]).m_template.GetComponent<UiSlotCulture>();
+		Wire(culture.btn_sj, culture.gameObject, "OnclickUp");
+		UIMainMenu_ZhenBaoGe zbg = (UIMainMenu_ZhenBaoGe)ui.m_Panels[8];
+		foreach (GameObject zbPanel in ((UIZBG_ZhenBao)zbg.m_Panels[0]).m_zhenbaoPanels)
+		{
+			zbPanel.SetActive(true);
+			UiSlotZhenBao treasure = zbPanel.GetComponent<UiSlotZhenBao>();
+			UnityEngine.Object.Destroy(treasure.jiacheng2.gameObject);
+			treasure.jiacheng2 = treasure.jc1;
+			foreach (GameObject zbBtn in treasure.m_btnZhenbao) Wire(zbBtn, zbg.gameObject, "ShowZhenBaoDetailPanel");
+		}
+		UiSlotItem itemRow = ((UIZBG_Item)zbg.m_Panels[1]).m_template.GetComponent<UiSlotItem>();
+		Wire(itemRow.m_btu_use, itemRow.gameObject, "OnclickUse");
+		UiSlotSysthesis recipe = ((UIZBG_Synthesis)zbg.m_Panels[2]).m_template.GetComponent<UiSlotSysthesis>();
+		Wire(recipe.m_btu_hc, recipe.gameObject, "OnclickSysthesis");
+		// The greeting seats are buttons that open the greeting.
+		UIMainMenu_WangFuNeiYuan wfny = (UIMainMenu_WangFuNeiYuan)ui.m_Panels[9];
+		for (int i = 0; i < wfny.qingAnData.Length; i++)
+		{
+			wfny.qingAnData[i].name = "seat" + (i + 1);
+			Wire(wfny.qingAnData[i], wfny.gameObject, "ActiveDetailPanel");
+		}
 	}
 
 	// The login panel's inputs (a UILabel under a UIInput), the sex buttons, the server list and the buttons
@@ -183,6 +333,12 @@ public static class Scenes
 		if (!table.TryGetValue(owner.GetType().Name, out fields)) return;
 		foreach (string entry in fields)
 		{
+			if (entry.StartsWith("+"))
+			{
+				// "+Class": an engine component the scene puts on the owner itself (e.g. the AudioSource it plays).
+				owner.gameObject.AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + entry.Substring(1)));
+				continue;
+			}
 			string[] pair = entry.Split('=');
 			FieldInfo field = owner.GetType().GetField(pair[0], BindingFlags.Public | BindingFlags.Instance);
 			string[] kinds = pair[1].Split(',');
@@ -194,21 +350,45 @@ public static class Scenes
 				placeholder.SetActive(false);
 				UnityEngine.Object.Destroy(placeholder);
 			}
-			if (field.FieldType.IsArray)
+			// An array or a List<T> gets one child per kind.
+			Type element = field.FieldType.IsArray ? field.FieldType.GetElementType() : field.FieldType.IsGenericType ? field.FieldType.GetGenericArguments()[0] : null;
+			if (element != null)
 			{
-				Array children = Array.CreateInstance(field.FieldType.GetElementType(), kinds.Length);
+				Array children = Array.CreateInstance(element, kinds.Length);
 				for (int i = 0; i < kinds.Length; i++)
 				{
-					children.SetValue(Template(owner.gameObject, kinds[i], kinds[i]), i);
+					children.SetValue(Part(owner.gameObject, kinds[i].Split('@')[0], kinds[i], element), i);
 				}
-				field.SetValue(owner, children);
+				field.SetValue(owner, field.FieldType.IsArray ? children : Activator.CreateInstance(field.FieldType, children));
 			}
 			else
 			{
-				Component child = Template(owner.gameObject, pair[0], kinds[0]);
-				field.SetValue(owner, field.FieldType == typeof(GameObject) ? (object)child.gameObject : child);
+				field.SetValue(owner, Part(owner.gameObject, pair[0], kinds[0], field.FieldType));
 			}
 		}
+	}
+
+	// A child panel of that class; for a kind that names no class, a blank placeholder (a scene object such as a
+	// tab button, with the children the code finds) carrying the field's component. "Kind@path" makes it under
+	// that child of the owner (e.g. a template inside its grid), a blank one if the owner has none.
+	static object Part(GameObject owner, string name, string kind, Type type)
+	{
+		if (kind.StartsWith("^"))
+		{
+			// "^Name": the object of that name beside the owner, which the scene links to instead of owning.
+			Transform linked = owner.transform.parent.Find(kind.Substring(1));
+			return type == typeof(GameObject) ? (object)linked.gameObject : linked.GetComponent(type);
+		}
+		string[] at = kind.Split('@');
+		Transform under = at.Length > 1 ? owner.transform.Find(at[1]) : owner.transform;
+		GameObject parent = under != null ? under.gameObject : Engine.Placeholder(at[1], owner);
+		if (Game.GetType(at[0]) == null)
+		{
+			GameObject slot = Engine.Placeholder(name, parent);
+			return type == typeof(GameObject) ? (object)slot : slot.GetComponent(type);
+		}
+		Component child = Template(parent, name, at[0]);
+		return type == typeof(GameObject) ? (object)child.gameObject : child;
 	}
 
 	static Type Type(string name)

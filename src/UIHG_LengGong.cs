@@ -152,6 +152,7 @@ public class UIHG_LengGong : UIGamePanelBase
         {
             for (int i = 0; i < temp.Count; i++)
             {
+                m_objs[i].gameObject.name = temp[i].id.ToString();
                 m_objs[i].GetComponent<UiSlotLGLeave>().SetInfo(temp[i]);
                 m_objs[i].SetActive(true);
             }
@@ -168,6 +169,7 @@ public class UIHG_LengGong : UIGamePanelBase
             {
                 for (int i = 0; i < count - 1; i++)//替换原有的
                 {
+                    m_objs[i].gameObject.name = temp[i].id.ToString();
                     m_objs[i].GetComponent<UiSlotLGLeave>().SetInfo(temp[i]);
                     m_objs[i].SetActive(true);
                 }

@@ -467,7 +467,7 @@ public class UIHG_THD_YH_MyYanHui :UIGamePanelBase
 		{
 			btn.SetActive(true);
 			btn.name = "" + mFZ.id;
-			UIMainMenu_HouGong.Instance.btn_chuxiugong.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName = "" +mFZ.headId +"-2";
+			btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName = "" +mFZ.headId +"-2";
 			btn.transform.Find("shili").GetComponent<UILabel>().text = "势力:" + mFZ.power;
 		}
 		else

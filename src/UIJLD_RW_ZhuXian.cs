@@ -100,7 +100,7 @@ public class UIJLD_RW_ZhuXian : UIGamePanelBase
 
                 m_zxTask.transform.Find("jiangli1").GetComponent<UISprite>().spriteName = string.Empty + itemRewardInfo.iconId;
                 m_zxTask.transform.Find("jiangli1").gameObject.SetActive(true);
-                jianglinumber = 1;
+                jianglinumber = 2;
             }
         }
         else
@@ -117,15 +117,15 @@ public class UIJLD_RW_ZhuXian : UIGamePanelBase
                 m_zxTask.transform.Find(jiangliname).Find("txt_count").GetComponent<UILabel>().text = string.Empty+ reward_count[i];
                 m_zxTask.transform.Find(jiangliname).gameObject.SetActive(true);
             }
-            jianglinumber = reward_id.Length;
+            jianglinumber = reward_id.Length + 1;
         }
         // notPropInfo lists up to four amounts by position, each shown with a fixed icon; zero
         // entries take no slot, and each non-zero one takes the next free slot.
         string[] zijin = taskInfo.notPropInfo.Split(',');
         for (int i = 0; i < zijin.Length; i++)
         {
-            // jianglinumber counts filled slots, so it also names the next free one; with no item
-            // reward it starts at slot 1.
+            // jianglinumber names the next free slot, after the item rewards; with no item reward
+            // it starts at slot 1.
             if (jianglinumber == 0)
             {
                 jianglinumber = 1;

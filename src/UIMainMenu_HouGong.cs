@@ -151,7 +151,7 @@ public class UIMainMenu_HouGong : UIGamePanelBase
         }
         else if (btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_5_light" || btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_5")
         {
-            ToServer.GetInstance().AskUnLockInfo((int)AskUnlockTypeEnum.unlock, ((int)FunctionEnum.yuhuayuan).ToString(), UIManager.isNextOpen);
+            ToServer.GetInstance().AskUnLockInfo((int)AskUnlockTypeEnum.unlock, ((int)FunctionEnum.jiaotaidian).ToString(), UIManager.isNextOpen);
         }
         else if(btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_11_gray")
         {
@@ -163,7 +163,7 @@ public class UIMainMenu_HouGong : UIGamePanelBase
         }
         else if (btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_17_light" || btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_17" || btn.GetComponent<UIButton>().tweenTarget.GetComponent<UISprite>().spriteName == "icon_17_gray")
         {
-            ToServer.GetInstance().AskUnLockInfo((int)AskUnlockTypeEnum.unlock, ((int)FunctionEnum.jiaotaidian).ToString(), UIManager.isNextOpen);
+            ToServer.GetInstance().AskUnLockInfo((int)AskUnlockTypeEnum.unlock, ((int)FunctionEnum.yuhuayuan).ToString(), UIManager.isNextOpen);
         }
     }
     /// <summary>

@@ -212,6 +212,12 @@ namespace UnityEngine
             Random.Reseed();
         }
 
+        // A blank placeholder child, as for a scene reference no scene describes: for the start's array slots.
+        public static GameObject Placeholder(string name, GameObject parent)
+        {
+            return NewPlaceholder(name, parent);
+        }
+
         public static void PressGui(string text)
         {
             s_PressedGui.Add(text);
