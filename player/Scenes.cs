@@ -62,14 +62,18 @@ public static class Scenes
 		"UIZBG_Item: m_template=UiSlotItem@grid",
 		"UIZBG_Synthesis: m_template=UiSlotSysthesis@grid",
 		"UIMainMenu_WangFuNeiYuan: qinganPanel=UIDetail_QingAn qingAnData=UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat",
-		"UIMainMenu_LongFengDian: weihunPanel=UILFD_WeiHunPanel yihunPanel=UILFD_YiHuanPanel tqInfoPanel=UILFD_InfoList m_huangziInfoPanel=UIDetail_HuangZi",
+		"UIMainMenu_LongFengDian: weihunPanel=UILFD_WeiHunPanel yihunPanel=UILFD_YiHuanPanel tqInfoPanel=UILFD_InfoList m_huangziInfoPanel=UIDetail_HuangZi m_btns=tab_weihun,tab_yihun m_template=UiSlotXiangQin@chaKanPanel/grid",
+		"UILFD_WeiHunPanel: m_template=UiSlotCouple@grid",
+		"UILFD_YiHuanPanel: m_template=UiSlotCouple@grid",
+		"UILFD_InfoList: m_template=UiSlotTiQinItem@grid",
 		"UIMainMenu_ZhengFuShiJie: levelPanel=UIZFSJ_GuanKaPanel attackPanel=UIZFSJ_AttackPanel taofaPanel=UIZFSJ_TaoFaBang zhengzhanPanel=UIZFSJ_ZhengZhanBang",
 		"UIMainMenu_LianMeng: m_Panels=UILM_JiaRuPanel,UILM_MainPanel,UILM_DetailPanel pdPanel=UILM_Paihangbang",
 		"UILM_DetailPanel: m_Panels=UILM_MemberPanel,UILM_ManagerPanel,UILM_DuiHuanPanel,UILM_FuBenPanel,UILM_ConstructForDay,UILM_CreateMiracle detailMorePanel=UILM_MoreDetail",
 		"UILM_MemberPanel: m_template=UiSlotLmMember@grid",
 		"UILM_ManagerPanel: m_template=UiSlotLabTwo@objParent",
 		"UILM_MoreDetail: btn_lmManager=btn_lmManager@grid",
-		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji",
+		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji m_template=UiSlotDuiHuanOfItem",
+		"UiSlotDuiHuanOfItem: count=count@countBox",
 		"UILM_CreateMiracle: m_template=UiSlotQiJi@cm_mainPanel/grid m_template1=UiSlotQjXiangQing@infoPanel/grid",
 		"UIMainMenu_JiaoChang: fengguanPanel=UIJC_GZRM_FengGuan guanweiPanel=UIJC_GZRM_GuanWei fangsouInfoPanel=UIJC_LFXX_FangSouInfo chourenPanel=UIJC_LFXX_ChouRen duizhanPanel=UIYXD_LZ_DuiZhan",
 		"UIMainMenu_YangXinDian: mainPanel=UIYXD_MainPanel m_Panels=UIYXD_LunZhanPanel,UIYXD_InfoPanel,UIYXD_RenMianPanel,UIYXD_BangDanPanel",
@@ -244,6 +248,18 @@ public static class Scenes
 			wfny.qingAnData[i].name = "seat" + (i + 1);
 			Wire(wfny.qingAnData[i], wfny.gameObject, "ActiveDetailPanel");
 		}
+		// Marriage hall rows carry their buttons: an heir's match button (the row is named by the heir), the
+		// stop button, the match and proposal rows' marry and refuse buttons.
+		UIMainMenu_LongFengDian lfd = (UIMainMenu_LongFengDian)ui.m_Panels[10];
+		UiSlotCouple couple = ((UILFD_WeiHunPanel)lfd.weihunPanel).m_template.GetComponent<UiSlotCouple>();
+		Wire(couple.btn_lianyin, lfd.weihunPanel.gameObject, "ShowChoosePanel");
+		Wire(couple.btn_zongzhi, couple.gameObject, "ShowEndTip");
+		UiSlotXiangQin match = lfd.m_template.GetComponent<UiSlotXiangQin>();
+		Wire(match.btn_hq_h, match.gameObject, "AskHeQin");
+		Wire(match.btn_hq_s, match.gameObject, "AskHeQin");
+		UiSlotTiQinItem proposal = ((UILFD_InfoList)lfd.tqInfoPanel).m_template.GetComponent<UiSlotTiQinItem>();
+		Wire(proposal.btn_heqin, proposal.gameObject, "AskHeQin");
+		Wire(proposal.btn_refuse, proposal.gameObject, "AskConfuseLianYin");
 	}
 
 	// The login panel's inputs (a UILabel under a UIInput), the sex buttons, the server list and the buttons
