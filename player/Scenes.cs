@@ -61,12 +61,15 @@ public static class Scenes
 		"UiSlotZhenBao: m_btnZhenbao=zb1,zb2,zb3,zb4 num=num1,num2,num3,num4",
 		"UIZBG_Item: m_template=UiSlotItem@grid",
 		"UIZBG_Synthesis: m_template=UiSlotSysthesis@grid",
+		"UIMainMenu_YouLi: m_stars=star1,star2,star3,star4,star5,star6,star7,star8,star9,star10",
 		"UIMainMenu_WangFuNeiYuan: qinganPanel=UIDetail_QingAn qingAnData=UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat,UiSlotQingAnSeat",
 		"UIMainMenu_LongFengDian: weihunPanel=UILFD_WeiHunPanel yihunPanel=UILFD_YiHuanPanel tqInfoPanel=UILFD_InfoList m_huangziInfoPanel=UIDetail_HuangZi m_btns=tab_weihun,tab_yihun m_template=UiSlotXiangQin@chaKanPanel/grid",
 		"UILFD_WeiHunPanel: m_template=UiSlotCouple@grid",
 		"UILFD_YiHuanPanel: m_template=UiSlotCouple@grid",
 		"UILFD_InfoList: m_template=UiSlotTiQinItem@grid",
 		"UIMainMenu_ZhengFuShiJie: levelPanel=UIZFSJ_GuanKaPanel attackPanel=UIZFSJ_AttackPanel taofaPanel=UIZFSJ_TaoFaBang zhengzhanPanel=UIZFSJ_ZhengZhanBang",
+		"UIZFSJ_GuanKaPanel: m_mapList=map1,map2,map3,map4,map5,map6,map7,map8,map9,map10,map11,map12,map13,map14,map15,map16,map17,map18,map19,map20,map21,map22,map23,map24,map25,map26,map27,map28,map29,map30",
+		"UIZFSJ_AttackPanel: zhandouPanel=UIZFSJ_ZhanDouPanel",
 		"UIMainMenu_LianMeng: m_Panels=UILM_JiaRuPanel,UILM_MainPanel,UILM_DetailPanel pdPanel=UILM_Paihangbang",
 		"UILM_DetailPanel: m_Panels=UILM_MemberPanel,UILM_ManagerPanel,UILM_DuiHuanPanel,UILM_FuBenPanel,UILM_ConstructForDay,UILM_CreateMiracle detailMorePanel=UILM_MoreDetail",
 		"UILM_MemberPanel: m_template=UiSlotLmMember@grid",
@@ -260,6 +263,19 @@ public static class Scenes
 		UiSlotTiQinItem proposal = ((UILFD_InfoList)lfd.tqInfoPanel).m_template.GetComponent<UiSlotTiQinItem>();
 		Wire(proposal.btn_heqin, proposal.gameObject, "AskHeQin");
 		Wire(proposal.btn_refuse, proposal.gameObject, "AskConfuseLianYin");
+		// Each conquest map (country x 10 + city) holds its stage points, named by stage, each a button with a
+		// Background that opens the attack.
+		UIMainMenu_ZhengFuShiJie zfsj = (UIMainMenu_ZhengFuShiJie)ui.m_Panels[12];
+		foreach (GameObject map in ((UIZFSJ_GuanKaPanel)zfsj.levelPanel).m_mapList)
+		{
+			for (int i = 1; i <= 5; i++)
+			{
+				GameObject point = Button(map, i.ToString(), zfsj.gameObject, "ActiveAttackPanel");
+				point.AddComponent<UIButton>();
+				Child(point, "Background").AddComponent<UISprite>();
+				point.GetComponent<UIButton>().tweenTarget = point.transform.Find("Background").gameObject;
+			}
+		}
 	}
 
 	// The login panel's inputs (a UILabel under a UIInput), the sex buttons, the server list and the buttons
