@@ -70,6 +70,8 @@ public static class Scenes
 		"UIMainMenu_ZhengFuShiJie: levelPanel=UIZFSJ_GuanKaPanel attackPanel=UIZFSJ_AttackPanel taofaPanel=UIZFSJ_TaoFaBang zhengzhanPanel=UIZFSJ_ZhengZhanBang",
 		"UIZFSJ_GuanKaPanel: m_mapList=map1,map2,map3,map4,map5,map6,map7,map8,map9,map10,map11,map12,map13,map14,map15,map16,map17,map18,map19,map20,map21,map22,map23,map24,map25,map26,map27,map28,map29,map30",
 		"UIZFSJ_AttackPanel: zhandouPanel=UIZFSJ_ZhanDouPanel",
+		"UIZFSJ_TaoFaBang: m_tafaItem=UiSlotTaFa,UiSlotTaFa,UiSlotTaFa gaojiAwards=award1,award2,award3,award4 mzhandouPanel=UIZFSJ_ZhanDouPanel",
+		"UiSlotTaFa: icons=icon1,icon2,icon3,icon4",
 		"UIMainMenu_LianMeng: m_Panels=UILM_JiaRuPanel,UILM_MainPanel,UILM_DetailPanel pdPanel=UILM_Paihangbang",
 		"UILM_DetailPanel: m_Panels=UILM_MemberPanel,UILM_ManagerPanel,UILM_DuiHuanPanel,UILM_FuBenPanel,UILM_ConstructForDay,UILM_CreateMiracle detailMorePanel=UILM_MoreDetail",
 		"UILM_MemberPanel: m_template=UiSlotLmMember@grid",
@@ -275,6 +277,13 @@ public static class Scenes
 				Child(point, "Background").AddComponent<UISprite>();
 				point.GetComponent<UIButton>().tweenTarget = point.transform.Find("Background").gameObject;
 			}
+		}
+		// The bounty rows are shown as they are, each with its attack button.
+		UIZFSJ_TaoFaBang taofa = (UIZFSJ_TaoFaBang)zfsj.taofaPanel;
+		foreach (GameObject target in taofa.m_tafaItem)
+		{
+			target.SetActive(true);
+			Button(target, "btn_taofa", taofa.gameObject, "AskTaoFa");
 		}
 	}
 
