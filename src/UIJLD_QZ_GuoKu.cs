@@ -75,13 +75,13 @@ public class UIJLD_QZ_GuoKu : UIGamePanelBase {
     {   
         // type records which store the select panel is confirming: 1 for the grain store, 2 for
         // the silver store.
-        UIManager.Instance.ActiveSelectPanel(19, 1);
         type = 1;
+        UIManager.Instance.ActiveSelectPanel(19, 1);
     }
     public void AskUpYinku()
     {
-        UIManager.Instance.ActiveSelectPanel(19, 1);
         type = 2;
+        UIManager.Instance.ActiveSelectPanel(19, 1);
         
     }
 

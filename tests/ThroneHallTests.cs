@@ -164,8 +164,7 @@ public class ThroneHallTests
 			store = game.Run("show");
 			Assert.Contains("m_name \"砖石\"", store);
 			Assert.Contains("m_name \"消耗50元宝\"", store);
-			string lg = Logged(game, "call UiSlotUseItem AskUse"); Console.Error.WriteLine("DBG1 " + lg + game.Run("show"));
-			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", lg);
+			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", Logged(game, "call UiSlotUseItem AskUse"));
 			store = game.Run("show");
 			Assert.Contains("m_liangkuLimit \"20000\"", store);
 			Assert.Contains("m_liangkuLimit_next \"40000\"", store);
@@ -255,7 +254,8 @@ public class ThroneHallTests
 			Assert.False(UIMainMenu_JinLuanDian.Instance.btn_rw_light.activeSelf);
 			game.Run("click btn_sure");
 
-			Console.Error.WriteLine("DBG2 " + game.Run("call UIJLD_RW_ZhuXian AskQianWang") + game.Run("show"));
+			game.Run("call UIJLD_RenWu ActiveRenWuForZhuXian");
+			game.Run("call UIJLD_RW_ZhuXian AskQianWang");
 			Assert.True(qinzhengManage.qinzhengPanel.activeInHierarchy);
 			Assert.False(UIJLD_RenWu.rwPanel.activeSelf);
 		}
