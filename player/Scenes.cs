@@ -82,7 +82,8 @@ public static class Scenes
 		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji m_template=UiSlotDuiHuanOfItem",
 		"UiSlotDuiHuanOfItem: count=count@countBox",
 		"UILM_CreateMiracle: m_template=UiSlotQiJi@cm_mainPanel/grid m_template1=UiSlotQjXiangQing@infoPanel/grid",
-		"UIMainMenu_JiaoChang: fengguanPanel=UIJC_GZRM_FengGuan guanweiPanel=UIJC_GZRM_GuanWei fangsouInfoPanel=UIJC_LFXX_FangSouInfo chourenPanel=UIJC_LFXX_ChouRen duizhanPanel=UIYXD_LZ_DuiZhan",
+		"UILM_FuBenPanel: ghItem=gh0@fbghPanel,gh1@fbghPanel,gh2@fbghPanel,gh3@fbghPanel,gh4@fbghPanel,gh5@fbghPanel,gh6@fbghPanel",
+		"UIMainMenu_JiaoChang: fengguanPanel=UIJC_GZRM_FengGuan guanweiPanel=UIJC_GZRM_GuanWei fangsouInfoPanel=UIJC_LFXX_FangSouInfo chourenPanel=UIJC_LFXX_ChouRen duizhanPanel=UIYXD_LZ_DuiZhan dc_info=dc1@jiaochangPanel,dc2@jiaochangPanel,dc3@jiaochangPanel m_aItem=0@liansPanel,1@liansPanel,2@liansPanel,3@liansPanel,4@liansPanel,5@liansPanel",
 		"UIMainMenu_YangXinDian: mainPanel=UIYXD_MainPanel m_Panels=UIYXD_LunZhanPanel,UIYXD_InfoPanel,UIYXD_RenMianPanel,UIYXD_BangDanPanel",
 		"UIYXD_LunZhanPanel: zhenrongPanel=UIYXD_LZ_ZhenRong yanqingPanel=UIYXD_LZ_YanQing duizhanPanel=UIYXD_LZ_DuiZhan m_aItem=0,1,2,3,4,5",
 		"UIYXD_LZ_DuiZhan: enemy_skills=e_skill1,e_skill2,e_skill3,e_skill4 myCz_skills=m_skill1,m_skill2,m_skill3,m_skill4",
@@ -98,6 +99,7 @@ public static class Scenes
 		"UIMainMenu_Shenji: m_template=UiSlotShenJi@grid",
 		"UIMainMenu_JiangShiFuBen: fb_bangdanPanel=UIYMLX_PangDan m_template=UiSlotFBDachen",
 		"UIMainMenu_HuoDong: yhPanel=UIHD_FuYanPanel",
+		"UIHD_FuYanPanel: m_item=item1@fyPanel,item2@fyPanel,item3@fyPanel",
 		"UIMainMenu_QianDao: qdPanel=UIQD_QianDao leijiPanel=UIQD_LeiJi awardListPanel=UIQD_AwardPanel",
 		"UIMainMenu_Store: m_Panels=UISC_ChongZhiLiBao,UISC_TeMai,UISC_HuoDongLiBao",
 		"UIMainMenu_JiaoLiu: pingdaoPanel=UIJL_PingDao lianxiPanel=UIJL_LianXi",
@@ -158,6 +160,9 @@ public static class Scenes
 		// The deity palace's buttons, one a deity, named by the deity id that ActiveXianGongDetailPanel reads.
 		UIMainMenu_XianGong xiangong = ((mainManage)ui.m_Panels[1]).PanelInMain[1].GetComponent<UIMainMenu_XianGong>();
 		for (int i = 1; i <= 3; i++) Button(xiangong.mainPanel, i.ToString(), xiangong.gameObject, "ActiveXianGongDetailPanel");
+		// The banquet activity's three items, each wired to AddChooseItem (it reads the item id from the name).
+		UIHD_FuYanPanel fuyan = (UIHD_FuYanPanel)((mainManage)ui.m_Panels[1]).PanelInMain[3].GetComponent<UIMainMenu_HuoDong>().yhPanel;
+		foreach (GameObject item in fuyan.m_item) Wire(item, fuyan.gameObject, "AddChooseItem");
 		// The other locked map icons and the tribute hall's, each wired to mainManage.AskUnlockInfo.
 		mainManage main = (mainManage)ui.m_Panels[1];
 		main.btn_jiaochang.GetComponent<UIButton>().normalSprite = "icon_1_gray";
@@ -186,6 +191,17 @@ public static class Scenes
 			Button(Child(miracle.m_choosePanel, "" + i), "btn_juanxian", miracle.gameObject, "AskJuanXian");
 		}
 		Button(miracle.m_template, "btn_qiji", miracle.gameObject, "ShowChoosePanel");
+		// An alliance boss row's buttons, a minister row's deploy and recover buttons, and the open dialog's two
+		// ways to pay, each under a parent named by the pay type (1 gold, 2 alliance money) that AskOpenFuBen reads.
+		UILM_FuBenPanel fuben = (UILM_FuBenPanel)lmDetail.m_Panels[3];
+		UiSlotLmfbItem boss = fuben.m_template_mainItem.GetComponent<UiSlotLmfbItem>();
+		Wire(boss.btn_open, boss.gameObject, "AskOpen");
+		Wire(boss.btn_enter, boss.gameObject, "EnterZhanDouPanel");
+		Wire(boss.btn_chakan, boss.gameObject, "EnterZhanSunPanel");
+		UiSlotDaChenOfLm pick = fuben.m_template_dc.GetComponent<UiSlotDaChenOfLm>();
+		Wire(pick.btn_chuzhan, pick.gameObject, "AskConfirm");
+		Wire(pick.btn_huifu, pick.gameObject, "TipRecoverDC");
+		for (int i = 1; i <= 2; i++) Button(Child(fuben.OpenPanel, "" + i), "btn_kaiqi", fuben.gameObject, "AskOpenFuBen");
 		// A recharge pack's buy button sits in the pack (AskRecharge reads the pack's name); the cost dialog's
 		// slots are its buttons.
 		GameObject pack = ((UICZ_RechargeList)((UIMainMenu_ChongZhi)ui.m_chongzhiPanel).rechargeListPanel).m_template;
