@@ -24,7 +24,7 @@ public static class Scenes
 		"UISGLY_LiGongPanel: m_liguanItem=UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan",
 		"UIDetail_FeiZi: m_panel=UINaShaPanel,UIShangCiPanel",
 		"UIShangCiPanel: m_template=UiSlotShangCi@grid",
-		"UIHG_JiaoTaiDianPanel: +AudioSource m_Panels=UIHG_JTD_MainPanel,UIHG_JTD_WeiRenPanel,UIHG_JTD_ZhiXingPanel chayuePanel=UIHG_JTD_ChaYue m_btns=btn_zhengdian,btn_zuocedian,btn_youcedian",
+		"UIHG_JiaoTaiDianPanel: +AudioSource m_Panels=UIHG_JTD_MainPanel,UIHG_JTD_WeiRenPanel,UIHG_JTD_ZhiXingPanel chayuePanel=UIHG_JTD_ChaYue m_btns=btn_zhengdian,btn_zuocedian,btn_youcedian gdStart=gdStart@gdPanel gdChoose=gdChoose@gdPanel gdResult=gdResult@gdPanel lab_event=lab_event@gdPanel/gdChoose lab_vs=lab_vs@gdPanel/gdChoose twoChoosePanel=twoChoosePanel@gdPanel/gdChoose threeChoosePanel=threeChoosePanel@gdPanel/gdChoose t_choose_a=t_choose_a@gdPanel/gdChoose/twoChoosePanel t_choose_b=t_choose_b@gdPanel/gdChoose/twoChoosePanel r_choose_a=r_choose_a@gdPanel/gdChoose/threeChoosePanel r_choose_b=r_choose_b@gdPanel/gdChoose/threeChoosePanel r_choose_c=r_choose_c@gdPanel/gdChoose/threeChoosePanel fzHead=fzHead@gdPanel/gdResult maidHead=maidHead@gdPanel/gdResult s_fz1Head=s_fz1Head@gdPanel/gdResult s_fz2Head=s_fz2Head@gdPanel/gdResult tip_ec=tip_ec@gdPanel/gdResult tip_yw=tip_yw@gdPanel/gdResult danmu=danmu@gdPanel/gdResult",
 		"UIHG_JTD_ChaYue: m_template=UiSlotChaYue@grid",
 		"UIHG_LengGong: addPanel=UIHG_LG_AddPanel m_template=UiSlotLGLeave@grid",
 		"UIHG_LG_AddPanel: m_template=UiSlotLGAdd@grid",
@@ -97,10 +97,15 @@ public static class Scenes
 		"UINP_Achievement: m_template=UiSlotAchievement@list",
 		"UIMainMenu_XianGong: detailPanel=UIDetail_ShenXian",
 		"UIMainMenu_Shenji: m_template=UiSlotShenJi@grid",
-		"UIMainMenu_JiangShiFuBen: fb_bangdanPanel=UIYMLX_PangDan m_template=UiSlotFBDachen",
+		"UIMainMenu_JiangShiFuBen: fb_bangdanPanel=UIYMLX_PangDan m_template=UiSlotFBDachen m_templateDuiHuan=UiSlotFBDuiHuan@fb_duihuanPanel/grid m_templateBangDan=UiSlotPd@bd_grid",
+		"UIYMLX_PangDan: jifenGrid=jifenGrid@jifenView jishaGrid=jishaGrid@jishaView mcGrid=mcGrid@mcView m_templateThree=UiSlotPd@jifenView/jifenGrid m_templateJs=UiSlotPd@jishaView/jishaGrid m_templateThour=UiSlotPdThour@mcView/mcGrid my_zhi=my_zhi@jifenView my_pm=my_pm@jifenView last_killer=last_killer@jishaView my_mc_pm=my_mc_pm@mcView m_btns=btn_jifen,btn_mingchen,btn_jisha",
 		"UIMainMenu_HuoDong: yhPanel=UIHD_FuYanPanel",
 		"UIHD_FuYanPanel: m_item=item1@fyPanel,item2@fyPanel,item3@fyPanel",
-		"UIMainMenu_QianDao: qdPanel=UIQD_QianDao leijiPanel=UIQD_LeiJi awardListPanel=UIQD_AwardPanel",
+		"UIMainMenu_QianDao: qdPanel=UIQD_QianDao leijiPanel=UIQD_LeiJi awardListPanel=UIQD_AwardPanel m_btns=btn_qiandao,btn_leiji",
+		"UIQD_QianDao: m_template=box@itemPanel/grid",
+		"UIQD_LeiJi: m_template=UiSlotLd@grid",
+		"UiSlotLd: m_icons=icon1,icon2,icon3 m_nums=num1,num2,num3",
+		"UIQD_AwardPanel: m_template=UiSlotQdAwardItem@grid",
 		"UIMainMenu_Store: m_Panels=UISC_ChongZhiLiBao,UISC_TeMai,UISC_HuoDongLiBao",
 		"UIMainMenu_JiaoLiu: pingdaoPanel=UIJL_PingDao lianxiPanel=UIJL_LianXi",
 		"UIMainMenu_SheZhi: pingBiPanel=UISZ_PingBiLieBiao",
@@ -163,6 +168,20 @@ public static class Scenes
 		// The banquet activity's three items, each wired to AddChooseItem (it reads the item id from the name).
 		UIHD_FuYanPanel fuyan = (UIHD_FuYanPanel)((mainManage)ui.m_Panels[1]).PanelInMain[3].GetComponent<UIMainMenu_HuoDong>().yhPanel;
 		foreach (GameObject item in fuyan.m_item) Wire(item, fuyan.gameObject, "AddChooseItem");
+		// The prayer kinds' buttons, which ChooseType tells apart by name.
+		GameObject qifu = ((mainManage)ui.m_Panels[1]).PanelInMain[4].gameObject;
+		foreach (string name in new string[] { "btn_yinyuan", "btn_caiyun", "btn_guoyun" }) Button(qifu, name, qifu, "ChooseType");
+		// The sign-in calendar: its first day cell (Calendar clones it into the month) with the day label
+		// wired to DateOnclick and the signed mark; the claim buttons of a login-reward row and of the
+		// day-reward popup.
+		UIMainMenu_QianDao qiandao = ((mainManage)ui.m_Panels[1]).PanelInMain[5].GetComponent<UIMainMenu_QianDao>();
+		GameObject calendar = ((UIQD_QianDao)qiandao.qdPanel).calendar;
+		GameObject day = Child(Child(calendar, "Dates"), "Item1");
+		Button(day, "Num", calendar.AddComponent<Calendar>().gameObject, "DateOnclick").AddComponent<UILabel>();
+		Child(day, "Btn");
+		UiSlotLd loginRow = ((UIQD_LeiJi)qiandao.leijiPanel).m_template.GetComponent<UiSlotLd>();
+		Wire(loginRow.btn_lq, loginRow.gameObject, "AskGetAward");
+		Wire(((UIQD_AwardPanel)qiandao.awardListPanel).btn_lingqu, qiandao.awardListPanel.gameObject, "AskGetAward");
 		// The other locked map icons and the tribute hall's, each wired to mainManage.AskUnlockInfo.
 		mainManage main = (mainManage)ui.m_Panels[1];
 		main.btn_jiaochang.GetComponent<UIButton>().normalSprite = "icon_1_gray";
@@ -303,6 +322,9 @@ public static class Scenes
 			target.SetActive(true);
 			Button(target, "btn_taofa", taofa.gameObject, "AskTaoFa");
 		}
+		// An event shop row has its exchange button.
+		GameObject exchange = ((UIMainMenu_JiangShiFuBen)ui.m_Panels[17]).m_templateDuiHuan;
+		Button(exchange, "btn_duihuan", exchange, "AskDuiHuan");
 	}
 
 	// The login panel's inputs (a UILabel under a UIInput), the sex buttons, the server list and the buttons

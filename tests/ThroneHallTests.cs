@@ -25,6 +25,7 @@ public class ThroneHallTests
 		}
 		game.Reply(63, "{\"ErrorCode\":\"64\",\"props\":\"" + props + "\",\"isneed\":\"0\"}");
 		game.Reply(137, Memorials);
+		game.Reply(159, LevyCount("5,5,5", "0,0,0", 1000, 1000));
 		game.Table("ItemData.txt", ItemData);
 		game.Table("shangcheng.txt", Goods);
 		game.Table("renwu.txt", Tasks);
