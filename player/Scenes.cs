@@ -106,9 +106,16 @@ public static class Scenes
 		"UIQD_LeiJi: m_template=UiSlotLd@grid",
 		"UiSlotLd: m_icons=icon1,icon2,icon3 m_nums=num1,num2,num3",
 		"UIQD_AwardPanel: m_template=UiSlotQdAwardItem@grid",
-		"UIMainMenu_Store: m_Panels=UISC_ChongZhiLiBao,UISC_TeMai,UISC_HuoDongLiBao",
+		"UIMainMenu_Store: m_Panels=UISC_ChongZhiLiBao,UISC_TeMai,UISC_HuoDongLiBao m_Buttons=btn_czlb,btn_shangcheng,btn_hdlb",
+		"UISC_ChongZhiLiBao: m_template=UiSlotChongZhiLiBao@grid",
+		"UiSlotChongZhiLiBao: m_items=item1,item2,item3,item4 m_itemNums=itemNum1,itemNum2,itemNum3,itemNum4",
+		"UISC_TeMai: m_template=UiSlotTeMai@grid",
+		"UISC_HuoDongLiBao: m_template=UiSlotHdItem@grid",
+		"UiSlotHdItem: m_icons=icon1,icon2,icon3,icon4 m_nums=num1,num2,num3,num4",
 		"UIMainMenu_JiaoLiu: pingdaoPanel=UIJL_PingDao lianxiPanel=UIJL_LianXi",
-		"UIMainMenu_SheZhi: pingBiPanel=UISZ_PingBiLieBiao",
+		"UIMainMenu_SheZhi: pingBiPanel=UISZ_PingBiLieBiao m_kaiguan=btn_yinyue,btn_yinxiao",
+		"UISZ_PingBiLieBiao: m_template=UiSlotPbItem@grid",
+		"UIJL_PingDao: m_template=UiSlotCheatItem@grid",
 	};
 
 	// UIManager.m_Panels 1..17, in the order its Active* methods use (0 is the scene's "loginUI").
@@ -182,6 +189,27 @@ public static class Scenes
 		UiSlotLd loginRow = ((UIQD_LeiJi)qiandao.leijiPanel).m_template.GetComponent<UiSlotLd>();
 		Wire(loginRow.btn_lq, loginRow.gameObject, "AskGetAward");
 		Wire(((UIQD_AwardPanel)qiandao.awardListPanel).btn_lingqu, qiandao.awardListPanel.gameObject, "AskGetAward");
+		// The store rows' claim, buy and recharge buttons.
+		UIMainMenu_Store store = ((mainManage)ui.m_Panels[1]).PanelInMain[6].GetComponent<UIMainMenu_Store>();
+		UiSlotChongZhiLiBao gift = ((UISC_ChongZhiLiBao)store.m_Panels[0]).m_template.GetComponent<UiSlotChongZhiLiBao>();
+		Wire(gift.btn_lq, gift.gameObject, "AskGetLiBao");
+		UiSlotTeMai offer = ((UISC_TeMai)store.m_Panels[1]).m_template.GetComponent<UiSlotTeMai>();
+		Wire(offer.btn_lq, offer.gameObject, "AskBuy");
+		Wire(offer.btn_cz, offer.gameObject, "ShowRechargePanel");
+		GameObject hdPack = ((UISC_HuoDongLiBao)store.m_Panels[2]).m_template;
+		Button(hdPack, "btn_buy", hdPack, "AskBuy");
+		// Chat: the channel and message buttons carry their labels, the channel list its three buttons, a
+		// message row opens its sender's menu.
+		UIJL_PingDao chat = (UIJL_PingDao)((mainManage)ui.m_Panels[1]).PanelInMain[7].GetComponent<UIMainMenu_JiaoLiu>().pingdaoPanel;
+		Child(chat.btn_channel, "Label").AddComponent<UILabel>().text = "综合频道";
+		Child(chat.btn_input, "Label").AddComponent<UILabel>().text = "点击这里输入信息";
+		for (int i = 1; i <= 3; i++) Button(chat.pidaoPanel, "pindao" + i, chat.gameObject, "ChooseChannel");
+		Wire(chat.m_template, chat.m_template, "ShowDetailPanel");
+		// Settings: the sound switches, and a blocked player's remove button.
+		UIMainMenu_SheZhi shezhi = ((mainManage)ui.m_Panels[1]).PanelInMain[8].GetComponent<UIMainMenu_SheZhi>();
+		foreach (GameObject sound in shezhi.m_kaiguan) Wire(sound, shezhi.gameObject, "GameSound");
+		GameObject blocked = ((UISZ_PingBiLieBiao)shezhi.pingBiPanel).m_template;
+		Button(blocked, "btn_remove", blocked, "AskRemove");
 		// The other locked map icons and the tribute hall's, each wired to mainManage.AskUnlockInfo.
 		mainManage main = (mainManage)ui.m_Panels[1];
 		main.btn_jiaochang.GetComponent<UIButton>().normalSprite = "icon_1_gray";

@@ -7,7 +7,7 @@ using Xunit;
 /// The parts of jobs H5 (JiaoTaiDian tasks and rivalry) and E1 (monster invasion: exchange shop and
 /// leaderboards) that their first tests leave open, through the start's scenes.
 /// </summary>
-public class LeftoversTests
+public class TasksAndEventTests
 {
 	// 林妃 (id 1, head 101) with one grade-1 and one grade-2 maid; 赵妃 (id 2, head 102) without maids.
 	static string Consort(int id, string name, int power, string maids)
