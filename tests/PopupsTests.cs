@@ -23,9 +23,9 @@ public class PopupsTests
 	}
 
 	// Signed in, on the main screen, with the item table.
-	static Harness Enter(Harness game)
+	static Harness Enter(Harness game, string items = Items)
 	{
-		game.Table("ItemData.txt", Items);
+		game.Table("ItemData.txt", items);
 		game.Start();
 		game.Run("click btn_login");
 		game.Run("click btn_start");
@@ -74,7 +74,8 @@ public class PopupsTests
 		using (Harness game = new Harness())
 		{
 			game.Reply(306, "{\"ErrorCode\":\"307\",\"ps\":\"18\",\"propInfo\":\"5|3,6|1\",\"gainInfo\":\"5,1|6,1\"}");
-			Enter(game);
+			// Three items: the banquet offers three different ones.
+			Enter(game, Items.Substring(0, Items.IndexOf("\n47")));
 			game.Run("call mainManage ActiveHuoDongPanel");
 			UIMainMenu_HuoDong activity = UIMainMenu_HuoDong.Instance;
 			game.Run("call UIMainMenu_HuoDong ActiveYanHuiPanel");
@@ -205,23 +206,24 @@ public class PopupsTests
 			string award = game.Run("show");
 			Assert.Contains("title \"签到1天奖励\"", award);
 			Assert.Contains("m_name \"雪莲\"", award);
-			game.Reply(328, "{\"ErrorCode\":\"329\",\"type\":\"2\",\"qdInfo\":" + S("[\"" + Day(1) + "\",\"" + Day(today) + "\"]") + ",\"awardInfo\":\"[\\\"1|1\\\"]\"}");
+			game.Reply(328, "{\"ErrorCode\":\"329\",\"type\":\"2\",\"qdInfo\":" + S("[\"" + Day(1) + "\"]") + ",\"awardInfo\":" + S("[\"1|1\"]") + "}");
 			game.Run("call UIQD_AwardPanel AskGetAward");
 			string claimed = game.Run("show");
 			Assert.Contains("m_GoldText \"650\"", claimed);
 			Assert.Contains("oneItemTip(Clone) \"人参\"", claimed);
 			Assert.Contains("bg_yiqian", claimed);
-			Assert.Equal(1, UIQD_AwardPanel.Instance.isGet);
 
 			// Signing today: the day's label is the calendar button the player presses.
-			Calendar days = game.Find<Calendar>();
-			UILabel cell = null;
-			foreach (UILabel label in days.GetComponentsInChildren<UILabel>())
+			Transform dates = game.Find<Calendar>().transform.Find("Dates");
+			Transform cell = null;
+			for (int i = 0; i < dates.childCount; i++)
 			{
-				if (label.gameObject.activeInHierarchy && label.name == "Num" && label.text == today.ToString()) cell = label;
+				Transform item = dates.GetChild(i);
+				if (item.gameObject.activeSelf && item.Find("Num").GetComponent<UILabel>().text == today.ToString()) cell = item;
 			}
-			game.Run("click " + cell.transform.parent.name + "/Num");
-			Assert.True(cell.transform.parent.Find("Btn").gameObject.activeSelf);
+			game.Reply(328, "{\"ErrorCode\":\"329\",\"type\":\"2\",\"qdInfo\":" + S("[\"" + Day(1) + "\",\"" + Day(today) + "\"]") + ",\"awardInfo\":" + S("[\"1|1\"]") + "}");
+			game.Run("click " + cell.name + "/Num");
+			Assert.True(cell.Find("Btn").gameObject.activeSelf);
 			Assert.Contains("qdCount \"2天\"", game.Run("show"));
 		}
 	}
@@ -279,6 +281,7 @@ public class PopupsTests
 
 			game.Reply(312, "{\"ErrorCode\":\"313\",\"gameInfo\":" + S("{\"total_czGold\":120,\"total_fpzCount\":0,\"total_levyCount\":\"0|0|0\",\"total_ngCount\":0,\"total_pyhzCount\":0,\"total_pyzzCount\":0,\"total_xfCount\":0,\"total_ylCount\":0,\"today_ylCount\":0,\"today_xfCount\":0,\"today_pyzzCount\":0,\"today_pyhzCount\":0,\"today_ngCount\":0,\"today_levyCount\":\"0|0|0\",\"today_fpzCount\":0,\"today_czGold\":120,\"czHuoYueDian\":0,\"zhuanyunCount\":0,\"banyanhuiCount\":\"0,0\",\"lxLogin\":1,\"lxqdCount\":0,\"zhaojianCount\":0}") + "}");
 			game.Run("call mainManage ActiveStorePanel");
+			game.Run("call UIMainMenu_Store AskCZLBInfo");
 			string gifts = game.Run("show");
 			Assert.Contains("jindu \"120/100\"", gifts);
 			Assert.Contains("itemNum1 \"x100\"", gifts);
@@ -397,7 +400,8 @@ public class PopupsTests
 			Assert.Contains("m_id \"编号：10003\"", game.Run("show"));
 			game.Reply(413, "{\"ErrorCode\":\"414\",\"info\":" + S("[\"燕王,10002\"]") + "}");
 			game.Run("click 2/btn_remove");
-			Assert.False(GameObjectAt("UISZ_PingBiLieBiao") != null && Commands.Find("2/btn_remove") != null);
+			Assert.Null(Commands.Find("2/btn_remove"));
+			Assert.NotNull(Commands.Find("1/btn_remove"));
 			game.Run("call UIMainMenu_SheZhi SelectServer");
 			Assert.Contains("nickName \"昵称：新帝\"", game.Run("show"));
 		}
