@@ -33,8 +33,7 @@ public class AllianceTests
 
 	static string Box(Harness game)
 	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		string text = box == null ? null : box.lab_msg.text;
+		string text = game.Box();
 		game.Run("click btn_sure");
 		return text;
 	}
@@ -142,7 +141,7 @@ public class AllianceTests
 			Assert.Contains("tip_wu", joined);
 
 			game.Run("call UILM_DetailPanel ShowExitLmTip");
-			Assert.Equal("您确定解散联盟吗？", game.Find<UIMsgTipBox>().lab_msg.text);
+			Assert.Equal("您确定解散联盟吗？", game.Box());
 			game.Reply(345, "{\"ErrorCode\":\"346\"}");
 			game.Reply(209, "{\"ErrorCode\":\"210\",\"type\":\"0\",\"myLmInfo\":\"0\",\"lmInfo\":\"0\",\"time\":\"0\"}");
 			game.Run("click btn_sure");

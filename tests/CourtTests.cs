@@ -67,11 +67,6 @@ public class CourtTests
 		return Commands.Find(path).GetComponent<UILabel>().text;
 	}
 
-	static string Msg(Harness game)
-	{
-		return game.Find<UIMsgTipBox>().lab_msg.text;
-	}
-
 	// P1: the study hall lists the untitled children in their seats, shows one's detail, names a newborn (an empty
 	// name shows the code's prompt), awards a title and lists the titled ones.
 	[Fact]
@@ -92,7 +87,7 @@ public class CourtTests
 
 			game.Run("call UiSlotHuangzi AskQuMing");
 			game.Run("click quMingPanel/btn_sure");
-			Assert.Equal("请输入信息", Msg(game));
+			Assert.Equal("请输入信息", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			game.Reply(131, Princes("1", Prince(13, 0, "三郎", 0, 0), Prince(11, 3, "长子", 1, 0), Prince(12, 5, "次子", 0, 0)));
 			game.Run("call UiSlotHuangzi AskQuMing");
@@ -139,7 +134,7 @@ public class CourtTests
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 0;
 			game.Run("call UiSlotDaChen AskUpDC 3/m_name");
-			Assert.Equal("银两不足", Msg(game));
+			Assert.Equal("银两不足", game.Box());
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 8888;
 			game.Run("call UiSlotDaChen AskUpDC 3/m_name");
 			Assert.Equal(6, GameMain.GetInstance().Me.GetMyChenZi(3).level);
@@ -297,7 +292,7 @@ public class CourtTests
 			game.Run(act);
 			if (state == "20,0") game.Run("call UIDetail_JiangChen AskToPoForBus");
 			if (state == "peidian") game.Run("call UIHLY_DaChenListPanel PeiDian btn_dian");
-			Assert.Equal(message, Msg(game));
+			Assert.Equal(message, game.Box());
 		}
 	}
 

@@ -36,8 +36,7 @@ public class DrillAndDungeonTests
 
 	static string Box(Harness game)
 	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		string text = box == null ? null : box.lab_msg.text;
+		string text = game.Box();
 		game.Run("click btn_sure");
 		return text;
 	}
@@ -161,7 +160,7 @@ public class DrillAndDungeonTests
 			game.Run("click 1/btn_enter");
 			game.Run("call UILM_FuBenPanel AskSelectDC");
 			game.Run("click 2/btn_huifu");
-			Assert.Equal("需要为该大臣恢复体力吗？\n\n(每位名臣只限恢复一次)\n\n需要花费3元宝", game.Find<UIMsgTipBox>().lab_msg.text);
+			Assert.Equal("需要为该大臣恢复体力吗？\n\n(每位名臣只限恢复一次)\n\n需要花费3元宝", game.Box());
 			game.Reply(405, Reply("406", ",\"recoverList\":" + S("[\"302,1\"]"), F("ps", "10"), F("gold", "497")));
 			game.Run("click btn_sure");
 			Assert.Equal(497, GameMain.GetInstance().Me.m_Gold);
@@ -228,7 +227,7 @@ public class DrillAndDungeonTests
 			game.Reply(191, Reply("192", F("ps", "9"), F("winner", "0"), F("hzNum", "5"), F("skillInfo", "[1,0,1,0,1,1,0,0]"), F("shInfo", "[100,100,100,100,50,50,50,50]"),
 				",\"dachen\":" + S(Dc(301, ",\"jc_curWincount\":3")), F("awInfo", "2")));
 			game.Run("call UIMainMenu_JiaoChang AskDuiZhan jiaochangPanel/302");
-			Assert.Equal("临时属性尚未购买，\n\n是否继续开始战斗？", game.Find<UIMsgTipBox>().lab_msg.text);
+			Assert.Equal("临时属性尚未购买，\n\n是否继续开始战斗？", game.Box());
 			game.Run("click btn_sure");
 			string duel = game.Run("show");
 			Assert.Contains("enemy_name \"杜甫\"", duel);

@@ -89,6 +89,30 @@ public sealed class Harness : IDisposable
 		return output.ToString();
 	}
 
+	// The text of the open message box, or null when none is open.
+	public string Box()
+	{
+		UIMsgTipBox box = Find<UIMsgTipBox>();
+		return box == null ? null : box.lab_msg.text;
+	}
+
+	// What the command prints, with the requests the server stand-in prints meanwhile.
+	public string Logged(string command)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(TextWriter.Synchronized(log));
+		try
+		{
+			Run(command);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return log.ToString();
+	}
+
 	public T Find<T>() where T : UnityEngine.Object
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();

@@ -32,29 +32,6 @@ public class MainScreenTests
 		return game;
 	}
 
-	// The requests the game sent (as the server stand-in prints them) while the command ran.
-	static string Sent(Harness game, string command)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(TextWriter.Synchronized(log));
-		try
-		{
-			game.Run(command);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return log.ToString();
-	}
-
-	static string Box(Harness game)
-	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		return box == null ? null : box.lab_msg.text;
-	}
-
 	static mainManage Main { get { return mainManage.Instance; } }
 
 	// M1: gold and sex icon, the page switch, and the first-charge gift: icons, item detail, the claim (324 -> 325
@@ -88,7 +65,7 @@ public class MainScreenTests
 			Assert.Contains("m_detail_Name \"灵芝\"", game.Run("show"));
 			game.Run("call UIDetail_ZhenBao ClosePanel");
 
-			Assert.Contains("ErrorCode=324&account=player1_1&orderID=4", Sent(game, "call mainManage GetShowChongAward"));
+			Assert.Contains("ErrorCode=324&account=player1_1&orderID=4", game.Logged("call mainManage GetShowChongAward"));
 			screen = game.Run("show");
 			Assert.Contains("m_GoldText \"520\"", screen);
 			Assert.Contains("oneItemTip(Clone) \"美人  小乔\"", screen);
@@ -112,8 +89,8 @@ public class MainScreenTests
 		using (Harness game = Enter())
 		{
 			game.Reply(259, "{\"ErrorCode\":\"260\",\"position\":\"" + position + "\",\"click\":\"1\",\"isNeed\":\"1\",\"unlockInfo\":\"[0]\"}");
-			Assert.Contains("position=" + position + "&click=1", Sent(game, "click " + button));
-			Assert.Equal(message, Box(game));
+			Assert.Contains("position=" + position + "&click=1", game.Logged("click " + button));
+			Assert.Equal(message, game.Box());
 			game.Run("click btn_sure");
 			Assert.Null(game.Find<UIMsgTipBox>());
 		}
@@ -168,7 +145,7 @@ public class MainScreenTests
 		using (Harness game = Enter())
 		{
 			game.Run("call mainManage ActiveYaoZuLaiXi");
-			Assert.Equal("下版本开放", Box(game));
+			Assert.Equal("下版本开放", game.Box());
 			Assert.Null(game.Find<UIMainMenu_JiangShiFuBen>());
 		}
 	}
@@ -186,7 +163,7 @@ public class MainScreenTests
 			Assert.Contains("consumeGold \"100\"", panel);
 			Assert.Contains("tbCount \"天兵数量：0\"", panel);
 			Assert.True(Main.btn_qingshen.activeSelf && !Main.btn_up.activeSelf);
-			Assert.Contains("ErrorCode=368", Sent(game, "call mainManage AskUpTianBing"));
+			Assert.Contains("ErrorCode=368", game.Logged("call mainManage AskUpTianBing"));
 			panel = game.Run("show");
 			Assert.Contains("m_GoldText \"400\"", panel);
 			Assert.Contains("bg_lv [1]", panel);
@@ -221,7 +198,7 @@ public class MainScreenTests
 		{
 			game.Run("call mainManage ActiveTianBingPanel");
 			game.Run("call mainManage AskUpTianBing");
-			Assert.Equal("元宝不足", Box(game));
+			Assert.Equal("元宝不足", game.Box());
 			Assert.False(game.Find<UIMsgTipBox>().btn_quxiao.activeSelf);
 			Assert.Equal(0, (int)GameMain.GetInstance().Me.m_shenxianLevel[1]);
 			Assert.Equal(500, GameMain.GetInstance().Me.m_Gold);
@@ -249,11 +226,11 @@ public class MainScreenTests
 
 			UIManager.Instance.ActiveMsgBox();
 			game.Find<UIMsgTipBox>().SetGoldInfoToAccelete(30, "培养");
-			Assert.Equal("需要花费30元宝加速培养", Box(game));
+			Assert.Equal("需要花费30元宝加速培养", game.Box());
 			game.Run("click btn_quxiao");
 			UIManager.Instance.ActiveMsgBox();
 			game.Find<UIMsgTipBox>().SetPropInfo(101, 9);
-			Assert.Equal("需要消耗人参\n（拥有数量：3)", Box(game));
+			Assert.Equal("需要消耗人参\n（拥有数量：3)", game.Box());
 		}
 	}
 
@@ -344,7 +321,7 @@ public class MainScreenTests
 			game.Run("call UIMainMenu_ChongZhi ActiveRechargePanel");
 
 			game.Reply(57, "{\"ErrorCode\":\"58\",\"gold\":\"800\",\"vipLevel\":\"1\",\"total_czGold\":\"150\",\"today_czGold\":\"150\"}");
-			Assert.Contains("ErrorCode=57&account=player1_1&token=***&orderID=2", Sent(game, "click 2/btn_recharge"));
+			Assert.Contains("ErrorCode=57&account=player1_1&token=***&orderID=2", game.Logged("click 2/btn_recharge"));
 			panel = game.Run("show");
 			Assert.Contains("m_GoldText \"800\"", panel);
 			Assert.Contains("vipLevel [vip1]", panel);
@@ -367,7 +344,7 @@ public class MainScreenTests
 		{
 			game.Run("call mainManage ActiveChongZhi");
 			game.Run("click 1/btn_recharge");
-			Assert.Equal("请求超时", Box(game));
+			Assert.Equal("请求超时", game.Box());
 			Assert.Equal(500, GameMain.GetInstance().Me.m_Gold);
 		}
 	}
@@ -381,7 +358,7 @@ public class MainScreenTests
 	{
 		using (Harness game = Enter())
 		{
-			Assert.Equal(sends, Sent(game, "call XiaoMi getXiaoMiPayMessage " + message).Contains("ErrorCode=57&account=player1_1&token=***&orderID=2"));
+			Assert.Equal(sends, game.Logged("call XiaoMi getXiaoMiPayMessage " + message).Contains("ErrorCode=57&account=player1_1&token=***&orderID=2"));
 		}
 	}
 
@@ -396,7 +373,7 @@ public class MainScreenTests
 			Assert.False(UIMainMenu_ChongZhi.Instance.gold_toUp.gameObject.activeSelf);
 			Assert.Equal(165, UIMainMenu_ChongZhi.Instance.jindu.GetComponent<UISlider>().foregroundWidget.width);
 			UIMainMenu_ChongZhi.Instance.curPs = 28;
-			Assert.Contains("ErrorCode=349&account=player1_1&token=***&type=5", Sent(game, "call UIMainMenu_ChongZhi ClosePanel"));
+			Assert.Contains("ErrorCode=349&account=player1_1&token=***&type=5", game.Logged("call UIMainMenu_ChongZhi ClosePanel"));
 		}
 	}
 
@@ -415,10 +392,10 @@ public class MainScreenTests
 			Assert.Contains("m_name \"消耗50元宝\"", dialog);
 			Assert.Contains("effect \"增加国库上限\"", dialog);
 			game.Run("click item_1");
-			Assert.Equal("道具不足", Box(game));
+			Assert.Equal("道具不足", game.Box());
 			game.Run("click btn_sure");
 			game.Run("call UIJLD_QZ_GuoKu AskUpGuoku");
-			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=2", Sent(game, "click item_2"));
+			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=2", game.Logged("click item_2"));
 			Assert.Null(game.Find<UiSelectItemPanel>());
 			Assert.Equal(2, GameMain.GetInstance().Me.m_liangkuLevel);
 			Assert.Equal(450, GameMain.GetInstance().Me.m_Gold);
@@ -442,7 +419,7 @@ public class MainScreenTests
 			Assert.Contains("m_name \"消耗" + consume + "元宝\"", dialog);
 			Assert.Contains("effect \"消除冷却\"", dialog);
 			Assert.False(game.Find<UiSelectItemPanel>().item_3.activeSelf);
-			string sent = Sent(game, "click " + item);
+			string sent = game.Logged("click " + item);
 			if (request != null)
 			{
 				Assert.Contains(request, sent);
@@ -451,7 +428,7 @@ public class MainScreenTests
 			else
 			{
 				Assert.DoesNotContain("ErrorCode=222", sent);
-				Assert.Equal(message, Box(game));
+				Assert.Equal(message, game.Box());
 			}
 		}
 	}

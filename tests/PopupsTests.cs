@@ -16,12 +16,6 @@ public class PopupsTests
 		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 	}
 
-	static string Msg(Harness game)
-	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		return box == null ? null : box.lab_msg.text;
-	}
-
 	// Signed in, on the main screen, with the item table.
 	static Harness Enter(Harness game, string items = Items)
 	{
@@ -57,12 +51,12 @@ public class PopupsTests
 			Assert.Contains("msgNum \"0/9\"", claimed);
 			Assert.DoesNotContain("麟德殿奖励", claimed);
 			game.Run("call UiSlotGfMsg AskGet");
-			Assert.Equal("已领取", Msg(game));
+			Assert.Equal("已领取", game.Box());
 			game.Run("click btn_sure");
 
 			game.Run("call UIMainMenu_Message ShowKeyPanel");
 			game.Run("call UIMainMenu_Message AskDuihuan");
-			Assert.Equal("请输入兑换码", Msg(game));
+			Assert.Equal("请输入兑换码", game.Box());
 		}
 	}
 
@@ -81,7 +75,7 @@ public class PopupsTests
 			game.Run("call UIMainMenu_HuoDong ActiveYanHuiPanel");
 			if (!activity.isCanEnter())
 			{
-				Assert.Equal("未到活动时间", Msg(game));
+				Assert.Equal("未到活动时间", game.Box());
 				Assert.False(activity.yhPanel.gameObject.activeSelf);
 				game.Run("click btn_sure");
 				activity.mainPanel.SetActive(false);
@@ -93,12 +87,12 @@ public class PopupsTests
 			Assert.Contains("6 [4]", items);
 			Assert.Contains("7 [8]", items);
 			game.Run("call UIHD_FuYanPanel AskLingQu");
-			Assert.Equal("请选择", Msg(game));
+			Assert.Equal("请选择", game.Box());
 			game.Run("click btn_sure");
 			game.Run("click 5");
 			game.Run("click 6");
 			game.Run("click 7");
-			Assert.Equal("选择完毕，请领取", Msg(game));
+			Assert.Equal("选择完毕，请领取", game.Box());
 			game.Run("click btn_sure");
 			game.Run("call UIHD_FuYanPanel AskLingQu");
 			string done = game.Run("show");
@@ -157,13 +151,13 @@ public class PopupsTests
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"1\",\"type\":\"2\",\"recoverTime\":\"0\"}");
 			game.Run("call UIMainMenu_QiFu ChooseType btn_caiyun");
 			game.Run("call UIMainMenu_QiFu AskChouQian");
-			Assert.Equal("姻缘祈福次数未用完", Msg(game));
+			Assert.Equal("姻缘祈福次数未用完", game.Box());
 			game.Run("click btn_sure");
 
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"2\",\"type\":\"1\",\"recoverTime\":\"125\"}");
 			game.Run("call UIMainMenu_QiFu ChooseType btn_yinyuan");
 			game.Run("call UIMainMenu_QiFu AskChouQian");
-			Assert.Equal("需要消耗加速符\n（拥有数量：0)", Msg(game));
+			Assert.Equal("需要消耗加速符\n（拥有数量：0)", game.Box());
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"3\",\"type\":\"1\",\"recoverTime\":\"0\"}");
 			game.Run("click btn_sure");
 			Assert.Null(game.Find<UIMsgTipBox>());
@@ -199,7 +193,7 @@ public class PopupsTests
 			game.Run("click " + DateTime.DaysInMonth(now.Year, now.Month));
 			Assert.Contains("title \"满勤奖励\"", game.Run("show"));
 			game.Run("call UIQD_AwardPanel AskGetAward");
-			Assert.Equal("未达成", Msg(game));
+			Assert.Equal("未达成", game.Box());
 			game.Run("click btn_sure");
 
 			game.Run("click 1");
@@ -287,7 +281,7 @@ public class PopupsTests
 			Assert.Contains("itemNum1 \"x100\"", gifts);
 			Assert.Contains("6 [4]", gifts);
 			game.Run("click 1/btn_lq");
-			Assert.Equal("领取成功", Msg(game));
+			Assert.Equal("领取成功", game.Box());
 			game.Run("click btn_sure");
 
 			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"2\",\"INFO\":" + S("[\"2|4\"]") + "}");
@@ -300,7 +294,7 @@ public class PopupsTests
 			Assert.False(GameObjectAt("3").GetComponent<UiSlotTeMai>().btn_lq.activeSelf);
 			game.Reply(324, "{\"ErrorCode\":\"327\",\"type\":\"2\"}");
 			game.Run("click 2/btn_lq");
-			Assert.Equal("购买权限不够", Msg(game));
+			Assert.Equal("购买权限不够", game.Box());
 			game.Run("click btn_sure");
 
 			game.Run("call UIMainMenu_Store AskHDLBInfo");
@@ -334,7 +328,7 @@ public class PopupsTests
 			Assert.Equal(2, UIJL_PingDao.Instance.channelID);
 
 			game.Run("call UIJL_PingDao SendInfo");
-			Assert.Equal("输入信息", Msg(game));
+			Assert.Equal("输入信息", game.Box());
 			game.Run("click btn_sure");
 			game.Run("call UIJL_PingDao ShowInfoPanel");
 			game.Run("type input_content 何日成婚");
@@ -352,7 +346,7 @@ public class PopupsTests
 			Assert.Contains("m_npValue \"100\"", detail);
 			Assert.Contains("m_id \"10002\"", detail);
 			game.Run("call UIJL_PingDao AskPinBi");
-			Assert.StartsWith("屏蔽该玩家消息？", Msg(game));
+			Assert.StartsWith("屏蔽该玩家消息？", game.Box());
 			game.Run("click btn_sure");
 			Assert.Null(game.Find<UIMsgTipBox>());
 		}
@@ -375,7 +369,7 @@ public class PopupsTests
 			Assert.Contains("bianhao \"10001\"", info);
 			game.Run("call UIMainMenu_SheZhi ShowModifyPanel");
 			game.Run("call UIMainMenu_SheZhi AskModifyName");
-			Assert.Equal("输入名字", Msg(game));
+			Assert.Equal("输入名字", game.Box());
 			game.Run("click btn_sure");
 			game.Run("type m_input 新帝");
 			game.Run("call UIMainMenu_SheZhi AskModifyName");
@@ -421,7 +415,7 @@ public class PopupsTests
 			GameMain.GetInstance().Me.m_Gold = gold;
 			game.Run("type m_input 新帝");
 			game.Run("call UIMainMenu_SheZhi AskModifyName");
-			Assert.Equal(message, Msg(game));
+			Assert.Equal(message, game.Box());
 			Assert.Equal(message == null ? "新帝" : "示例帝", GameMain.GetInstance().Me.m_PlayerName);
 		}
 	}
@@ -446,7 +440,7 @@ public class PopupsTests
 			qifu.CYNum = wealth;
 			qifu.GYNum = realm;
 			game.Run("call UIMainMenu_QiFu AskChouQian");
-			Assert.Equal(message, Msg(game));
+			Assert.Equal(message, game.Box());
 		}
 	}
 

@@ -77,7 +77,7 @@ public class StartTests
 			using (Harness game = new Harness().Start())
 			{
 				game.Run("click btn_login");
-				Assert.Equal("请输入帐号密码", game.Find<UIMsgTipBox>().lab_msg.text);
+				Assert.Equal("请输入帐号密码", game.Box());
 				game.Run("click btn_sure");
 				Assert.Null(game.Find<UIMsgTipBox>());
 				game.Reply(1, File.ReadAllText(Path.Combine(game.Replies, "1.json")).Replace("示例帝", ""));
@@ -122,13 +122,13 @@ public class StartTests
 
 			game.NoReply(185);
 			game.Run("call UIManager AskMyTiLi");
-			Assert.Equal("请求超时", game.Find<UIMsgTipBox>().lab_msg.text);
+			Assert.Equal("请求超时", game.Box());
 			game.Run("click btn_sure");
 
 			game.Reply(185, "{\"ErrorCode\":\"112\"}");
 			UIManager.Instance.isClick = true;
 			game.Run("call UIManager AskMyTiLi");
-			Assert.Equal("重新登录", game.Find<UIMsgTipBox>().lab_msg.text);
+			Assert.Equal("重新登录", game.Box());
 			game.Run("click btn_sure");
 			Assert.Null(game.Find<UIMsgTipBox>());
 			Assert.Null(game.Find<mainManage>());

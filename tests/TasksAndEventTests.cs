@@ -25,29 +25,6 @@ public class TasksAndEventTests
 		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 	}
 
-	static string Msg(Harness game)
-	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		return box == null ? null : box.lab_msg.text;
-	}
-
-	// What the command prints, with the requests the server stand-in prints meanwhile.
-	static string Logged(Harness game, string command)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(TextWriter.Synchronized(log));
-		try
-		{
-			game.Run(command);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return log.ToString();
-	}
-
 	static string Hall(string taskId, string taskTime, string gd = null)
 	{
 		return "{\"ErrorCode\":\"158\",\"feiziID\":\"1\",\"position\":\"1\",\"taskID\":\"" + taskId + "\",\"taskTime\":\"" + taskTime + "\",\"count\":\"2\",\"isTaggerGD\":\""
@@ -94,12 +71,12 @@ public class TasksAndEventTests
 			Assert.Contains("maidNum \"2\"", appoint);
 			game.Reply(167, "{\"ErrorCode\":\"168\",\"time\":\"2\",\"ps\":\"1\",\"feiziID\":\"1\",\"taskID\":\"5\"}");
 			game.Reply(161, Task("0"));
-			Assert.Contains("ErrorCode=167&account=player1_1&token=***&feiziId=1&position=1&taskId=5", Logged(game, "call UIHG_JiaoTaiDianPanel AskWeiRen"));
+			Assert.Contains("ErrorCode=167&account=player1_1&token=***&feiziId=1&position=1&taskId=5", game.Logged("call UIHG_JiaoTaiDianPanel AskWeiRen"));
 			string running = game.Run("show");
 			Assert.Contains("taskDetail \"清点内务府账目\"", running);
 			Assert.Contains("taskTime \"( 时间 :00:00:0", running);
 			Assert.DoesNotContain("UIHG_JTD_WeiRenPanel", running);
-			Assert.Contains("ErrorCode=161&account=player1_1&token=***&position=1&feiziID=1", Logged(game, "frames 80"));
+			Assert.Contains("ErrorCode=161&account=player1_1&token=***&position=1&feiziID=1", game.Logged("frames 80"));
 			Assert.Contains("taskTime \"( 时间 :00:00:00 )\"", game.Run("show"));
 			Assert.True(UIHG_JTD_WeiRenPanel.instance.btn_chayue.activeSelf);
 			Assert.True(UIHG_JTD_WeiRenPanel.instance.tip_finish.activeSelf);
@@ -121,7 +98,7 @@ public class TasksAndEventTests
 			Assert.Contains("taskDetail \"派遣宫女(百里挑一）清点内务府账目\"", review);
 			Assert.Contains("taskDetail \"派遣宫女(千里挑一）清点内务府账目\"", review);
 			game.Reply(165, "{\"ErrorCode\":\"166\",\"ps\":\"1\",\"feizi\":" + S(Consort(1, "林妃", 12035, "1|1|0")) + "}");
-			string log = Logged(game, "call UIHG_JTD_ChaYue AskFeiZiGainReward");
+			string log = game.Logged("call UIHG_JTD_ChaYue AskFeiZiGainReward");
 			Assert.Contains("ErrorCode=165&account=player1_1&token=***&feiziId=1&position=1&taskId=5", log);
 			Assert.False(UIHG_JTD_ChaYue.chayuePanel.activeSelf);
 			Assert.Equal(12035, GameMain.GetInstance().Me.GetMyFeiZi(1).power);
@@ -144,10 +121,10 @@ public class TasksAndEventTests
 			Assert.Contains("r_choose_a \"(林妃宫女：千里挑一)\"", choice);
 			Assert.Contains("r_choose_c \"（消耗合欢酒*2）\"", choice);
 			game.Run("call UIHG_JiaoTaiDianPanel ChooseC");
-			Assert.Equal("合欢酒数量不足！\n\n是否花费18元宝化解宫斗？", Msg(game));
+			Assert.Equal("合欢酒数量不足！\n\n是否花费18元宝化解宫斗？", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_quxiao");
 			game.Reply(454, "{\"ErrorCode\":\"455\",\"propInfo\":\"46|1\",\"mFzId\":\"1\"}");
-			string log = Logged(game, "call UIHG_JiaoTaiDianPanel ChooseA");
+			string log = game.Logged("call UIHG_JiaoTaiDianPanel ChooseA");
 			Assert.Contains("ErrorCode=454&account=player1_1&token=***&type=2&maidType=2&fzId=1", log);
 			Assert.Contains("ErrorCode=128", log);
 			string result = game.Run("show");
@@ -179,7 +156,7 @@ public class TasksAndEventTests
 			if (chosen == "0")
 			{
 				game.Run("call UIHG_JiaoTaiDianPanel ChooseC");
-				Assert.Contains("fzId=0", Logged(game, "click m_msgBox(Clone)/btn_sure"));
+				Assert.Contains("fzId=0", game.Logged("click m_msgBox(Clone)/btn_sure"));
 				Assert.Null(game.Find<UIMsgTipBox>());
 			}
 			else
@@ -245,7 +222,7 @@ public class TasksAndEventTests
 		using (Harness game = Event())
 		{
 			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"17\",\"info\":" + S("[\"30,2,100\",\"205,1,300\"]") + "}");
-			Assert.Contains("ErrorCode=272&account=player1_1&token=***&position=17", Logged(game, "call UIMainMenu_JiangShiFuBen ShowDuiHuanPanel"));
+			Assert.Contains("ErrorCode=272&account=player1_1&token=***&position=17", game.Logged("call UIMainMenu_JiangShiFuBen ShowDuiHuanPanel"));
 			string shop = game.Run("show");
 			Assert.Contains("la_jifen \"您目前可用积分：150\"", shop);
 			Assert.Contains("prop_name \"胭脂\"", shop);
@@ -256,13 +233,13 @@ public class TasksAndEventTests
 			Assert.Contains("techang \"(农业 +5)\"", shop);
 			Assert.Contains("jifen \"300\"", shop);
 			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"17\",\"value\":\"50\",\"propInfo\":\"30|1\",\"info\":" + S("[\"30,1,100\",\"205,1,300\"]") + "}");
-			Assert.Contains("ErrorCode=274&account=player1_1&token=***&position=17&itemID=30", Logged(game, "click fb_duihuanPanel/grid/30/btn_duihuan"));
+			Assert.Contains("ErrorCode=274&account=player1_1&token=***&position=17&itemID=30", game.Logged("click fb_duihuanPanel/grid/30/btn_duihuan"));
 			string after = game.Run("show");
 			Assert.Contains("la_jifen \"您目前可用积分：50\"", after);
 			Assert.Contains("count \"可兑换次数：1\"", after);
 			Assert.Equal(1, GameMain.GetInstance().Me.GetNumOfProp(30));
 			game.Run("click fb_duihuanPanel/grid/205/btn_duihuan");
-			Assert.Equal("副本积分不足", Msg(game));
+			Assert.Equal("副本积分不足", game.Box());
 		}
 	}
 
@@ -275,19 +252,19 @@ public class TasksAndEventTests
 		{
 			Assert.NotNull(UIYMLX_PangDan.Instance);
 			game.Reply(347, "{\"ErrorCode\":\"348\",\"ps\":\"34\",\"value\":\"530\",\"pdInfo\":" + S("[\"燕王,900\",\"示例帝,530\"]") + "}");
-			Assert.Contains("ErrorCode=347&account=player1_1&token=***&position=34", Logged(game, "call UIMainMenu_JiangShiFuBen AskBangdanInfo"));
+			Assert.Contains("ErrorCode=347&account=player1_1&token=***&position=34", game.Logged("call UIMainMenu_JiangShiFuBen AskBangdanInfo"));
 			string points = game.Run("show");
 			Assert.Contains("my_zhi \"530\"", points);
 			Assert.Contains("my_pm \"2\"", points);
 			Assert.Contains("m_name \"燕王\"", points);
 			Assert.Contains("value \"900\"", points);
 			game.Reply(347, "{\"ErrorCode\":\"348\",\"ps\":\"35\",\"value\":\"0\",\"pdInfo\":" + S("[\"赵王,3\"]") + "}");
-			Assert.Contains("position=35", Logged(game, "call UIYMLX_PangDan AskJiShaPang"));
+			Assert.Contains("position=35", game.Logged("call UIYMLX_PangDan AskJiShaPang"));
 			string kills = game.Run("show");
 			Assert.Contains("last_killer \"上次击杀者：  赵王\"", kills);
 			Assert.DoesNotContain("my_zhi \"530\"", kills);
 			game.Reply(347, "{\"ErrorCode\":\"348\",\"ps\":\"36\",\"value\":\"0\",\"pdInfo\":" + S("[\"燕王,2,9\"]") + "}");
-			Assert.Contains("position=36", Logged(game, "call UIYMLX_PangDan AskMingChenPang"));
+			Assert.Contains("position=36", game.Logged("call UIYMLX_PangDan AskMingChenPang"));
 			string ministers = game.Run("show");
 			Assert.Contains("value \"萧何\"", ministers);
 			Assert.Contains("value2 \"9\"", ministers);
@@ -309,8 +286,8 @@ public class TasksAndEventTests
 			game.Run("call UIMainMenu_JiangShiFuBen ShowDuiHuanPanel");
 			GameMain.GetInstance().Me.m_fubenjifen = points;
 			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"17\",\"value\":\"400\",\"propInfo\":\"\",\"info\":" + S("[\"30,1,100\"]") + "}");
-			string log = Logged(game, "click fb_duihuanPanel/grid/30/btn_duihuan");
-			Assert.Equal(message, Msg(game));
+			string log = game.Logged("click fb_duihuanPanel/grid/30/btn_duihuan");
+			Assert.Equal(message, game.Box());
 			Assert.Equal(message == null, log.Contains("ErrorCode=274"));
 		}
 	}

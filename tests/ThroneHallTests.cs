@@ -40,28 +40,6 @@ public class ThroneHallTests
 		return game;
 	}
 
-	// The requests the server stand-in prints while the command runs.
-	static string Logged(Harness game, string command)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(TextWriter.Synchronized(log));
-		try
-		{
-			game.Run(command);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return log.ToString();
-	}
-
-	static string Msg(Harness game)
-	{
-		return game.Find<UIMsgTipBox>().lab_msg.text;
-	}
-
 	static string NP(int money, int rice, int counts)
 	{
 		return "{\\\"business\\\":1,\\\"agriculture\\\":1,\\\"politics\\\":1,\\\"military\\\":1,\\\"hougongNum\\\":0,\\\"combatAbility\\\":1,\\\"combatWinCount\\\":0,\\\"bus_base_income\\\":1,\\\"agr_base_income\\\":1,\\\"pol_base_income\\\":1,\\\"combat_base\\\":1,\\\"money\\\":"
@@ -120,7 +98,7 @@ public class ThroneHallTests
 			Assert.Contains("solider_time \"( 冷却中: 00:02:05 )\"", levy);
 			Assert.DoesNotContain("money_time", levy);
 
-			Assert.Contains("ErrorCode=146&account=player1_1&token=***&type=1", Logged(game, "call UIJLD_QZ_ZhengShou AskGrainTax"));
+			Assert.Contains("ErrorCode=146&account=player1_1&token=***&type=1", game.Logged("call UIJLD_QZ_ZhengShou AskGrainTax"));
 			game.Run("frames 5");
 			levy = game.Run("show");
 			Assert.Contains("m_money \"1500/20000\"", levy);
@@ -128,13 +106,13 @@ public class ThroneHallTests
 			Assert.Contains("money_time \"( 冷却中: 00:01:0", levy);
 			Assert.Contains("xiaoguo(Clone) \"金钱 +500\"", levy);
 
-			Assert.DoesNotContain("ErrorCode=146", Logged(game, "call UIJLD_QZ_ZhengShou AskGrainRice"));
-			Assert.Equal("粮库已达上限", Msg(game));
+			Assert.DoesNotContain("ErrorCode=146", game.Logged("call UIJLD_QZ_ZhengShou AskGrainRice"));
+			Assert.Equal("粮库已达上限", game.Box());
 			game.Run("click btn_sure");
 
 			game.Run("call UIJLD_QZ_ZhengShou AskGrainSolider");
-			Assert.Equal("需要花费3元宝加速", Msg(game));
-			string paid = Logged(game, "click btn_sure");
+			Assert.Equal("需要花费3元宝加速", game.Box());
+			string paid = game.Logged("click btn_sure");
 			Assert.Contains("ErrorCode=222&account=player1_1&token=***&position=19&objID=3", paid);
 			Assert.Contains("ErrorCode=159", paid);
 			Assert.Equal(497, GameMain.GetInstance().Me.m_Gold);
@@ -165,7 +143,7 @@ public class ThroneHallTests
 			store = game.Run("show");
 			Assert.Contains("m_name \"砖石\"", store);
 			Assert.Contains("m_name \"消耗50元宝\"", store);
-			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", Logged(game, "call UiSlotUseItem AskUse"));
+			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", game.Logged("call UiSlotUseItem AskUse"));
 			store = game.Run("show");
 			Assert.Contains("m_liangkuLimit \"20000\"", store);
 			Assert.Contains("m_liangkuLimit_next \"40000\"", store);
@@ -173,8 +151,8 @@ public class ThroneHallTests
 			Assert.Null(game.Find<UiSelectItemPanel>());
 
 			game.Run("call UIJLD_QZ_GuoKu AskUpYinku");
-			Assert.DoesNotContain("ErrorCode=125", Logged(game, "call UiSlotUseItem AskUse"));
-			Assert.Equal("道具不足", Msg(game));
+			Assert.DoesNotContain("ErrorCode=125", game.Logged("call UiSlotUseItem AskUse"));
+			Assert.Equal("道具不足", game.Box());
 		}
 	}
 
@@ -188,7 +166,7 @@ public class ThroneHallTests
 			game.Reply(140, "{\"ErrorCode\":\"141\",\"ZouZhangInfo\":\"{\\\"id\\\":1,\\\"head_id\\\":3,\\\"content\\\":\\\"江南水患\\\",\\\"type\\\":1,\\\"value\\\":100}\",\"gainValue\":\"-300\"}");
 			game.Reply(137, Memorials.Replace("\"2\"", "\"1\""));
 			game.Run("call UIMainMenu_JinLuanDian CloseGongGaoPanel");
-			Assert.Contains("ErrorCode=140", Logged(game, "call UIMainMenu_JinLuanDian OnclickZouzhang"));
+			Assert.Contains("ErrorCode=140", game.Logged("call UIMainMenu_JinLuanDian OnclickZouzhang"));
 			string memorial = game.Run("show");
 			Assert.Contains("m_zouzhangNum \"X1\"", memorial);
 			Assert.Contains("m_content \"江南水患\\n银两 -300\"", memorial);
@@ -210,7 +188,7 @@ public class ThroneHallTests
 
 			game.Reply(137, Memorials.Replace("\"2\"", "\"0\""));
 			game.Run("call UIMainMenu_JinLuanDian OnclickZouzhang");
-			Assert.DoesNotContain("ErrorCode=140", Logged(game, "call UIMainMenu_JinLuanDian OnclickZouzhang"));
+			Assert.DoesNotContain("ErrorCode=140", game.Logged("call UIMainMenu_JinLuanDian OnclickZouzhang"));
 		}
 	}
 
@@ -235,8 +213,8 @@ public class ThroneHallTests
 			Assert.True(UIJLD_RenWu.Instance.m_buttons[1].transform.Find("light").gameObject.activeSelf);
 			Assert.False(UIJLD_RenWu.Instance.m_buttons[0].transform.Find("mask").gameObject.activeSelf);
 
-			Assert.DoesNotContain("ErrorCode=318", Logged(game, "call UIJLD_RW_ZhuXian AskGetAward"));
-			Assert.Equal("任务未完成", Msg(game));
+			Assert.DoesNotContain("ErrorCode=318", game.Logged("call UIJLD_RW_ZhuXian AskGetAward"));
+			Assert.Equal("任务未完成", game.Box());
 			game.Run("click btn_sure");
 
 			game.Reply(320, "{\"ErrorCode\":\"321\",\"type\":\"3\",\"taskInfo\":\"[\\\"1,0,3,0\\\"]\"}");
@@ -248,8 +226,8 @@ public class ThroneHallTests
 			Assert.Contains("reward2 [17]", tasks);
 			Assert.Contains("txt_count \"1万\"", tasks);
 			Assert.Contains("btn_lingqu", tasks);
-			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=1&objId=0", Logged(game, "call UiSlotRenWu AskGetTaskAward"));
-			Assert.Equal("领取成功", Msg(game));
+			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=1&objId=0", game.Logged("call UiSlotRenWu AskGetTaskAward"));
+			Assert.Equal("领取成功", game.Box());
 			Assert.Contains("btn_finish", game.Run("show"));
 			Assert.False(UIJLD_RenWu.Instance.m_buttons[1].transform.Find("light").gameObject.activeSelf);
 			Assert.False(UIMainMenu_JinLuanDian.Instance.btn_rw_light.activeSelf);
@@ -279,7 +257,7 @@ public class ThroneHallTests
 			Assert.Contains("item_count \"X 10\"", pack);
 			Assert.True(UIJLD_LiBao.Instance.btn.GetComponent<UIButton>().isEnabled);
 
-			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,10%7C102,10&position=19", Logged(game, "call UIJLD_LiBao AskGetLibao"));
+			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,10%7C102,10&position=19", game.Logged("call UIJLD_LiBao AskGetLibao"));
 			Assert.Equal(10, GameMain.GetInstance().Me.GetNumOfProp(102));
 			Assert.Contains("oneItemTip(Clone) \"人参\"", game.Run("show"));
 			Assert.True(UIJLD_LiBao.Instance.tip2.activeSelf);
@@ -306,8 +284,8 @@ public class ThroneHallTests
 			Assert.False(grid.Find("3").GetComponent<UiSlotXianShiLBItem>().isGet);
 			Assert.False(grid.Find("7").GetComponent<UiSlotXianShiLBItem>().btn_lq.GetComponent<UIButton>().isEnabled);
 
-			Assert.Contains("ErrorCode=324&account=player1_1&orderID=3", Logged(game, "call UiSlotXianShiLBItem AskGet"));
-			Assert.Equal("领取成功", Msg(game));
+			Assert.Contains("ErrorCode=324&account=player1_1&orderID=3", game.Logged("call UiSlotXianShiLBItem AskGet"));
+			Assert.Equal("领取成功", game.Box());
 			Assert.Contains("m_gold \"480\"", game.Run("show"));
 			Assert.Equal(3, grid.childCount);
 		}
@@ -321,8 +299,8 @@ public class ThroneHallTests
 		{
 			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"\"}");
 			game.Run("call UIMainMenu_JinLuanDian AskXianShiLiBaoInfo");
-			Assert.DoesNotContain("ErrorCode=324", Logged(game, "call UiSlotXianShiLBItem AskGet"));
-			Assert.Equal("请充值", Msg(game));
+			Assert.DoesNotContain("ErrorCode=324", game.Logged("call UiSlotXianShiLBItem AskGet"));
+			Assert.Equal("请充值", game.Box());
 			game.Run("click btn_sure");
 			Assert.NotNull(game.Find<UIMainMenu_ChongZhi>());
 			Assert.Equal(28, UIMainMenu_ChongZhi.Instance.curPs);
@@ -338,10 +316,10 @@ public class ThroneHallTests
 			game.Reply(137, Memorials.Replace("\"754\"", "\"1\""));
 			game.Run("call UIManager ActiveJinLuanDian");
 			game.Reply(137, Memorials.Replace("\"754\"", "\"0\""));
-			string log = Logged(game, "frames 100");
+			string log = game.Logged("frames 100");
 			Assert.Equal(2, log.Split("ErrorCode=137").Length);
 			Assert.False(UIMainMenu_JinLuanDian.Instance.m_curTime.gameObject.activeSelf);
-			Assert.DoesNotContain("ErrorCode=137", Logged(game, "frames 60"));
+			Assert.DoesNotContain("ErrorCode=137", game.Logged("frames 60"));
 		}
 	}
 
@@ -358,8 +336,8 @@ public class ThroneHallTests
 			game.Reply(159, LevyCount(counts, "0,0,0", money, rice));
 			game.Run("call UIMainMenu_JinLuanDian CloseGongGaoPanel");
 			game.Run("call UIMainMenu_JinLuanDian ActiveQinZhengPanel");
-			Assert.DoesNotContain("ErrorCode=146", Logged(game, "call UIJLD_QZ_ZhengShou " + button));
-			Assert.Equal(message, Msg(game));
+			Assert.DoesNotContain("ErrorCode=146", game.Logged("call UIJLD_QZ_ZhengShou " + button));
+			Assert.Equal(message, game.Box());
 		}
 	}
 
@@ -374,8 +352,8 @@ public class ThroneHallTests
 			game.Run("call UIMainMenu_JinLuanDian ActiveQinZhengPanel");
 			GameMain.GetInstance().Me.m_Gold = 10;
 			game.Run("call UIJLD_QZ_ZhengShou AskLevyAccelerate");
-			Assert.Equal("需要花费45元宝", Msg(game));
-			Assert.DoesNotContain("ErrorCode=222", Logged(game, "click btn_sure"));
+			Assert.Equal("需要花费45元宝", game.Box());
+			Assert.DoesNotContain("ErrorCode=222", game.Logged("click btn_sure"));
 			Assert.NotNull(game.Find<UIMsgTipBox>());
 			Assert.Equal(10, GameMain.GetInstance().Me.m_Gold);
 		}
@@ -402,7 +380,7 @@ public class ThroneHallTests
 			Assert.Equal(silverNext, store.arrow_y.activeSelf);
 			game.Run("call UIJLD_QZ_GuoKu AskUpGuoku");
 			game.Run("call UiSlotUseItem AskUse");
-			Assert.Equal("国库等级已达上限", Msg(game));
+			Assert.Equal("国库等级已达上限", game.Box());
 		}
 	}
 
@@ -424,9 +402,9 @@ public class ThroneHallTests
 			Assert.Equal(!claimed, pack.btn.activeSelf);
 			Assert.Equal(points >= 100, pack.btn.GetComponent<UIButton>().isEnabled);
 			if (claimed) return;
-			string log = Logged(game, "call UIJLD_LiBao AskGetLibao");
+			string log = game.Logged("call UIJLD_LiBao AskGetLibao");
 			Assert.Equal(message == null, log.Contains("ErrorCode=306"));
-			if (message != null) Assert.Equal(message, Msg(game));
+			if (message != null) Assert.Equal(message, game.Box());
 		}
 	}
 
@@ -442,8 +420,8 @@ public class ThroneHallTests
 			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"\"}");
 			game.Reply(324, "{\"ErrorCode\":\"" + reply + "\",\"type\":\"5\",\"gold\":\"480\"}");
 			game.Run("call UIMainMenu_JinLuanDian AskXianShiLiBaoInfo");
-			string log = Logged(game, "call UiSlotXianShiLBItem AskGet");
-			Assert.Equal(message, Msg(game));
+			string log = game.Logged("call UiSlotXianShiLBItem AskGet");
+			Assert.Equal(message, game.Box());
 			Assert.Equal(reply == 325, log.Contains("ErrorCode=349"));
 		}
 	}
@@ -459,7 +437,7 @@ public class ThroneHallTests
 			game.Run("call UIMainMenu_JinLuanDian CloseGongGaoPanel");
 			game.Run("call UIMainMenu_JinLuanDian ActiveRenWuPanel");
 			Assert.True(UIJLD_RenWu.Instance.m_Panels[3].GetComponent<UIJLD_RW_ZhuXian>().btn_lq.activeSelf);
-			string log = Logged(game, "call UIJLD_RW_ZhuXian AskGetAward");
+			string log = game.Logged("call UIJLD_RW_ZhuXian AskGetAward");
 			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=14&objId=0", log);
 			Assert.Contains("ErrorCode=320&account=player1_1&token=***&type=4", log);
 			Assert.Null(game.Find<UIMsgTipBox>());

@@ -22,12 +22,6 @@ public class YangXinDianTests
 		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 	}
 
-	static string Msg(Harness game)
-	{
-		UIMsgTipBox box = game.Find<UIMsgTipBox>();
-		return box == null ? null : box.lab_msg.text;
-	}
-
 	// The hall shuts from 0 to 10 o'clock by the device clock: the tests run at 15 o'clock local time.
 	sealed class Afternoon : IDisposable
 	{
@@ -74,7 +68,7 @@ public class YangXinDianTests
 			Hall(game);
 			game.Reply(259, "{\"ErrorCode\":\"260\",\"position\":\"12\",\"click\":\"1\",\"isNeed\":\"1\",\"unlockInfo\":\"[0]\"}");
 			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
-			Assert.Equal("开启条件：征服世界1-2", Msg(game));
+			Assert.Equal("开启条件：征服世界1-2", game.Box());
 			Assert.Null(game.Find<UIMainMenu_YangXinDian>());
 			game.Run("click btn_sure");
 
@@ -141,7 +135,7 @@ public class YangXinDianTests
 			game.Run("call UIYXD_LZ_ZhenRong ShowYanXiBox");
 			Assert.Contains("（消耗2500银两）", game.Run("show"));
 			game.Run("call UIYXD_LZ_ZhenRong AskYanxi");
-			Assert.Equal("灌酒失败，对方消耗解酒丹*1\n\n是否再次设宴?\n(消耗10000银两)", Msg(game));
+			Assert.Equal("灌酒失败，对方消耗解酒丹*1\n\n是否再次设宴?\n(消耗10000银两)", game.Box());
 			game.Reply(189, "{\"ErrorCode\":\"190\",\"curMoney\":\"700\",\"dachen\":" + S(Dc(2)) + ",\"jxCount\":\"1\",\"info\":\"5,2,1\"}");
 			game.Run("click btn_sure");
 			game.Run("frames 30");
@@ -170,7 +164,7 @@ public class YangXinDianTests
 			Assert.Contains("txt_name \"萧何\"", envoys);
 
 			game.Run("call UIYXD_RenMianPanel AskChanegeXuan");
-			Assert.Equal("请输入内容", Msg(game));
+			Assert.Equal("请输入内容", game.Box());
 			game.Run("click btn_sure");
 			game.Run("type m_input 天下太平");
 			game.Run("call UIYXD_RenMianPanel AskChanegeXuan");
@@ -230,7 +224,7 @@ public class YangXinDianTests
 			game.Reply(286, "{\"ErrorCode\":\"287\",\"result\":\"0\",\"gainJG\":\"120\",\"gainJF\":\"30\",\"gainZbID\":\"20000\",\"consume\":\"5000\",\"curValue\":\"530\",\"fubenjifen\":\"530\",\"tianbCount\":\"95000\",\"info\":\"2,140000\",\"recoverList\":" + S("[\"1,3600\"]") + "}");
 			Hall(game);
 			game.Run("call mainManage ActiveYaoZuLaiXi");
-			Assert.Equal("下版本开放", Msg(game));
+			Assert.Equal("下版本开放", game.Box());
 			Assert.Null(game.Find<UIMainMenu_JiangShiFuBen>());
 			game.Run("click btn_sure");
 
@@ -249,7 +243,7 @@ public class YangXinDianTests
 			Assert.Contains("zd_yao_name \"妖族军团第2波\"", fight);
 			Assert.Contains("燕王战胜第1波妖魔军团后", fight);
 			game.Run("call UIMainMenu_JiangShiFuBen AskKaiZhan");
-			Assert.Equal("请选择出战将领", Msg(game));
+			Assert.Equal("请选择出战将领", game.Box());
 			game.Run("click btn_sure");
 			game.Run("call UIMainMenu_JiangShiFuBen ShowMCPanel");
 			game.Run("call UiSlotFBDachen AskConfirm");
@@ -303,7 +297,7 @@ public class YangXinDianTests
 			Assert.Contains("yuanbao_toUp \"800\"", detail);
 			Assert.Contains("btn_qingshen", detail);
 			game.Run("call UIDetail_ShenXian AskUpShenXian");
-			Assert.Equal("元宝不足", Msg(game));
+			Assert.Equal("元宝不足", game.Box());
 			game.Run("click btn_sure");
 
 			GameMain.GetInstance().Me.m_Gold = 1000;
