@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Jobs L4 (alliance dungeon), C1's duel, win-streak lottery, temporary attributes, ranking and dispatch, and
@@ -16,12 +17,6 @@ public class DrillAndDungeonTests
 	static string Dc(int id, string extra = "")
 	{
 		return "{\"daChenId\":" + id + ",\"level\":2,\"jungong\":0,\"gongxun\":0,\"guanzhi\":0,\"money_to_up\":0,\"zizhi_agriculture\":20,\"zizhi_business\":30,\"zizhi_molitary\":10,\"zizhi_politics\":15,\"mingJiang\":false,\"xx_agr\":200,\"xx_bus\":300,\"xx_mol\":100,\"xx_pol\":150,\"renqi\":7,\"waijiaodian\":3,\"jcChushi\":0,\"toUp_money\":0,\"hualing\":0,\"peidianCount\":0,\"czd_bus\":0,\"czd_agr\":0,\"czd_pol\":0,\"czd_mol\":0,\"jc_agr\":0,\"jc_bus\":0,\"jc_mol\":0,\"jc_pol\":0,\"tb_agr\":\"0,0\",\"tb_bus\":\"0,0\",\"tb_mol\":\"0,0\",\"tb_pol\":\"0,0\",\"xiDian\":\"1,0,0,0\",\"skill_bus\":1,\"skill_agr\":1,\"skill_pol\":1,\"skill_mol\":1,\"yxd_curWincount\":0,\"yxd_totalWinCount\":0,\"jc_curWincount\":0,\"jc_totalWinCount\":0,\"skill_bus_money\":0,\"skill_agr_money\":0,\"skill_pol_money\":0,\"skill_mol_money\":0,\"upStarInfo\":\"\"" + extra + "}";
-	}
-
-	// A JSON value as the string field the handlers parse a second time.
-	static string S(string json)
-	{
-		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
 	}
 
 	static string Reply(string code, params string[] fields)
@@ -39,25 +34,6 @@ public class DrillAndDungeonTests
 		string text = game.Box();
 		game.Run("click btn_sure");
 		return text;
-	}
-
-	// The dungeon shuts from 23 to 3 o'clock and counts down to 23:30 by the device clock: the tests run at
-	// 15 o'clock local time.
-	sealed class Afternoon : IDisposable
-	{
-		readonly string old = Environment.GetEnvironmentVariable("TZ");
-		public Afternoon()
-		{
-			int offset = 15 - DateTime.UtcNow.Hour;
-			if (offset > 11) offset -= 24;
-			Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
-			TimeZoneInfo.ClearCachedData();
-		}
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("TZ", old);
-			TimeZoneInfo.ClearCachedData();
-		}
 	}
 
 	// Signed in with 20000 heavenly soldiers, on the main screen, the minister table loaded.

@@ -113,6 +113,30 @@ public sealed class Harness : IDisposable
 		return log.ToString();
 	}
 
+	// A JSON text as a JSON string value (replies nest JSON in strings).
+	public static string S(string json)
+	{
+		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
+	}
+
+	// Panels that open by the device clock: the tests run at 15 o'clock local time.
+	public sealed class Afternoon : IDisposable
+	{
+		readonly string old = Environment.GetEnvironmentVariable("TZ");
+		public Afternoon()
+		{
+			int offset = 15 - DateTime.UtcNow.Hour;
+			if (offset > 11) offset -= 24;
+			Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
+			TimeZoneInfo.ClearCachedData();
+		}
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("TZ", old);
+			TimeZoneInfo.ClearCachedData();
+		}
+	}
+
 	public T Find<T>() where T : UnityEngine.Object
 	{
 		return UnityEngine.Object.FindObjectOfType<T>();

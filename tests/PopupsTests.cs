@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Jobs S3-S9 (the main screen's popups: mail, activities, fortune sticks, sign-in, store, chat, settings)
@@ -9,12 +10,6 @@ using Xunit;
 public class PopupsTests
 {
 	const string Items = "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n5\t人参\t3\t0\t1\t10\t0\t2\t补气\n6\t灵芝\t4\t0\t1\t10\t0\t2\t安神\n7\t雪莲\t8\t0\t1\t10\t0\t2\t清心\n47\t加速符\t9\t0\t1\t10\t0\t2\t减时\n";
-
-	// A JSON value as the string field the handlers parse a second time.
-	static string S(string json)
-	{
-		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
-	}
 
 	// Signed in, on the main screen, with the item table.
 	static Harness Enter(Harness game, string items = Items)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// The parts of jobs H5 (JiaoTaiDian tasks and rivalry) and E1 (monster invasion: exchange shop and
@@ -18,12 +19,6 @@ public class TasksAndEventTests
 
 	static readonly string Lin = Consort(1, "林妃", 12000, "1|1|0");
 	static readonly string Zhao = Consort(2, "赵妃", 300, "0|0|0");
-
-	// A JSON value as the string field the handlers parse a second time.
-	static string S(string json)
-	{
-		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
-	}
 
 	static string Hall(string taskId, string taskTime, string gd = null)
 	{

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 /// <summary>
 /// Jobs Y1-Y4 (YangXinDian), E1 (monster invasion) and S1-S4 (main-screen popups) through the start's scenes.
@@ -14,30 +15,6 @@ public class YangXinDianTests
 	static string Dc(int id, string extra = "")
 	{
 		return "{\"daChenId\":" + id + ",\"level\":5,\"jungong\":0,\"gongxun\":0,\"guanzhi\":0,\"money_to_up\":0,\"zizhi_agriculture\":20,\"zizhi_business\":30,\"zizhi_molitary\":10,\"zizhi_politics\":15,\"mingJiang\":false,\"xx_agr\":200,\"xx_bus\":300,\"xx_mol\":100,\"xx_pol\":150,\"renqi\":7,\"waijiaodian\":3,\"jcChushi\":0,\"toUp_money\":0,\"hualing\":0,\"peidianCount\":0,\"czd_bus\":12,\"czd_agr\":0,\"czd_pol\":0,\"czd_mol\":0,\"jc_agr\":0,\"jc_bus\":0,\"jc_mol\":0,\"jc_pol\":0,\"tb_agr\":\"0,0\",\"tb_bus\":\"1,0\",\"tb_mol\":\"0,0\",\"tb_pol\":\"0,0\",\"xiDian\":\"\",\"skill_bus\":2,\"skill_agr\":1,\"skill_pol\":1,\"skill_mol\":1,\"yxd_curWincount\":0,\"yxd_totalWinCount\":4,\"jc_curWincount\":0,\"jc_totalWinCount\":0,\"skill_bus_money\":0,\"skill_agr_money\":0,\"skill_pol_money\":0,\"skill_mol_money\":0,\"upStarInfo\":\"\"" + extra + "}";
-	}
-
-	// A JSON value as the string field the handlers parse a second time.
-	static string S(string json)
-	{
-		return "\"" + json.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
-	}
-
-	// The hall shuts from 0 to 10 o'clock by the device clock: the tests run at 15 o'clock local time.
-	sealed class Afternoon : IDisposable
-	{
-		readonly string old = Environment.GetEnvironmentVariable("TZ");
-		public Afternoon()
-		{
-			int offset = 15 - DateTime.UtcNow.Hour;
-			if (offset > 11) offset -= 24;
-			Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/GMT" : "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
-			TimeZoneInfo.ClearCachedData();
-		}
-		public void Dispose()
-		{
-			Environment.SetEnvironmentVariable("TZ", old);
-			TimeZoneInfo.ClearCachedData();
-		}
 	}
 
 	// Signed in, on the main screen, with the minister table and one envoy (萧何 from 燕王, business) waiting.
