@@ -54,7 +54,7 @@ public static class Scenes
 		"UIHLY_DaChenListPanel: m_template=UiSlotDaChen@grid",
 		"UIHLY_ZhaoMu: m_template=UiSlotDaChen_Zhaomu@grid",
 		"UIMainMenu_LingYanGe: m_template=UiSlotMingJiang@grid",
-		"UIDetail_JiangChen: skillItem=UiSlotSkillItem,UiSlotSkillItem,UiSlotSkillItem,UiSlotSkillItem",
+		"UIDetail_JiangChen: skillItem=UiSlotSkillItem@lzjPanel,UiSlotSkillItem@lzjPanel,UiSlotSkillItem@lzjPanel,UiSlotSkillItem@lzjPanel",
 		"UiSlotSkillItem: m_stars=star1,star2,star3",
 		"UIMainMenu_ZhenBaoGe: m_Panels=UIZBG_ZhenBao,UIZBG_Item,UIZBG_Synthesis m_detailPanel=UIDetail_ZhenBao m_btns=btn_zhenbao,btn_item,btn_hecheng",
 		"UIZBG_ZhenBao: m_zhenbaoPanels=UiSlotZhenBao,UiSlotZhenBao,UiSlotZhenBao,UiSlotZhenBao",
@@ -273,6 +273,9 @@ public static class Scenes
 		GameObject effect = ((UISGLY_Feizi)((UIHG_SanGongLiuYuan)hougong.m_Panels[3]).m_Panels[0]).feiziTeXiao;
 		effect.AddComponent<TagerFpz>();
 		effect.SetActive(false);
+		// The consort card's title and portrait buttons, which ShowMsg tells apart by name.
+		UIDetail_FeiZi card = (UIDetail_FeiZi)((UIHG_SanGongLiuYuan)hougong.m_Panels[3]).m_Panels[3];
+		foreach (string name in new string[] { "btn_queding", "btn_shangchuan", "btn_huifu" }) Button(card.zdyPanel, name, card.gameObject, "ShowMsg");
 		GameObject row = ((UIHG_LengGong)hougong.m_Panels[5]).m_template;
 		Button(row, "btn_chugong", row, "AskLeaveLG");
 		UIHG_ChuXiuGong chuxiugong = (UIHG_ChuXiuGong)hougong.m_Panels[2];
@@ -343,6 +346,9 @@ public static class Scenes
 				point.GetComponent<UIButton>().tweenTarget = point.transform.Find("Background").gameObject;
 			}
 		}
+		// The world map starts hidden (ActiveWorldMap shows it); its close button closes its parent.
+		zfsj.sjdtPanel.SetActive(false);
+		Button(zfsj.sjdtPanel, "btn_close", zfsj.gameObject, "ClosePanel");
 		// The bounty rows are shown as they are, each with its attack button.
 		UIZFSJ_TaoFaBang taofa = (UIZFSJ_TaoFaBang)zfsj.taofaPanel;
 		foreach (GameObject target in taofa.m_tafaItem)
@@ -350,6 +356,13 @@ public static class Scenes
 			target.SetActive(true);
 			Button(target, "btn_taofa", taofa.gameObject, "AskTaoFa");
 		}
+		// The aptitude panel's add buttons, each in the box PeiDian tells the kinds apart by (box1 business .. box4 military).
+		UIHLY_DaChenListPanel dcList = (UIHLY_DaChenListPanel)((UIMainMenu_HanLinYuan)ui.m_Panels[5]).m_Panels[0];
+		for (int i = 1; i <= 4; i++) Button(Child(dcList.peiDianPanel, "box" + i), "btn_add", dcList.gameObject, "PeiDian");
+		// The minister card's melee skill rows are shown in their panel, which starts hidden (ActiveLuanZhanSkillPanel shows it).
+		UIDetail_JiangChen dcCard = (UIDetail_JiangChen)ui.m_jiangChenInfoPanel;
+		foreach (GameObject skill in dcCard.skillItem) skill.SetActive(true);
+		dcCard.lzjPanel.SetActive(false);
 		// An event shop row has its exchange button.
 		GameObject exchange = ((UIMainMenu_JiangShiFuBen)ui.m_Panels[17]).m_templateDuiHuan;
 		Button(exchange, "btn_duihuan", exchange, "AskDuiHuan");

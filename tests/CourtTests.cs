@@ -309,4 +309,93 @@ public class CourtTests
 		Assert.Equal(ids.Split(',').Where(id => id.Length < 3), GameData.GetInstance().GetMainAchieve().Select(a => a.id));
 		Assert.Equal(children, string.Join(",", GameData.GetInstance().GetChildAchieve(main).Select(a => a.id)));
 	}
+
+	// P2 rebirth and aptitude points: a minister at the level cap is reborn (379; a missing pill, 381, shows the
+	// server's message; 380 asks 134 again and the aptitude panel follows), buys a point (382 -> 383) and allocates
+	// both (385 -> 386); points left over show the code's message.
+	[Fact]
+	public void MinisterRebirthBuysAndAllocatesPoints()
+	{
+		using (Harness game = Court(before: g =>
+		{
+			g.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n105\t转生丹\t5\t0\t1\t20\t0\t0\t转生\n");
+			g.Reply(134, J(new { ErrorCode = "135", DaChenInfo = J(new[] { Minister(3, level: 100) }) }));
+		}))
+		{
+			game.Reply(379, J(new { ErrorCode = "381" }));
+			game.Run("call mainManage ActiveHanLinYuan");
+			game.Run("call UiSlotDaChen AskZhuanSheng");
+			Assert.Equal("转生丹", Text("UIHLY_DaChenListPanel/propName"));
+			Assert.Equal("+20", Text("UIHLY_DaChenListPanel/extraLimit"));
+			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
+			Assert.Equal("道具不足", game.Box());
+			game.Run("click m_msgBox(Clone)/btn_sure");
+
+			game.Reply(379, J(new { ErrorCode = "380" }));
+			game.Reply(134, J(new { ErrorCode = "135", DaChenInfo = J(new[] { Minister(3, level: 1, hualing: 1, peidian: 1) }) }));
+			game.Run("call UiSlotDaChen AskZhuanSheng");
+			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
+			game.Run("frames 30");
+			Assert.Equal("9", Commands.Find("grid/3/pjNum").GetComponent<UISprite>().spriteName);
+			Assert.Equal("剩余资质点：1", Text("UIHLY_DaChenListPanel/peidianCount"));
+			Assert.NotNull(Commands.Find("UIHLY_DaChenListPanel/msgTipPanel"));
+
+			game.Reply(382, J(new { ErrorCode = "383", gold = "400" }));
+			game.Run("call UIHLY_DaChenListPanel AskBuyZizhi");
+			Assert.Equal("剩余资质点：2", Text("UIHLY_DaChenListPanel/peidianCount"));
+			Assert.Equal("400", Text("m_GoldText"));
+			game.Run("click box1/btn_add");
+			game.Run("call UIHLY_DaChenListPanel AskConfirmPeidain");
+			Assert.Equal("你还有剩余的资质点", game.Box());
+			game.Run("click m_msgBox(Clone)/btn_sure");
+			game.Run("click box3/btn_add");
+			game.Reply(385, J(new { ErrorCode = "386" }));
+			Assert.Contains("dachenID=3&info=5,2,6,4", game.Logged("call UIHLY_DaChenListPanel AskConfirmPeidain"));
+			Assert.Null(Commands.Find("UIHLY_DaChenListPanel/zsPanel"));
+		}
+	}
+
+	// P3 card actions: a breakthrough short of growth (391) shows the server's message, one that passes (390)
+	// raises the cap; the reset (392 -> 393) clears the points; a melee skill's star (452 -> 453) refreshes its
+	// row, and a level-up without silver shows the code's message.
+	[Fact]
+	public void MinisterCardBreaksThroughResetsAndTrainsSkills()
+	{
+		string mine = J(Minister(3)).Replace("\"upStarInfo\":\"0,0,0,0\"", "\"upStarInfo\":\"1,0,0,0\"");
+		using (Harness game = Court(before: g => g.Reply(134, J(new { ErrorCode = "135", DaChenInfo = "[" + mine + "]" }))))
+		{
+			game.Reply(389, J(new { ErrorCode = "391" }));
+			game.Run("call mainManage ActiveHanLinYuan");
+			game.Run("call UiSlotDaChen ShowDetailInfo 3/m_name");
+			game.Run("call UIDetail_JiangChen ActiveToPoInfo");
+			Assert.Contains("dachenID=3&type=4", game.Logged("call UIDetail_JiangChen AskToPoForMol"));
+			Assert.Equal("成长点不足", game.Box());
+			game.Run("click m_msgBox(Clone)/btn_sure");
+			game.Reply(389, J(new { ErrorCode = "390", daChenId = "3", dcInfo = mine.Replace("\"tb_bus\":\"1,1\"", "\"tb_bus\":\"2,1\"") }));
+			game.Run("call UIDetail_JiangChen AskToPoForBus");
+			Assert.Equal("10/240", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
+			Assert.Equal("2  +2", Text("m_jiangChenInfoPanel(Clone)/bus_zz"));
+
+			game.Run("call UIDetail_JiangChen ActiveXiDianPanel");
+			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/xd_bus"));
+			game.Reply(392, J(new { ErrorCode = "393", daChenId = "3", propInfo = "56|2", dcInfo = mine.Replace("\"xiDian\":\"1,0,0,0\"", "\"xiDian\":\"0,0,0,0\"") }));
+			game.Run("call UIDetail_JiangChen AskXiDian");
+			Assert.Equal("0", Text("m_jiangChenInfoPanel(Clone)/xd_bus"));
+			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_bus"));
+			Assert.Equal("2", Text("m_jiangChenInfoPanel(Clone)/xsd_num"));
+
+			game.Run("call UIDetail_JiangChen ActiveLuanZhanSkillPanel");
+			Assert.Equal("x1", Text("lzjPanel/UiSlotSkillItem/upPropNum"));
+			game.Reply(452, J(new { ErrorCode = "453", money = "8000", propInfo = "39|3", dcInfo = J(Minister(3)).Replace("\"skill_bus\":20", "\"skill_bus\":21") }));
+			Assert.Contains("dcID=3&operType=2&skillType=1", game.Logged("call UiSlotSkillItem AskUpStar"));
+			Assert.Equal("21", Text("lzjPanel/UiSlotSkillItem/cur_level"));
+			Assert.Equal("商业论战时有25%的几率造出242%的伤害", Text("lzjPanel/UiSlotSkillItem/effect"));
+			Assert.NotNull(Commands.Find("lzjPanel/UiSlotSkillItem/star1"));
+			Assert.Equal("8000", Text("m_jiangChenInfoPanel(Clone)/cur_money"));
+			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_propNum"));
+			GameMain.GetInstance().Me.m_nationalPower.m_money = 0;
+			game.Run("call UiSlotSkillItem AskUpLevel");
+			Assert.Equal("银两不足", game.Box());
+		}
+	}
 }

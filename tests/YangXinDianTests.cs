@@ -327,4 +327,38 @@ public class YangXinDianTests
 			Assert.EndsWith("张良", slot.sj_name.text);
 		}
 	}
+
+	// Y1 speed-up: with three summons made today and the cooldown running, the hall offers to clear it; the
+	// summon-token slot with none held shows the code's message, paying gold (222, position 12) asks the envoys again.
+	[Fact]
+	public void Y1_SpeedUpClearsTheCooldown()
+	{
+		using (new Afternoon())
+		using (Harness game = new Harness())
+		{
+			foreach (int info in new int[] { 394, 312 })
+			{
+				game.Reply(info, File.ReadAllText(Path.Combine(game.Replies, info + ".json")).Replace("\\\"zhaojianCount\\\":0", "\\\"zhaojianCount\\\":3"));
+			}
+			game.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n28\t召见令\t28\t0\t1\t1\t0\t0\t召见\n108\t元宝\t108\t0\t1\t1\t0\t0\t元宝\n");
+			Hall(game);
+			string envoy = File.ReadAllText(Path.Combine(game.Replies, "187.json"));
+			game.Reply(187, "{\"ErrorCode\":\"188\",\"time\":\"90\",\"zjInfo\":\"0\",\"zjCount\":\"0\",\"csInfo\":" + S("[" + Dc(1) + "]") + ",\"jxCount\":\"0\",\"type\":\"0\",\"qsInfo\":\"1\"}");
+			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
+			Assert.Contains("box_tip \"    启禀皇上，是否消除冷却时间？\"", game.Run("show"));
+			game.Run("call UIYXD_MainPanel ShowBox");
+			Assert.Equal("消耗3元宝", Commands.Find("selectPropPanel(Clone)/item_2/m_name").GetComponent<UILabel>().text);
+			game.Run("click item_1");
+			Assert.Equal("道具不足", game.Box());
+			game.Run("click btn_sure");
+
+			game.Reply(187, envoy);
+			game.Reply(222, "{\"ErrorCode\":\"223\",\"position\":\"12\",\"gold\":\"497\"}");
+			game.Run("call UIYXD_MainPanel ShowBox");
+			Assert.Contains("ErrorCode=222&account=player1_1&token=***&position=12&objID=108", game.Logged("click item_2"));
+			Assert.Equal(497, GameMain.GetInstance().Me.m_Gold);
+			Assert.Equal("燕王", UIYXD_MainPanel.Instance.m_wailaishijie[0].zhuren);
+		}
+	}
 }
