@@ -32,6 +32,7 @@ public static class Settings
 		}
 		if (DataDir != null) Engine.PersistentDataPath = DataDir;
 		if (Account != null) Engine.SignInAccount = Account;
-		Engine.ExtraBusy = () => Net.GetInstance().m_MsgThread.GetSendQueCount() > 0 || Net.GetInstance().m_MsgThread.GetResultQueCount() > 0;
+		Engine.ExtraWaiting = () => Net.GetInstance().m_MsgThread.GetSendQueCount() > 0;
+		Engine.ExtraBusy = () => Net.GetInstance().m_MsgThread.GetResultQueCount() > 0;
 	}
 }

@@ -20,6 +20,11 @@ namespace UnityEngine
         // Asked by RunUntilIdle besides the engine's own work.
         public static Func<bool> ExtraBusy;
 
+        // Asked by RunUntilIdle: work outside the engine that finishes without frames (the start's requests
+        // queued for the project's worker thread). Frames wait for it, as they wait for downloads, so game
+        // time does not run on while the network works and runs repeat.
+        public static Func<bool> ExtraWaiting;
+
         // The account the phone SDK's sign-in answers with.
         public static string SignInAccount = "player1";
 
@@ -146,12 +151,14 @@ namespace UnityEngine
         }
 
         // Frames until no download is in flight, no coroutine waits on one, no Android answer is queued
+        // (a frame starts only once the downloads and ExtraWaiting are done)
         // and ExtraBusy answers false; then a few settle frames 20 ms apart. Returns the frames run.
         public static int RunUntilIdle(int maxFrames = 5000)
         {
             int frames = 0;
             while (frames < maxFrames)
             {
+                WaitForNetwork();
                 Frame();
                 frames++;
                 if (Busy())
@@ -174,6 +181,19 @@ namespace UnityEngine
                 if (settled) break;
             }
             return frames;
+        }
+
+        static void WaitForNetwork()
+        {
+            for (int i = 0; i < 30000; i++)
+            {
+                lock (s_Downloads)
+                {
+                    s_Downloads.RemoveAll(w => w.isDone);
+                    if (s_Downloads.Count == 0 && (ExtraWaiting == null || !ExtraWaiting())) return;
+                }
+                Thread.Sleep(1);
+            }
         }
 
         static bool Busy()
