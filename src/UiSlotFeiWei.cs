@@ -48,7 +48,7 @@ public class UiSlotFeiWei : MonoBehaviour {
         {//如果是贵嫔，那么只有一个妃子显示
             if (m_headData.Count == 1)
             {
-                FeiZi tmp = GameMain.GetInstance().Me.GetMyFeiZiForTag((int)m_headData[0]);
+                FeiZi tmp = GameMain.GetInstance().Me.GetMyFeiZiForTag(int.Parse(m_headData[0].ToString()));
                 string[] tmpArry = tmp.headState.Split(',');
                 // GetFeiZiHeadName's return value is not used; the portrait is read back from
                 // UIManager.Instance.m_uiSprite, so that call must come right before the copy.
