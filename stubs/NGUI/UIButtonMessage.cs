@@ -7,7 +7,6 @@ public class UIButtonMessage : MonoBehaviour
 	[HideInInspector]
 	public GameObject target;
 	public string functionName;
-	public bool includeChildren = false;
 
 	// Clicks arrive as the "OnClick" message, as NGUI's UICamera sends them.
 	void OnClick()
@@ -21,18 +20,6 @@ public class UIButtonMessage : MonoBehaviour
 		if (string.IsNullOrEmpty(functionName)) return;
 		if (target == null) target = gameObject;
 
-		if (includeChildren) SendToChildren(target.transform);
-		else target.SendMessage(functionName, gameObject);
-	}
-
-	// Every active object under (and with) t, as NGUI's GetComponentsInChildren walk reaches them.
-	void SendToChildren(Transform t)
-	{
-		if (!t.gameObject.activeInHierarchy) return;
-		t.gameObject.SendMessage(functionName, gameObject);
-		for (int i = 0; i < t.childCount; i++)
-		{
-			SendToChildren(t.GetChild(i));
-		}
+		target.SendMessage(functionName, gameObject);
 	}
 }
