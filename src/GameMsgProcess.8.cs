@@ -125,18 +125,7 @@ public partial class GameMsgProcess : MonoBehaviour
     void doFindYanHuiResult(string str)
     {
         JsonData jd = JsonMapper.ToObject(str);
-        JsonData yhJD = JsonMapper.ToObject((string)jd["yhInfo"]);
-        YanHui yh = new YanHui();
-        yh.playerId = (int)yhJD["playerId"];
-        yh.feiziID = (int)yhJD["feiziID"];
-        yh.feiziName = (string)yhJD["feiziName"];
-        yh.feiziHeadID = (int)yhJD["feiziHeadID"];
-        yh.type = (int)yhJD["type"];
-        yh.weizi = (int)yhJD["weizi"];
-        yh.name = (string)yhJD["name"];
-        yh.lastFyCount = (int)yhJD["lastFyCount"];
-        yh.lastFyJf = (int)yhJD["lastFyJf"];
-        yh.curFyJf = (int)yhJD["curFyJf"];
+        YanHui yh = dealYanHuiInfo((string)jd["yhInfo"]);
         if (yh.playerId == GameMain.GetInstance().Me.m_playerId)
         {
             UIHG_THD_YH_MyYanHui.Instance.mInfo = yh;
@@ -156,6 +145,26 @@ public partial class GameMsgProcess : MonoBehaviour
             UIHG_THD_YH_FuYan.Instance.isFuYan = bool.Parse(jd["isFuYan"].ToString());
             UIHG_THD_YH_FuYan.Instance.SetChaXunResult();
         }
+    }
+
+    /// <summary>
+    /// One banquet as the 298 and 303 replies carry it in yhInfo.
+    /// </summary>
+    YanHui dealYanHuiInfo(string str)
+    {
+        JsonData yhJD = JsonMapper.ToObject(str);
+        YanHui yh = new YanHui();
+        yh.playerId = (int)yhJD["playerId"];
+        yh.feiziID = (int)yhJD["feiziID"];
+        yh.feiziName = (string)yhJD["feiziName"];
+        yh.feiziHeadID = (int)yhJD["feiziHeadID"];
+        yh.type = (int)yhJD["type"];
+        yh.weizi = (int)yhJD["weizi"];
+        yh.name = (string)yhJD["name"];
+        yh.lastFyCount = (int)yhJD["lastFyCount"];
+        yh.lastFyJf = (int)yhJD["lastFyJf"];
+        yh.curFyJf = (int)yhJD["curFyJf"];
+        return yh;
     }
 
     /// <summary>
@@ -184,18 +193,7 @@ public partial class GameMsgProcess : MonoBehaviour
     void doFuYanResult(string str)
     {
         JsonData jd = JsonMapper.ToObject(str);
-        JsonData yhJD = JsonMapper.ToObject((string)jd["yhInfo"]);
-        YanHui yh = new YanHui();
-        yh.playerId = (int)yhJD["playerId"];
-        yh.feiziID = (int)yhJD["feiziID"];
-        yh.feiziName = (string)yhJD["feiziName"];
-        yh.feiziHeadID = (int)yhJD["feiziHeadID"];
-        yh.type = (int)yhJD["type"];
-        yh.weizi = (int)yhJD["weizi"];
-        yh.name = (string)yhJD["name"];
-        yh.lastFyCount = (int)yhJD["lastFyCount"];
-        yh.lastFyJf = (int)yhJD["lastFyJf"];
-        yh.curFyJf = (int)yhJD["curFyJf"];
+        YanHui yh = dealYanHuiInfo((string)jd["yhInfo"]);
         GameMain.GetInstance().Me.m_Gold = int.Parse((string)jd["gold"]);
         GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse(jd["money"].ToString());
         GameMain.GetInstance().Me.m_fyCount = int.Parse((string)jd["fyCount"]);
