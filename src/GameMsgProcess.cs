@@ -95,6 +95,9 @@ public partial class GameMsgProcess : MonoBehaviour
                 break;
             //网络超时
             case 91:
+                // Set as for 112: the request that timed out had cleared it, which would hold every
+                // guarded button at its loading message.
+                UIManager.Instance.isClick = true;
                 UIManager.Instance.ActiveMsgBox();
                 FindObjectOfType<UIMsgTipBox>().SetInfo("请求超时");
                 break;

@@ -100,7 +100,8 @@ public class StartTests
 	}
 
 	// X4: ErrorCode 112 shows the re-login box and its button returns to login; three empty replies show the
-	// time-out box (91); AskGetGameInfo's worker-thread request reaches the server; quit ends the thread.
+	// time-out box (91), after which the next request goes out; AskGetGameInfo's worker-thread request reaches
+	// the server; quit ends the thread.
 	[Fact]
 	public void NetworkLoop()
 	{
@@ -126,7 +127,6 @@ public class StartTests
 			game.Run("click btn_sure");
 
 			game.Reply(185, "{\"ErrorCode\":\"112\"}");
-			UIManager.Instance.isClick = true;
 			game.Run("call UIManager AskMyTiLi");
 			Assert.Equal("重新登录", game.Box());
 			game.Run("click btn_sure");
