@@ -102,7 +102,8 @@ public class UIJLD_LiBao : UIGamePanelBase {
         if (m_huoyd >= 100)
         {
             //金露点-礼包-物品道具(discount=4)道具数量和相应道具名称，用,分割，多个道具就用|隔开
-            string propdata = item1.name + "," + 10 + "|" + item2.name + "," + 10;
+            List<Goods> items = GameData.GetInstance().GetGoosListForType(4);
+            string propdata = item1.name + "," + items[0].propNum + "|" + item2.name + "," + items[1].propNum;
             ToServer.GetInstance().AskGetProp(19,propdata);
             tip2.SetActive(true);
             tip1.SetActive(false);

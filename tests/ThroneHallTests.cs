@@ -8,7 +8,7 @@ public class ThroneHallTests
 {
 	const string ItemData = "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n101\t人参\t11\t0\t1\t0\t0\t0\t补气\n102\t灵芝\t12\t0\t1\t0\t0\t0\t养神\n107\t银两\t17\t0\t1\t0\t0\t0\t银两\n108\t元宝\t18\t0\t1\t0\t0\t0\t元宝\n109\t砖石\t19\t0\t1\t0\t0\t0\t扩国库\n110\t粮食\t20\t0\t1\t0\t0\t0\t粮食\n";
 	// Goods: limited packs 3 (from 100 gold charged) and 7 (from 500), activity-point pack items 5 and 6.
-	const string Goods = "id\ttype\tpropId\tpropNum\tauthority\tlimitNum\tprePrice\tcurPrice\n3\t5\t0,101,102\t5,5\t充值100元宝,100\t1\t0\t0\n7\t5\t0,109\t1\t充值500元宝,500\t1\t0\t0\n5\t4\t101\t10\t0\t1\t0\t0\n6\t4\t102\t10\t0\t1\t0\t0\n";
+	const string Goods = "id\ttype\tpropId\tpropNum\tauthority\tlimitNum\tprePrice\tcurPrice\n3\t5\t0,101,102\t5,5\t充值100元宝,100\t1\t0\t0\n7\t5\t0,109\t1\t充值500元宝,500\t1\t0\t0\n5\t4\t101\t8\t0\t1\t0\t0\n6\t4\t102\t3\t0\t1\t0\t0\n";
 	// Tasks: 1 daily, 2 consort, 3 minister, 14 the main line ("0|10": target 10).
 	const string Tasks = "id\ttype\tname\tx\tvalueType\tvalue\tnotPropInfo\treward\tawardNum\trequire\n1\t3\t勤政\t0\t1\t3\t1,0,0,5\t101\t2\t征收三次\n2\t1\t宠妃\t0\t2\t2\t0,0,0,0\t102\t1\t亲密两次\n3\t2\t贤臣\t0\t5\t1\t0,1,0,0\t0\t0\t召见一次\n14\t4\t初登大宝\t0\t1\t0|10\t2,0,0,10\t101,102\t1,2\t征收十次\n";
 	const string Memorials = "{\"ErrorCode\":\"138\",\"ZouZhangCount\":\"2\",\"recoverTime\":\"754\",\"isJieShuan\":\"true\",\"wjdInfo\":\"80,20\",\"taskInfo\":\"0,1,0,0\",\"haveActive\":\"true\"}";
@@ -240,8 +240,8 @@ public class ThroneHallTests
 		}
 	}
 
-	// J6: the activity-point pack shows its two items and the points; claiming sends both items and shows the
-	// gained ones.
+	// J6: the activity-point pack shows its two items and the points; claiming sends both items with the pack's
+	// counts and shows the gained ones.
 	[Fact]
 	public void ActivityPackShowsItemsAndClaims()
 	{
@@ -254,10 +254,10 @@ public class ThroneHallTests
 			Assert.Contains("hyd \"120/100\"", pack);
 			Assert.Contains("101 [11]", pack);
 			Assert.Contains("item_name \"灵芝\"", pack);
-			Assert.Contains("item_count \"X 10\"", pack);
+			Assert.Contains("item_count \"X 3\"", pack);
 			Assert.True(UIJLD_LiBao.Instance.btn.GetComponent<UIButton>().isEnabled);
 
-			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,10%7C102,10&position=19", game.Logged("call UIJLD_LiBao AskGetLibao"));
+			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,8%7C102,3&position=19", game.Logged("call UIJLD_LiBao AskGetLibao"));
 			Assert.Equal(10, GameMain.GetInstance().Me.GetNumOfProp(102));
 			Assert.Contains("oneItemTip(Clone) \"人参\"", game.Run("show"));
 			Assert.True(UIJLD_LiBao.Instance.tip2.activeSelf);
