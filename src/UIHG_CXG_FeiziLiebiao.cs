@@ -44,6 +44,7 @@ public class UIHG_CXG_FeiziLiebiao : UIGamePanelBase {
         {
             for (int i = 0; i < count - 1; i++)
             {
+                m_list[i].gameObject.name = "" + GameMain.GetInstance().Me.m_feiziList[i].id;
                 m_list[i].GetComponent<UiSlotCXGFeiZiItem>().SetInfo(GameMain.GetInstance().Me.m_feiziList[i]);
                 m_list[i].SetActive(true);
             }
@@ -60,6 +61,7 @@ public class UIHG_CXG_FeiziLiebiao : UIGamePanelBase {
         {
             for (int i = 0; i < GameMain.GetInstance().Me.m_feiziList.Count; i++)
             {
+                m_list[i].gameObject.name = "" + GameMain.GetInstance().Me.m_feiziList[i].id;
                 m_list[i].GetComponent<UiSlotCXGFeiZiItem>().SetInfo(GameMain.GetInstance().Me.m_feiziList[i]);
                 m_list[i].SetActive(true);
             }
