@@ -122,7 +122,8 @@ public class UIHG_ChuXiuGong : UIGamePanelBase
 		string[] infoArr = GameMain.GetInstance().Me.m_kuojianInfo.Split('|');
 		int[] priceArr = new int[]{50,100,200,400};
 		int kj = int.Parse(infoArr[4]);
-		// Indexes the price table with the bought count; a count of 4 or more is past its end.
+		// Indexes the price table with the bought count; at four, past its end, AskKj tells of the limit.
+		if(kj > 3) { box.SetActive(false); AskKj(btn_sure); return; }
 		int price = priceArr[kj];	
 		box.transform.Find("txt_tip").GetComponent<UILabel>().text = "花费" + price + "元宝扩建";
 		
