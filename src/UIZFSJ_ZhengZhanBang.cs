@@ -68,6 +68,7 @@ public class UIZFSJ_ZhengZhanBang : UIGamePanelBase
             for (int i = 0; i < m_objs.Count; i++)
             {
                 m_objs[i].GetComponent<UiSlotTxtPd>().SetInfo(i+1, GameMain.GetInstance().m_PangDanInfo[i]);
+                m_objs[i].SetActive(true);
             }
 
             for (int i = m_objs.Count; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
@@ -81,11 +82,15 @@ public class UIZFSJ_ZhengZhanBang : UIGamePanelBase
         }
         else
         {
-            // This branch assumes m_PangDanInfo has at least as many entries as m_objs. A shorter
-            // list makes the indexing throw.
-            for (int i = 0; i < m_objs.Count; i++)
+            // A shorter list fills its rows and hides the rest, kept for reuse.
+            for (int i = 0; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
             {
                 m_objs[i].GetComponent<UiSlotTxtPd>().SetInfo(i+1, GameMain.GetInstance().m_PangDanInfo[i]);
+                m_objs[i].SetActive(true);
+            }
+            for (int i = GameMain.GetInstance().m_PangDanInfo.Count; i < m_objs.Count; i++)
+            {
+                m_objs[i].SetActive(false);
             }
         }
         m_template.SetActive(false);
