@@ -375,7 +375,9 @@ public class UINP_Paihangbang : UIGamePanelBase {
 		}
 		
 		my_nickName.text =GameMain.GetInstance().Me.m_PlayerName;
-		int i =GameMain.GetInstance().GetMyPaiMing();
+		// The rank on the board shown: its list is kept here, not in GameMain's (GetMyPaiMing).
+		List<string> pang = type == 24 ? m_glPang : type == 26 ? m_zgPang : m_mrPang;
+		int i =pang.FindIndex(p => p.Split(',')[0] == GameMain.GetInstance().Me.m_PlayerName) + 1;
 		// A rank of 0 means the player is not ranked, which is shown as 100+.
 		if(i==0)
 		{

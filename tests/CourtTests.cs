@@ -203,7 +203,8 @@ public class CourtTests
 		}
 	}
 
-	// N2: the ranking tab lists the power board and the player's value; worship pays gold and locks its button.
+	// N2: the ranking tab lists the power board and the player's value and rank; worship pays gold and locks its
+	// button.
 	[Fact]
 	public void LeaderboardAndWorship()
 	{
@@ -216,6 +217,7 @@ public class CourtTests
 			Assert.Equal("强国", Text("glview/1/m_name"));
 			Assert.Equal("1234", Text("glview/2/value"));
 			Assert.Equal("1534", Text("UINP_Paihangbang/my_value"));
+			Assert.Equal("2", Text("UINP_Paihangbang/my_pm"));
 			Assert.True(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
 			game.Run("call UINP_Paihangbang Askmb");
 			Assert.Equal("强国", Text("UINP_Paihangbang/mb_name"));
