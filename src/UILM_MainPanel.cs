@@ -89,7 +89,8 @@ public class UILM_MainPanel : UIGamePanelBase {
         }
         else
         { 
-            
+            // Type 3 is the notice, as UILM_ManagerPanel.ActiveModifyGongGao sets it.
+            ToServer.GetInstance().AskModifyLmInfo(m_input.GetComponent<UIInput>().value, 3);
         }
     }
 

@@ -77,7 +77,8 @@ public class AllianceTests
 		}
 	}
 
-	// L1: in an alliance: the home panel, its notice list, an empty notice edit, and another alliance's detail (457).
+	// L1: in an alliance: the home panel, its notice list, an empty then a sent notice edit (358), and another
+	// alliance's detail (457).
 	[Fact]
 	public void L1_HomeNoticesAndDetail()
 	{
@@ -92,6 +93,9 @@ public class AllianceTests
 			game.Run("call UILM_MainPanel ShowEditPanel");
 			game.Run("call UILM_MainPanel AskModify");
 			Assert.Equal("请输入信息", Box(game));
+			game.Run("type m_input 今晚集合");
+			game.Reply(358, "{\"ErrorCode\":\"359\",\"gold\":\"500\",\"lmInfo\":\"" + LmInfo.Replace("明日建设", "今晚集合") + "\"}");
+			Assert.Contains("ErrorCode=358&account=player1_1&token=***&context=%E4%BB%8A%E6%99%9A%E9%9B%86%E5%90%88&type=3", game.Logged("call UILM_MainPanel AskModify"));
 			game.Reply(456, "{\"ErrorCode\":\"457\",\"lmInfo\":\"" + LmInfo + "\",\"memberInfo\":\"[\\\"龙帝,1\\\",\\\"张三,4\\\"]\",\"totalPower\":\"12345\"}");
 			game.Run("call UILM_MainPanel AsklmInfo");
 			string detail = game.Run("show");
