@@ -198,6 +198,8 @@ public partial class GameMsgProcess : MonoBehaviour
         GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse(jd["money"].ToString());
         GameMain.GetInstance().Me.m_fyCount = int.Parse((string)jd["fyCount"]);
         mainManage.Instance.SetMainInfo(mainManage.Instance.m_GoldText);
+        mainManage.Instance.SetMainInfo(UIHG_THD_YH_FuYan.Instance.cur_gold);
+        UIHG_THD_YanHui.Instance.SetInfo();
         UIHG_TaiHeDian.Instance.yqhNum = int.Parse((string)jd["yqhNum"]);
         UIHG_THD_YH_FuYan.Instance.mInfo = yh;
         UIHG_THD_YH_FuYan.Instance.yhTime = int.Parse((string)jd["time"]);

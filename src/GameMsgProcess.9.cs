@@ -86,6 +86,7 @@ public partial class GameMsgProcess : MonoBehaviour
         GameMain.GetInstance().mInfo.total_czGold = int.Parse((string)jd["total_czGold"]);
         GameMain.GetInstance().mInfo.today_czGold = int.Parse((string)jd["today_czGold"]);
         mainManage.Instance.SetMainInfo(mainManage.Instance.m_GoldText);
+        mainManage.Instance.SetMainInfo(UIMainMenu_JinLuanDian.Instance.m_gold);
         if (FindObjectOfType<UIMainMenu_ChongZhi>() != null)
         {
             UIMainMenu_ChongZhi.Instance.SetVIPLevelInfo();

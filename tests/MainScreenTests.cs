@@ -299,8 +299,8 @@ public class MainScreenTests
 		}
 	}
 
-	// X6: packs and VIP rows from the tables; a pack's button sends 57 with its id; the test's own 58 updates gold,
-	// VIP and the progress; closing destroys the panel.
+	// X6: packs and VIP rows from the tables; a pack's button sends 57 with its id; the test's own 58 updates gold
+	// (main screen and throne hall), VIP and the progress; closing destroys the panel.
 	[Fact]
 	public void RechargePacksVipRowsAndRechargeResult()
 	{
@@ -324,6 +324,7 @@ public class MainScreenTests
 			Assert.Contains("ErrorCode=57&account=player1_1&token=***&orderID=2", game.Logged("click 2/btn_recharge"));
 			panel = game.Run("show");
 			Assert.Contains("m_GoldText \"800\"", panel);
+			Assert.Equal("800", UIMainMenu_JinLuanDian.Instance.m_gold.text);
 			Assert.Contains("vipLevel [vip1]", panel);
 			Assert.Contains("gold_toUp \"150\"", panel);
 			Assert.Equal(82, UIMainMenu_ChongZhi.Instance.jindu.GetComponent<UISlider>().foregroundWidget.width);
