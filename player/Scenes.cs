@@ -172,12 +172,22 @@ public static class Scenes
 		// The deity palace's buttons, one a deity, named by the deity id that ActiveXianGongDetailPanel reads.
 		UIMainMenu_XianGong xiangong = ((mainManage)ui.m_Panels[1]).PanelInMain[1].GetComponent<UIMainMenu_XianGong>();
 		for (int i = 1; i <= 3; i++) Button(xiangong.mainPanel, i.ToString(), xiangong.gameObject, "ActiveXianGongDetailPanel");
+		// A deity's card invites (level 0) or upgrades it.
+		UIDetail_ShenXian deity = (UIDetail_ShenXian)xiangong.detailPanel;
+		Wire(deity.btn_qingshen, deity.gameObject, "AskUpShenXian");
+		Wire(deity.btn_up, deity.gameObject, "AskUpShenXian");
+		// A mail row's claim button.
+		UiSlotGfMsg mail = ((mainManage)ui.m_Panels[1]).PanelInMain[2].GetComponent<UIMainMenu_Message>().m_template.GetComponent<UiSlotGfMsg>();
+		Wire(mail.btn_lq.gameObject, mail.gameObject, "AskGet");
 		// The banquet activity's three items, each wired to AddChooseItem (it reads the item id from the name).
 		UIHD_FuYanPanel fuyan = (UIHD_FuYanPanel)((mainManage)ui.m_Panels[1]).PanelInMain[3].GetComponent<UIMainMenu_HuoDong>().yhPanel;
 		foreach (GameObject item in fuyan.m_item) Wire(item, fuyan.gameObject, "AddChooseItem");
 		// The prayer kinds' buttons, which ChooseType tells apart by name.
 		GameObject qifu = ((mainManage)ui.m_Panels[1]).PanelInMain[4].gameObject;
 		foreach (string name in new string[] { "btn_yinyuan", "btn_caiyun", "btn_guoyun" }) Button(qifu, name, qifu, "ChooseType");
+		// The prayer button draws; the drawn stick shows its verse.
+		Wire(qifu.GetComponent<UIMainMenu_QiFu>().btn_qifu, qifu, "AskChouQian");
+		Wire(qifu.GetComponent<UIMainMenu_QiFu>().qian, qifu, "ShowQianwenPanel");
 		// The sign-in calendar: its first day cell (Calendar clones it into the month) with the day label
 		// wired to DateOnclick and the signed mark; the claim buttons of a login-reward row and of the
 		// day-reward popup.
@@ -189,6 +199,10 @@ public static class Scenes
 		UiSlotLd loginRow = ((UIQD_LeiJi)qiandao.leijiPanel).m_template.GetComponent<UiSlotLd>();
 		Wire(loginRow.btn_lq, loginRow.gameObject, "AskGetAward");
 		Wire(((UIQD_AwardPanel)qiandao.awardListPanel).btn_lingqu, qiandao.awardListPanel.gameObject, "AskGetAward");
+		// The day-reward strip's arrows.
+		UIQD_QianDao signIn = (UIQD_QianDao)qiandao.qdPanel;
+		Wire(signIn.arrow_l, signIn.gameObject, "SwitchToLeft");
+		Wire(signIn.arrow_r, signIn.gameObject, "SwitchToRight");
 		// The store rows' claim, buy and recharge buttons.
 		UIMainMenu_Store store = ((mainManage)ui.m_Panels[1]).PanelInMain[6].GetComponent<UIMainMenu_Store>();
 		UiSlotChongZhiLiBao gift = ((UISC_ChongZhiLiBao)store.m_Panels[0]).m_template.GetComponent<UiSlotChongZhiLiBao>();
@@ -198,6 +212,10 @@ public static class Scenes
 		Wire(offer.btn_cz, offer.gameObject, "ShowRechargePanel");
 		GameObject hdPack = ((UISC_HuoDongLiBao)store.m_Panels[2]).m_template;
 		Button(hdPack, "btn_buy", hdPack, "AskBuy");
+		// Their item icons show the item's detail (a gift's and an event pack's icons are named by item id).
+		foreach (UISprite icon in gift.m_items) Wire(icon.gameObject, gift.gameObject, "ShowDetail");
+		Wire(offer.prop_icon.gameObject, offer.gameObject, "ShowDetail");
+		foreach (UISprite icon in hdPack.GetComponent<UiSlotHdItem>().m_icons) Wire(icon.gameObject, hdPack, "ShowDetail");
 		// Chat: the channel and message buttons carry their labels, the channel list its three buttons, a
 		// message row opens its sender's menu.
 		UIJL_PingDao chat = (UIJL_PingDao)((mainManage)ui.m_Panels[1]).PanelInMain[7].GetComponent<UIMainMenu_JiaoLiu>().pingdaoPanel;
@@ -205,6 +223,9 @@ public static class Scenes
 		Child(chat.btn_input, "Label").AddComponent<UILabel>().text = "点击这里输入信息";
 		for (int i = 1; i <= 3; i++) Button(chat.pidaoPanel, "pindao" + i, chat.gameObject, "ChooseChannel");
 		Wire(chat.m_template, chat.m_template, "ShowDetailPanel");
+		// The channel button opens the channel list, the message button the input box.
+		Wire(chat.btn_channel, chat.gameObject, "ShowChannelPanel");
+		Wire(chat.btn_input, chat.gameObject, "ShowInfoPanel");
 		// Settings: the sound switches, and a blocked player's remove button.
 		UIMainMenu_SheZhi shezhi = ((mainManage)ui.m_Panels[1]).PanelInMain[8].GetComponent<UIMainMenu_SheZhi>();
 		foreach (GameObject sound in shezhi.m_kaiguan) Wire(sound, shezhi.gameObject, "GameSound");
@@ -222,6 +243,48 @@ public static class Scenes
 		{
 			Wire(icon, main.gameObject, "AskUnlockInfo");
 		}
+		// The map's page arrows; the first-charge button, its gift icons (named by item id when shown), its recharge
+		// and claim buttons; the heavenly soldiers' recruit and upgrade buttons.
+		Wire(main.arrow_left, main.gameObject, "SwitchUI_left");
+		Wire(main.arrow_right, main.gameObject, "SwitchUI_right");
+		Wire(main.btn_shouChong, main.gameObject, "ShowShouChongPanel");
+		foreach (UISprite gem in main.m_icons) Wire(gem.gameObject, main.gameObject, "ShowDetail");
+		Wire(main.btn_cz, main.gameObject, "ActiveChongZhi");
+		Wire(main.btn_lq, main.gameObject, "GetShowChongAward");
+		Wire(main.btn_qingshen, main.gameObject, "AskUpTianBing");
+		Wire(main.btn_up, main.gameObject, "AskUpTianBing");
+		// The throne hall. The memorial's seal button stamps; the seal is a prefab (kept out of the scene under an
+		// inactive holder, so it never runs itself) carrying CloseSelf, so the stamped copy goes after five seconds
+		// and the memorial closes.
+		UIMainMenu_JinLuanDian jld = (UIMainMenu_JinLuanDian)ui.m_Panels[3];
+		zouzhangManage zouzhang = (zouzhangManage)jld.m_panels[1];
+		Wire(zouzhang.btn_zz, zouzhang.gameObject, "Piyue");
+		UnityEngine.Object.Destroy(zouzhang.yuxi);
+		GameObject prefabs = new GameObject("prefabs");
+		prefabs.SetActive(false);
+		zouzhang.yuxi = Child(prefabs, "yuxi");
+		zouzhang.yuxi.AddComponent<CloseSelf>();
+		// Task rows (day, minister and consort lists) claim or go; the main line has the same two buttons.
+		UIJLD_RenWu tasks = (UIJLD_RenWu)jld.m_panels[2];
+		GameObject[] taskRows = { ((UIJLD_RW_Day)tasks.m_Panels[0]).m_template, ((UIJLD_RW_MingChen)tasks.m_Panels[1]).m_template, ((UIJLD_RW_FeiZi)tasks.m_Panels[2]).m_template };
+		foreach (GameObject taskRow in taskRows)
+		{
+			UiSlotRenWu task = taskRow.GetComponent<UiSlotRenWu>();
+			Wire(task.btn_lingqu, taskRow, "AskGetTaskAward");
+			Wire(task.btn_qw, taskRow, "AskQianWang");
+		}
+		UIJLD_RW_ZhuXian mainLine = (UIJLD_RW_ZhuXian)tasks.m_Panels[3];
+		Wire(mainLine.btn_lq, mainLine.gameObject, "AskGetAward");
+		Wire(mainLine.btn_qw, mainLine.gameObject, "AskQianWang");
+		// The activity-point pack's claim button and its two items (named by item id when shown); a limited pack
+		// row's claim button and item icons.
+		UIJLD_LiBao activityPack = (UIJLD_LiBao)jld.m_panels[3];
+		Wire(activityPack.btn, activityPack.gameObject, "AskGetLibao");
+		Wire(activityPack.item1, activityPack.gameObject, "ShowDetail");
+		Wire(activityPack.item2, activityPack.gameObject, "ShowDetail");
+		UiSlotXianShiLBItem limitedPack = jld.m_template.GetComponent<UiSlotXianShiLBItem>();
+		Wire(limitedPack.btn_lq, limitedPack.gameObject, "AskGet");
+		foreach (UISprite gem in limitedPack.mIcon) Wire(gem.gameObject, limitedPack.gameObject, "ShowDetail");
 		// The alliance join panel's inputs: each label sits under its UIInput, where the code reads the value.
 		UILM_JiaRuPanel join = (UILM_JiaRuPanel)((UIMainMenu_LianMeng)ui.m_Panels[14]).m_Panels[0];
 		Input(join.chaxunPanel, "input_lmid", join.select_lmID);
@@ -363,6 +426,50 @@ public static class Scenes
 		UIDetail_JiangChen dcCard = (UIDetail_JiangChen)ui.m_jiangChenInfoPanel;
 		foreach (GameObject skill in dcCard.skillItem) skill.SetActive(true);
 		dcCard.lzjPanel.SetActive(false);
+		// The card's breakthrough, reset and melee skill buttons; each skill row (named skill1..skill4, business to
+		// military) has its level-up and star buttons.
+		Wire(dcCard.btn_tp, dcCard.gameObject, "ActiveToPoInfo");
+		Wire(dcCard.btn_xd, dcCard.gameObject, "ActiveXiDianPanel");
+		Wire(dcCard.btn_lzj, dcCard.gameObject, "ActiveLuanZhanSkillPanel");
+		for (int i = 0; i < dcCard.skillItem.Length; i++)
+		{
+			UiSlotSkillItem skill = dcCard.skillItem[i].GetComponent<UiSlotSkillItem>();
+			skill.name = "skill" + (i + 1);
+			Wire(skill.btn_upLevel, skill.gameObject, "AskUpLevel");
+			Wire(skill.btn_upStar, skill.gameObject, "AskUpStar");
+		}
+		// A minister row (named by the minister, where AskUpDC reads it) levels up, allocates points, is reborn, and
+		// its portrait opens its card; a recruit row's button (read the same way) recruits; a famous general's row
+		// opens its card.
+		UiSlotDaChen minister = dcList.m_template.GetComponent<UiSlotDaChen>();
+		Wire(minister.btn_sj, minister.gameObject, "AskUpDC");
+		Wire(minister.btn_peidian, minister.gameObject, "AskPeiDian");
+		Wire(minister.btn_chl, minister.gameObject, "AskZhuanSheng");
+		Wire(minister.m_head.gameObject, minister.gameObject, "ShowDetailInfo");
+		GameObject recruit = ((UIHLY_ZhaoMu)((UIMainMenu_HanLinYuan)ui.m_Panels[5]).m_Panels[1]).m_template;
+		Button(recruit, "btn_recruit", recruit, "AskRecruit");
+		GameObject general = ((UIMainMenu_LingYanGe)ui.m_Panels[6]).m_template;
+		Wire(general, general, "ShowDetailInfo");
+		// A prince row (named by the prince) names, speeds up and titles him; his training panel (named by him when
+		// shown) holds the letters and arms buttons; his portrait opens his card.
+		UISSF_PeiYangPanel princes = (UISSF_PeiYangPanel)((UIMainMenu_ShangShuFang)ui.m_Panels[4]).m_Panels[0];
+		UiSlotHuangzi prince = princes.m_template.GetComponent<UiSlotHuangzi>();
+		Wire(prince.btn_quMing, prince.gameObject, "AskQuMing");
+		Wire(prince.btn_jiasu, prince.gameObject, "ShowAcc");
+		Wire(prince.btn_fengjue, prince.gameObject, "AskFengJue");
+		Button(prince.peiyangPanel, "btn_wen", prince.gameObject, "onClickWen");
+		Button(prince.peiyangPanel, "btn_wu", prince.gameObject, "onClickWu");
+		Wire(prince.head.gameObject, princes.gameObject, "ActiveInfoPanel");
+		// The leaderboard's worship button and arrows; an achievement row opens its children (the row itself is
+		// the button UpdateChildInfo reads) and claims with its own button.
+		UINationalPower nationalPower = (UINationalPower)ui.m_guoliPanel;
+		UINP_Paihangbang boards = (UINP_Paihangbang)nationalPower.m_panels[1];
+		Wire(boards.btn_mb, boards.gameObject, "Askmb");
+		Wire(boards.arr_r, boards.gameObject, "ToRight");
+		Wire(boards.arr_l, boards.gameObject, "ToLeft");
+		UINP_Achievement achievements = (UINP_Achievement)nationalPower.m_panels[2];
+		Wire(achievements.m_template, achievements.gameObject, "UpdateChildInfo");
+		Wire(achievements.m_template.GetComponent<UiSlotAchievement>().btn_get, achievements.m_template, "AskGetAward");
 		// An event shop row has its exchange button.
 		GameObject exchange = ((UIMainMenu_JiangShiFuBen)ui.m_Panels[17]).m_templateDuiHuan;
 		Button(exchange, "btn_duihuan", exchange, "AskDuiHuan");
