@@ -41,7 +41,7 @@ public class CourtTests
 		// Prince titles 10-16 (sons) and 17-23 (daughters), one row of the title panel each.
 		game.Table("DiWeiData.txt", "id\ttype\tstatusId\tname\tcond\tr1\tr2\tlimit\n" + string.Concat(Enumerable.Range(10, 14).Select(t => t + "\t2\t" + t + "\t" + (t == 10 ? "亲王" : "爵" + t) + "\t0\t0\t0\t0\n")));
 		game.Table("newSkillData.txt", "id\tx\tvalue\tname\teffect\n3\t0\t1\t神算\t商业\n");
-		game.Table("DaChenData.txt", "id\thead\tname\tmj\tdetail\tspec\ta\tb\tc\tcond\n3\t31\t房相\t0,1\t良相\t1\t0\t0\t0\t无\n8\t38\t魏卿\t0,1\t直臣\t2、3\t0\t0\t0\t国力十万\n21\t41\t韩将\t1,2\t名将\t4\t0\t0\t0\t无\n");
+		game.Table("DaChenData.txt", "id\thead\tname\tmj\tdetail\tspec\ta\tb\tc\tcond\n3\t31\t房相\t0,1\t良相\t1\t0\t0\t0\t无\n8\t38\t魏卿\t0,1\t直臣\t2、3\t0\t0\t0\t国力十万\n9\t39\t杜卿\t0,1\t能臣\t1\t0\t0\t0\t无\n21\t41\t韩将\t1,2\t名将\t4\t0\t0\t0\t无\n");
 		game.Table("GuoKuData.txt", "type\tlevel\tlimit\tup\n1\t1\t5000\t100\n");
 		game.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n101\t突破丹\t1\t0\t1\t1\t0\t0\t突破\n");
 		foreach (int login in new int[] { 1, 394 })
@@ -67,36 +67,37 @@ public class CourtTests
 		return Commands.Find(path).GetComponent<UILabel>().text;
 	}
 
-	// P1: the study hall lists the untitled children in their seats, shows one's detail, names a newborn (an empty
-	// name shows the code's prompt), awards a title and lists the titled ones.
+	// P1: the study hall lists the untitled children in their seats, shows one's detail, trains one in letters,
+	// names a newborn (an empty name shows the code's prompt), awards a title and lists the titled ones.
 	[Fact]
 	public void StudyHallTrainsNamesAndTitlesPrinces()
 	{
 		using (Harness game = Court())
 		{
 			game.Reply(353, "{\"ErrorCode\":\"354\"}");
+			game.Reply(155, "{\"ErrorCode\":\"156\",\"sjID\":\"0\"}");
 			game.Reply(417, J(new { ErrorCode = "418", type = "6", info = J(Prince(12, 5, "次子", 0, 10)) }));
 			game.Run("call mainManage ActiveShangShuFang");
 			string screen = game.Run("show");
 			Assert.Contains("ssfCount \"座席：3/ 4\"", screen);
 			Assert.Contains("m_name \"未赐名(皇子)\"", screen);
 			Assert.Contains("m_level \"3 / 5\"", screen);
-			game.Run("call UISSF_PeiYangPanel ActiveInfoPanel 11/head");
+			game.Run("click 11/head");
 			Assert.Equal("66", Text("m_huangziInfoPanel/m_mother_qinmidu"));
 			Assert.Equal("神算(2级)", Text("m_huangziInfoPanel/m_skill_name"));
+			Assert.Contains("ErrorCode=155&account=player1_1&token=***&huangziId=11&type=1", game.Logged("click 11/btn_wen"));
 
-			game.Run("call UiSlotHuangzi AskQuMing");
+			game.Run("click 13/btn_quMing");
 			game.Run("click quMingPanel/btn_sure");
 			Assert.Equal("请输入信息", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			game.Reply(131, Princes("1", Prince(13, 0, "三郎", 0, 0), Prince(11, 3, "长子", 1, 0), Prince(12, 5, "次子", 0, 0)));
-			game.Run("call UiSlotHuangzi AskQuMing");
+			game.Run("click 13/btn_quMing");
 			game.Run("type m_input 三郎");
 			game.Run("click quMingPanel/btn_sure");
 			Assert.Equal("三郎(皇子)", Text("grid/13/m_name"));
 
-			Commands.Find("grid/12").GetComponent<UiSlotHuangzi>().AskFengJue();
-			game.Run("frames 1");
+			game.Run("click grid/12/btn_fengjue");
 			Assert.Equal("亲王", Text("UISSF_PeiYangPanel/fj_juewei"));
 			Assert.Null(Commands.Find("grid/12"));
 
@@ -109,14 +110,14 @@ public class CourtTests
 		}
 	}
 
-	// P2: the minister hall shows the bonuses and the ministers, recruits one not yet owned, levels one up; with no
-	// silver the level-up shows the code's message.
+	// P2: the minister hall shows the bonuses and the ministers, recruits the second one not yet owned, levels one
+	// up; with no silver the level-up shows the code's message.
 	[Fact]
 	public void MinisterHallRecruitsAndLevelsUp()
 	{
 		using (Harness game = Court())
 		{
-			game.Reply(224, J(new { ErrorCode = "225", DaChenInfo = J(new[] { Minister(3), Minister(21, true, 9), Minister(8) }) }));
+			game.Reply(224, J(new { ErrorCode = "225", DaChenInfo = J(new[] { Minister(3), Minister(21, true, 9), Minister(9) }) }));
 			game.Reply(227, J(new { ErrorCode = "228", money = "7000", DaChenInfo = J(Minister(3, level: 6)), result = J(new[] { "5,3,1,0" }), shenji = "0" }));
 			game.Run("call mainManage ActiveHanLinYuan");
 			Assert.Equal("40", Text("UIMainMenu_HanLinYuan(Clone)/m_business"));
@@ -127,16 +128,16 @@ public class CourtTests
 			game.Run("call UIMainMenu_HanLinYuan ActiveZhaoMuPanel");
 			Assert.Equal("农、政", Text("UIHLY_ZhaoMu/grid/8/m_speciality"));
 			Assert.Equal("国力十万", Text("UIHLY_ZhaoMu/grid/8/m_condition"));
-			game.Run("call UiSlotDaChen_Zhaomu AskRecruit 8/m_name");
-			Assert.NotNull(GameMain.GetInstance().Me.GetMyChenZi(8));
+			Assert.Contains("dachenID=9", game.Logged("click UIHLY_ZhaoMu/grid/9/btn_recruit"));
+			Assert.NotNull(GameMain.GetInstance().Me.GetMyChenZi(9));
 
 			game.Run("call UIMainMenu_HanLinYuan ActiveMyCurDaChenPanel");
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 0;
-			game.Run("call UiSlotDaChen AskUpDC 3/m_name");
+			game.Run("click 3/btn_sj");
 			Assert.Equal("银两不足", game.Box());
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 8888;
-			game.Run("call UiSlotDaChen AskUpDC 3/m_name");
+			game.Run("click 3/btn_sj");
 			Assert.Equal(6, GameMain.GetInstance().Me.GetMyChenZi(3).level);
 			Assert.Equal("5,3,1,0", UIHLY_DaChenListPanel.Instance.result[0]);
 		}
@@ -151,18 +152,18 @@ public class CourtTests
 		{
 			game.Reply(61, J(new { ErrorCode = "62", position = "29", gold = "480", propInfo = "101|1", dcInfo = J(Minister(3, czd: 90)) }));
 			game.Run("call mainManage ActiveHanLinYuan");
-			game.Run("call UiSlotDaChen ShowDetailInfo 3/m_name");
+			game.Run("click 3/m_head");
 			Assert.Equal("房相", Text("m_jiangChenInfoPanel(Clone)/m_name"));
 			Assert.Equal("22", Text("m_jiangChenInfoPanel(Clone)/m_business"));
-			game.Run("call UIDetail_JiangChen ActiveToPoInfo");
+			game.Run("click btn_tp");
 			Assert.Equal("10/160", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
 			Assert.Equal("40%  +0%", Text("m_jiangChenInfoPanel(Clone)/bus_per"));
 			game.Run("call UIDetail_JiangChen AskToPoForProp");
 			Assert.Equal("90/160", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
 			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/propNum"));
 			Assert.Equal("480", Text("m_GoldText"));
-			game.Run("call UIDetail_JiangChen ActiveLuanZhanSkillPanel");
-			Assert.Equal("商业论战时有20%的几率造出240%的伤害", UIDetail_JiangChen.Instance.skillItem[0].GetComponent<UiSlotSkillItem>().effect.text);
+			game.Run("click btn_lzj");
+			Assert.Equal("商业论战时有20%的几率造出240%的伤害", Text("skill1/effect"));
 		}
 	}
 
@@ -179,7 +180,7 @@ public class CourtTests
 			Assert.Equal("韩将", Text("UIMainMenu_LingYanGe(Clone)/grid/21/m_name"));
 			Assert.Equal("军事", Text("UIMainMenu_LingYanGe(Clone)/grid/21/m_speciality"));
 			Assert.Null(Commands.Find("UIMainMenu_LingYanGe(Clone)/grid/3"));
-			game.Run("call UiSlotMingJiang ShowDetailInfo 21/m_name");
+			game.Run("click UIMainMenu_LingYanGe(Clone)/grid/21");
 			Assert.Equal("名将", Text("m_jiangChenInfoPanel(Clone)/m_detail"));
 			Assert.False(UIDetail_JiangChen.Instance.btn_tp.activeSelf);
 		}
@@ -217,12 +218,12 @@ public class CourtTests
 			Assert.Equal("1234", Text("glview/2/value"));
 			Assert.Equal("1534", Text("UINP_Paihangbang/my_value"));
 			Assert.True(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
-			game.Run("call UINP_Paihangbang Askmb");
+			game.Run("click btn_mb");
 			Assert.Equal("强国", Text("UINP_Paihangbang/mb_name"));
 			Assert.Equal("20", Text("UINP_Paihangbang/mb_re"));
 			Assert.Equal("520", Text("m_GoldText"));
 			Assert.False(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
-			game.Run("call UINP_Paihangbang ToRight");
+			game.Run("click arr_r");
 			Assert.Equal("战功：", Text("UINP_Paihangbang/my_labType"));
 			Assert.True(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
 		}
@@ -243,12 +244,11 @@ public class CourtTests
 			Assert.Equal("1、国力", Text("list/1/mainName"));
 			Assert.True(Commands.Find("list/1/weiDaCheng").activeSelf);
 			Assert.True(Commands.Find("list/2/btn_get").activeSelf);
-			game.Run("call UINP_Achievement UpdateChildInfo list/1");
+			game.Run("click list/1");
 			Assert.Equal("突破丹x2,银两增加", Text("list/1—1/award"));
 			Assert.Equal("国力达到1000", Text("list/1—2/condition"));
 
-			Commands.Find("list/2").GetComponent<UiSlotAchievement>().AskGetAward();
-			game.Run("frames 1");
+			game.Run("click list/2/btn_get");
 			Assert.Equal(new List<string> { "突破丹,2" }, UIManager.Instance.str);
 			Assert.Equal(2, UINP_Achievement.instance.m_list.Count);
 		}
@@ -277,7 +277,7 @@ public class CourtTests
 	[Theory]
 	[InlineData("0|0|6|0|0", "call mainManage ActiveShangShuFang", "call UISSF_PeiYangPanel ActiveKuoJianPanel", "席位已达上限")]
 	[InlineData("0|0|2|0|0", "call mainManage ActiveShangShuFang", "call UISSF_PeiYangPanel AskQuickPeiyang", "等待皇子长大")]
-	[InlineData("20,0", "call mainManage ActiveHanLinYuan", "call UiSlotDaChen ShowDetailInfo 3/m_name", "已达突破上限")]
+	[InlineData("20,0", "call mainManage ActiveHanLinYuan", "click 3/m_head", "已达突破上限")]
 	[InlineData("hualing", "call mainManage ActiveHanLinYuan", "call UiSlotDaChen AskZhuanSheng", "转生已达上限")]
 	[InlineData("peidian", "call mainManage ActiveHanLinYuan", "call UiSlotDaChen AskPeiDian", "无可分配的资质点")]
 	public void ChecksShowTheirMessage(string state, string open, string act, string message)
@@ -324,7 +324,7 @@ public class CourtTests
 		{
 			game.Reply(379, J(new { ErrorCode = "381" }));
 			game.Run("call mainManage ActiveHanLinYuan");
-			game.Run("call UiSlotDaChen AskZhuanSheng");
+			game.Run("click 3/btn_chl");
 			Assert.Equal("转生丹", Text("UIHLY_DaChenListPanel/propName"));
 			Assert.Equal("+20", Text("UIHLY_DaChenListPanel/extraLimit"));
 			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
@@ -333,7 +333,7 @@ public class CourtTests
 
 			game.Reply(379, J(new { ErrorCode = "380" }));
 			game.Reply(134, J(new { ErrorCode = "135", DaChenInfo = J(new[] { Minister(3, level: 1, hualing: 1, peidian: 1) }) }));
-			game.Run("call UiSlotDaChen AskZhuanSheng");
+			game.Run("click 3/btn_chl");
 			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
 			game.Run("frames 30");
 			Assert.Equal("9", Commands.Find("grid/3/pjNum").GetComponent<UISprite>().spriteName);
@@ -357,7 +357,7 @@ public class CourtTests
 
 	// P3 card actions: a breakthrough short of growth (391) shows the server's message, one that passes (390)
 	// raises the cap; the reset (392 -> 393) clears the points; a melee skill's star (452 -> 453) refreshes its
-	// row, and a level-up without silver shows the code's message.
+	// row, and another skill's level-up without silver shows the code's message.
 	[Fact]
 	public void MinisterCardBreaksThroughResetsAndTrainsSkills()
 	{
@@ -366,8 +366,8 @@ public class CourtTests
 		{
 			game.Reply(389, J(new { ErrorCode = "391" }));
 			game.Run("call mainManage ActiveHanLinYuan");
-			game.Run("call UiSlotDaChen ShowDetailInfo 3/m_name");
-			game.Run("call UIDetail_JiangChen ActiveToPoInfo");
+			game.Run("click 3/m_head");
+			game.Run("click btn_tp");
 			Assert.Contains("dachenID=3&type=4", game.Logged("call UIDetail_JiangChen AskToPoForMol"));
 			Assert.Equal("成长点不足", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_sure");
@@ -376,7 +376,7 @@ public class CourtTests
 			Assert.Equal("10/240", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
 			Assert.Equal("2  +2", Text("m_jiangChenInfoPanel(Clone)/bus_zz"));
 
-			game.Run("call UIDetail_JiangChen ActiveXiDianPanel");
+			game.Run("click btn_xd");
 			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/xd_bus"));
 			game.Reply(392, J(new { ErrorCode = "393", daChenId = "3", propInfo = "56|2", dcInfo = mine.Replace("\"xiDian\":\"1,0,0,0\"", "\"xiDian\":\"0,0,0,0\"") }));
 			game.Run("call UIDetail_JiangChen AskXiDian");
@@ -384,17 +384,17 @@ public class CourtTests
 			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_bus"));
 			Assert.Equal("2", Text("m_jiangChenInfoPanel(Clone)/xsd_num"));
 
-			game.Run("call UIDetail_JiangChen ActiveLuanZhanSkillPanel");
-			Assert.Equal("x1", Text("lzjPanel/UiSlotSkillItem/upPropNum"));
+			game.Run("click btn_lzj");
+			Assert.Equal("x1", Text("skill1/upPropNum"));
 			game.Reply(452, J(new { ErrorCode = "453", money = "8000", propInfo = "39|3", dcInfo = J(Minister(3)).Replace("\"skill_bus\":20", "\"skill_bus\":21") }));
-			Assert.Contains("dcID=3&operType=2&skillType=1", game.Logged("call UiSlotSkillItem AskUpStar"));
-			Assert.Equal("21", Text("lzjPanel/UiSlotSkillItem/cur_level"));
-			Assert.Equal("商业论战时有25%的几率造出242%的伤害", Text("lzjPanel/UiSlotSkillItem/effect"));
-			Assert.NotNull(Commands.Find("lzjPanel/UiSlotSkillItem/star1"));
+			Assert.Contains("dcID=3&operType=2&skillType=1", game.Logged("click skill1/btn_upStar"));
+			Assert.Equal("21", Text("skill1/cur_level"));
+			Assert.Equal("商业论战时有25%的几率造出242%的伤害", Text("skill1/effect"));
+			Assert.NotNull(Commands.Find("skill1/star1"));
 			Assert.Equal("8000", Text("m_jiangChenInfoPanel(Clone)/cur_money"));
 			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_propNum"));
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 0;
-			game.Run("call UiSlotSkillItem AskUpLevel");
+			game.Run("click skill2/btn_upLevel");
 			Assert.Equal("银两不足", game.Box());
 		}
 	}

@@ -34,8 +34,9 @@ public class MainScreenTests
 
 	static mainManage Main { get { return mainManage.Instance; } }
 
-	// M1: gold and sex icon, the page switch, and the first-charge gift: icons, item detail, the claim (324 -> 325
-	// type 6) that closes the panel and plays the reward tips.
+	// M1: gold and sex icon, the page arrows, and the first-charge gift: icons, item detail, its recharge button
+	// (a recharge, 57 -> 58, turns it into the claim button), the claim (324 -> 325 type 6) that closes the panel
+	// and plays the reward tips.
 	[Fact]
 	public void MainMapPagesAndFirstChargeGift()
 	{
@@ -44,28 +45,34 @@ public class MainScreenTests
 			string screen = game.Run("show");
 			Assert.Contains("m_GoldText \"500\"", screen);
 			Assert.Contains("my_sex [touxiang_nan]", screen);
-			game.Run("call mainManage SwitchUI_right");
+			game.Run("click arrow_right");
 			Assert.Equal(-540f, Main.mainView.GetComponent<SpringPanel>().target.x);
-			game.Run("call mainManage SwitchUI_right");
-			game.Run("call mainManage SwitchUI_right");
+			game.Run("click arrow_right");
 			Assert.Equal(-1080f, Main.mainView.GetComponent<SpringPanel>().target.x);
 			Assert.False(Main.arrow_right.activeSelf);
-			game.Run("call mainManage SwitchUI_left");
+			game.Run("click arrow_left");
 			Assert.Equal(-540f, Main.mainView.GetComponent<SpringPanel>().target.x);
 			Assert.True(Main.arrow_left.activeSelf && Main.arrow_right.activeSelf);
 
 			Assert.True(Main.btn_shouChong.activeSelf);
-			game.Run("call mainManage ShowShouChongPanel");
+			game.Run("click btn_shouChong");
 			screen = game.Run("show");
 			Assert.Contains("101 [11]", screen);
 			Assert.Contains("102 [12]", screen);
 			Assert.True(Main.btn_cz.activeSelf);
 			Assert.False(Main.btn_lq.activeSelf);
-			game.Run("call mainManage ShowDetail 102");
+			game.Run("click scPanel/102");
 			Assert.Contains("m_detail_Name \"灵芝\"", game.Run("show"));
 			game.Run("call UIDetail_ZhenBao ClosePanel");
 
-			Assert.Contains("ErrorCode=324&account=player1_1&orderID=4", game.Logged("call mainManage GetShowChongAward"));
+			game.Run("click btn_cz");
+			Assert.False(Main.scPanel.activeSelf);
+			game.Reply(57, "{\"ErrorCode\":\"58\",\"gold\":\"560\",\"vipLevel\":\"0\",\"total_czGold\":\"60\",\"today_czGold\":\"60\"}");
+			game.Run("click 1/btn_recharge");
+			game.Run("call UIMainMenu_ChongZhi ClosePanel");
+			game.Run("click btn_shouChong");
+			Assert.True(Main.btn_lq.activeSelf && !Main.btn_cz.activeSelf);
+			Assert.Contains("ErrorCode=324&account=player1_1&orderID=4", game.Logged("click btn_lq"));
 			screen = game.Run("show");
 			Assert.Contains("m_GoldText \"520\"", screen);
 			Assert.Contains("oneItemTip(Clone) \"美人  小乔\"", screen);
@@ -163,7 +170,7 @@ public class MainScreenTests
 			Assert.Contains("consumeGold \"100\"", panel);
 			Assert.Contains("tbCount \"天兵数量：0\"", panel);
 			Assert.True(Main.btn_qingshen.activeSelf && !Main.btn_up.activeSelf);
-			Assert.Contains("ErrorCode=368", game.Logged("call mainManage AskUpTianBing"));
+			Assert.Contains("ErrorCode=368", game.Logged("click btn_qingshen"));
 			panel = game.Run("show");
 			Assert.Contains("m_GoldText \"400\"", panel);
 			Assert.Contains("bg_lv [1]", panel);
@@ -182,7 +189,7 @@ public class MainScreenTests
 		using (Harness game = Enter(g => g.Reply(368, "{\"ErrorCode\":\"369\",\"levelInfo\":\"" + levelInfo + "\",\"gold\":\"10\"}")))
 		{
 			game.Run("call mainManage ActiveTianBingPanel");
-			game.Run("call mainManage AskUpTianBing");
+			game.Run("click btn_qingshen");
 			Assert.Equal(tens, Main.bg_lv.spriteName);
 			Assert.Equal(ones, Main.bg_lv_2.spriteName);
 			Assert.True(Main.bg_lv_2.gameObject.activeSelf);
@@ -197,7 +204,7 @@ public class MainScreenTests
 		using (Harness game = Enter(g => g.Reply(368, "{\"ErrorCode\":\"59\",\"msg\":\"元宝不足\"}")))
 		{
 			game.Run("call mainManage ActiveTianBingPanel");
-			game.Run("call mainManage AskUpTianBing");
+			game.Run("click btn_qingshen");
 			Assert.Equal("元宝不足", game.Box());
 			Assert.False(game.Find<UIMsgTipBox>().btn_quxiao.activeSelf);
 			Assert.Equal(0, (int)GameMain.GetInstance().Me.m_shenxianLevel[1]);

@@ -21,14 +21,14 @@ public class PopupsTests
 		return game;
 	}
 
-	// S3: the message list with its unread count; claiming a reward shows its items and redraws the list as
-	// claimed; claiming again and an empty CD key answer with the code's messages.
+	// S3: the message list with its unread count; claiming the second row's reward shows its items and redraws
+	// the list as claimed; claiming again and an empty CD key answer with the code's messages.
 	[Fact]
 	public void S3_MailClaimAndCdKey()
 	{
 		using (Harness game = new Harness())
 		{
-			game.Reply(397, "{\"ErrorCode\":\"398\",\"info\":" + S("[\"1|1|登基大礼|0|2024-05-01 10:00:00\",\"2|2|麟德殿奖励|1|2024-06-02 08:00:00\"]") + "}");
+			game.Reply(397, "{\"ErrorCode\":\"398\",\"info\":" + S("[\"1|1|登基大礼|1|2024-05-01 10:00:00\",\"2|2|麟德殿奖励|0|2024-06-02 08:00:00\"]") + "}");
 			game.Reply(399, "{\"ErrorCode\":\"400\",\"propInfo\":\"5,2&6,1\",\"type\":\"1\",\"yhJiFen\":\"0\",\"gold\":\"520\"}");
 			Enter(game);
 			game.Run("call mainManage AskEmail");
@@ -38,14 +38,14 @@ public class PopupsTests
 			Assert.Contains("shijian \"日期：2024年5月1日\"", mail);
 			Assert.Contains("content \"[麟德殿] 麟德殿奖励\"", mail);
 
-			game.Reply(397, "{\"ErrorCode\":\"398\",\"info\":" + S("[\"1|1|登基大礼|1|2024-05-01 10:00:00\"]") + "}");
-			game.Run("call UiSlotGfMsg AskGet");
+			game.Reply(397, "{\"ErrorCode\":\"398\",\"info\":" + S("[\"2|2|麟德殿奖励|1|2024-06-02 08:00:00\"]") + "}");
+			Assert.Contains("ErrorCode=399&account=player1_1&token=***&id=2", game.Logged("click UIMainMenu_Message/2/btn_lq"));
 			string claimed = game.Run("show");
 			Assert.Contains("oneItemTip(Clone) \"人参\"", claimed);
 			Assert.Contains("m_GoldText \"520\"", claimed);
 			Assert.Contains("msgNum \"0/9\"", claimed);
-			Assert.DoesNotContain("麟德殿奖励", claimed);
-			game.Run("call UiSlotGfMsg AskGet");
+			Assert.DoesNotContain("登基大礼", claimed);
+			game.Run("click UIMainMenu_Message/1/btn_lq");
 			Assert.Equal("已领取", game.Box());
 			game.Run("click btn_sure");
 
@@ -112,11 +112,11 @@ public class PopupsTests
 			Enter(game);
 			game.Run("call mainManage ActiveQiFuPanel");
 			Assert.Contains("yuan_num \"3\"", game.Run("show"));
-			game.Run("call UIMainMenu_QiFu AskChouQian");
+			game.Run("click btn_qifu");
 			Assert.Contains("qianTong", game.Run("show"));
 			game.Run("frames 120");
 			Assert.Contains("qian [shangqian]", game.Run("show"));
-			game.Run("call UIMainMenu_QiFu ShowQianwenPanel");
+			game.Run("click qian");
 			string verse = game.Run("show");
 			Assert.Contains("qw_type [yinyuanqian]", verse);
 			Assert.Contains("qw_level [shangqian_txt]", verse);
@@ -144,14 +144,14 @@ public class PopupsTests
 			Assert.Contains("lab_num \"2次\"", tip);
 
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"1\",\"type\":\"2\",\"recoverTime\":\"0\"}");
-			game.Run("call UIMainMenu_QiFu ChooseType btn_caiyun");
-			game.Run("call UIMainMenu_QiFu AskChouQian");
+			game.Run("click btn_caiyun");
+			game.Run("click btn_qifu");
 			Assert.Equal("姻缘祈福次数未用完", game.Box());
 			game.Run("click btn_sure");
 
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"2\",\"type\":\"1\",\"recoverTime\":\"125\"}");
-			game.Run("call UIMainMenu_QiFu ChooseType btn_yinyuan");
-			game.Run("call UIMainMenu_QiFu AskChouQian");
+			game.Run("click btn_yinyuan");
+			game.Run("click btn_qifu");
 			Assert.Equal("需要消耗加速符\n（拥有数量：0)", game.Box());
 			game.Reply(195, "{\"ErrorCode\":\"196\",\"cqCount\":\"3\",\"type\":\"1\",\"recoverTime\":\"0\"}");
 			game.Run("click btn_sure");
@@ -314,7 +314,7 @@ public class PopupsTests
 			game.Reply(409, "{\"ErrorCode\":\"410\"}");
 			Enter(game);
 			game.Run("call mainManage ActiveJiaoLiuPanel");
-			game.Run("call UIJL_PingDao ShowChannelPanel");
+			game.Run("click btn_channel");
 			game.Run("click pindao2");
 			string chat = game.Run("show");
 			Assert.Contains("Label \"联姻频道\"", chat);
@@ -325,7 +325,7 @@ public class PopupsTests
 			game.Run("call UIJL_PingDao SendInfo");
 			Assert.Equal("输入信息", game.Box());
 			game.Run("click btn_sure");
-			game.Run("call UIJL_PingDao ShowInfoPanel");
+			game.Run("click btn_input");
 			game.Run("type input_content 何日成婚");
 			game.Run("call UIJL_PingDao InfoConfirm");
 			game.Run("call UIJL_PingDao SendInfo");
@@ -434,7 +434,7 @@ public class PopupsTests
 			qifu.YYNum = love;
 			qifu.CYNum = wealth;
 			qifu.GYNum = realm;
-			game.Run("call UIMainMenu_QiFu AskChouQian");
+			game.Run("click btn_qifu");
 			Assert.Equal(message, game.Box());
 		}
 	}

@@ -9,8 +9,8 @@ public class ThroneHallTests
 	const string ItemData = "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n101\t人参\t11\t0\t1\t0\t0\t0\t补气\n102\t灵芝\t12\t0\t1\t0\t0\t0\t养神\n107\t银两\t17\t0\t1\t0\t0\t0\t银两\n108\t元宝\t18\t0\t1\t0\t0\t0\t元宝\n109\t砖石\t19\t0\t1\t0\t0\t0\t扩国库\n110\t粮食\t20\t0\t1\t0\t0\t0\t粮食\n";
 	// Goods: limited packs 3 (from 100 gold charged) and 7 (from 500), activity-point pack items 5 and 6.
 	const string Goods = "id\ttype\tpropId\tpropNum\tauthority\tlimitNum\tprePrice\tcurPrice\n3\t5\t0,101,102\t5,5\t充值100元宝,100\t1\t0\t0\n7\t5\t0,109\t1\t充值500元宝,500\t1\t0\t0\n5\t4\t101\t10\t0\t1\t0\t0\n6\t4\t102\t10\t0\t1\t0\t0\n";
-	// Tasks: 1 daily, 2 consort, 3 minister, 14 the main line ("0|10": target 10).
-	const string Tasks = "id\ttype\tname\tx\tvalueType\tvalue\tnotPropInfo\treward\tawardNum\trequire\n1\t3\t勤政\t0\t1\t3\t1,0,0,5\t101\t2\t征收三次\n2\t1\t宠妃\t0\t2\t2\t0,0,0,0\t102\t1\t亲密两次\n3\t2\t贤臣\t0\t5\t1\t0,1,0,0\t0\t0\t召见一次\n14\t4\t初登大宝\t0\t1\t0|10\t2,0,0,10\t101,102\t1,2\t征收十次\n";
+	// Tasks: 1 and 4 daily, 2 consort, 3 minister, 14 the main line ("0|10": target 10).
+	const string Tasks = "id\ttype\tname\tx\tvalueType\tvalue\tnotPropInfo\treward\tawardNum\trequire\n1\t3\t勤政\t0\t1\t3\t1,0,0,5\t101\t2\t征收三次\n4\t3\t勤学\t0\t5\t2\t0,0,0,5\t102\t1\t培养两次\n2\t1\t宠妃\t0\t2\t2\t0,0,0,0\t102\t1\t亲密两次\n3\t2\t贤臣\t0\t5\t1\t0,1,0,0\t0\t0\t召见一次\n14\t4\t初登大宝\t0\t1\t0|10\t2,0,0,10\t101,102\t1,2\t征收十次\n";
 	const string Memorials = "{\"ErrorCode\":\"138\",\"ZouZhangCount\":\"2\",\"recoverTime\":\"754\",\"isJieShuan\":\"true\",\"wjdInfo\":\"80,20\",\"taskInfo\":\"0,1,0,0\",\"haveActive\":\"true\"}";
 
 	// Signs in (granary level 1, silver store 2, a notice), enters the throne hall and waits for its replies.
@@ -143,7 +143,7 @@ public class ThroneHallTests
 			store = game.Run("show");
 			Assert.Contains("m_name \"砖石\"", store);
 			Assert.Contains("m_name \"消耗50元宝\"", store);
-			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", game.Logged("call UiSlotUseItem AskUse"));
+			Assert.Contains("ErrorCode=125&account=player1_1&token=***&type=1&method=1", game.Logged("click item_1"));
 			store = game.Run("show");
 			Assert.Contains("m_liangkuLimit \"20000\"", store);
 			Assert.Contains("m_liangkuLimit_next \"40000\"", store);
@@ -151,13 +151,14 @@ public class ThroneHallTests
 			Assert.Null(game.Find<UiSelectItemPanel>());
 
 			game.Run("call UIJLD_QZ_GuoKu AskUpYinku");
-			Assert.DoesNotContain("ErrorCode=125", game.Logged("call UiSlotUseItem AskUse"));
+			Assert.DoesNotContain("ErrorCode=125", game.Logged("click item_1"));
 			Assert.Equal("道具不足", game.Box());
 		}
 	}
 
-	// J4: a memorial is drawn (the count drops), shown with its minister and gain, and stamped: once the seal's
-	// copy is gone the stamp shows and the panel closes a second later; with no memorial left nothing is asked.
+	// J4: a memorial is drawn (the count drops), shown with its minister and gain, and stamped: the seal's copy
+	// goes after five seconds, then the stamp shows and the panel closes a second later; with no memorial left
+	// nothing is asked.
 	[Fact]
 	public void MemorialIsDrawnAndStamped()
 	{
@@ -174,12 +175,14 @@ public class ThroneHallTests
 			Assert.Contains("m_head [3]", memorial);
 
 			zouzhangManage zz = zouzhangManage.Instance;
-			game.Run("call zouzhangManage Piyue");
+			game.Run("click btn_zz");
 			Assert.NotNull(zz.newObj);
 			Assert.False(zz.btn_zz.GetComponent<BoxCollider>().enabled);
+			game.Run("frames 80");
+			Assert.True(zz.newObj);
 			Assert.False(zz.yingZhang.activeSelf);
-			UnityEngine.Object.Destroy(zz.newObj);
-			game.Run("frames 5");
+			game.Run("frames 10");
+			Assert.False(zz.newObj);
 			Assert.True(zz.yingZhang.activeSelf);
 			Assert.True(zouzhangManage.zouzhangPanel.activeSelf);
 			game.Run("frames 20");
@@ -193,8 +196,8 @@ public class ThroneHallTests
 	}
 
 	// J5: the task panel opens on the main line (progress, rewards in their own slots); the daily tab lists its
-	// task, the claim is sent and answered; the main line's claim below target shows the code's message and
-	// its 'go' opens the levy.
+	// tasks, the second one's claim is sent and answered; the main line's claim below target shows the code's
+	// message and its 'go' opens the levy.
 	[Fact]
 	public void TasksListProgressClaimAndGo()
 	{
@@ -217,7 +220,7 @@ public class ThroneHallTests
 			Assert.Equal("任务未完成", game.Box());
 			game.Run("click btn_sure");
 
-			game.Reply(320, "{\"ErrorCode\":\"321\",\"type\":\"3\",\"taskInfo\":\"[\\\"1,0,3,0\\\"]\"}");
+			game.Reply(320, "{\"ErrorCode\":\"321\",\"type\":\"3\",\"taskInfo\":\"[\\\"4,0,1,0\\\",\\\"1,0,3,0\\\"]\"}");
 			game.Reply(318, "{\"ErrorCode\":\"319\",\"type\":\"3\",\"taskInfo\":\"0,0,0,0\"}");
 			game.Run("call UIJLD_RenWu AskDayTask");
 			tasks = game.Run("show");
@@ -226,15 +229,15 @@ public class ThroneHallTests
 			Assert.Contains("reward2 [17]", tasks);
 			Assert.Contains("txt_count \"1万\"", tasks);
 			Assert.Contains("btn_lingqu", tasks);
-			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=1&objId=0", game.Logged("call UiSlotRenWu AskGetTaskAward"));
+			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=1&objId=0", game.Logged("click 1/btn_lingqu"));
 			Assert.Equal("领取成功", game.Box());
-			Assert.Contains("btn_finish", game.Run("show"));
+			Assert.True(Commands.Find("m_grid/1/btn_finish").activeSelf);
 			Assert.False(UIJLD_RenWu.Instance.m_buttons[1].transform.Find("light").gameObject.activeSelf);
 			Assert.False(UIMainMenu_JinLuanDian.Instance.btn_rw_light.activeSelf);
 			game.Run("click btn_sure");
 
 			game.Run("call UIJLD_RenWu ActiveRenWuForZhuXian");
-			game.Run("call UIJLD_RW_ZhuXian AskQianWang");
+			game.Run("click UIJLD_RW_ZhuXian/btn_qw");
 			Assert.True(qinzhengManage.qinzhengPanel.activeInHierarchy);
 			Assert.False(UIJLD_RenWu.rwPanel.activeSelf);
 		}
@@ -257,7 +260,7 @@ public class ThroneHallTests
 			Assert.Contains("item_count \"X 10\"", pack);
 			Assert.True(UIJLD_LiBao.Instance.btn.GetComponent<UIButton>().isEnabled);
 
-			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,10%7C102,10&position=19", game.Logged("call UIJLD_LiBao AskGetLibao"));
+			Assert.Contains("ErrorCode=306&account=player1_1&token=***&propInfo=101,10%7C102,10&position=19", game.Logged("click UIJLD_LiBao/btn"));
 			Assert.Equal(10, GameMain.GetInstance().Me.GetNumOfProp(102));
 			Assert.Contains("oneItemTip(Clone) \"人参\"", game.Run("show"));
 			Assert.True(UIJLD_LiBao.Instance.tip2.activeSelf);
@@ -266,13 +269,13 @@ public class ThroneHallTests
 	}
 
 	// J7: the limited packs list both goods with their thresholds and a countdown (the claimed one disabled);
-	// taking the first sends its id and the reply shows the notice and the new gold.
+	// taking the second sends its id and the reply shows the notice and the new gold.
 	[Fact]
 	public void LimitedPacksCountDownAndBuy()
 	{
-		using (Harness game = Hall())
+		using (Harness game = Hall(charged: 600))
 		{
-			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"[\\\"7|1\\\"]\"}");
+			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"[\\\"3|1\\\"]\"}");
 			game.Reply(324, "{\"ErrorCode\":\"325\",\"type\":\"5\",\"gold\":\"480\"}");
 			game.Run("call UIMainMenu_JinLuanDian AskXianShiLiBaoInfo");
 			string packs = game.Run("show");
@@ -281,10 +284,10 @@ public class ThroneHallTests
 			Assert.Contains("109 [19]", packs);
 			Assert.Contains("lab_time \"距结束时间：", packs);
 			Transform grid = UIMainMenu_JinLuanDian.Instance.m_template.transform.parent;
-			Assert.False(grid.Find("3").GetComponent<UiSlotXianShiLBItem>().isGet);
-			Assert.False(grid.Find("7").GetComponent<UiSlotXianShiLBItem>().btn_lq.GetComponent<UIButton>().isEnabled);
+			Assert.False(grid.Find("7").GetComponent<UiSlotXianShiLBItem>().isGet);
+			Assert.False(grid.Find("3").GetComponent<UiSlotXianShiLBItem>().btn_lq.GetComponent<UIButton>().isEnabled);
 
-			Assert.Contains("ErrorCode=324&account=player1_1&orderID=3", game.Logged("call UiSlotXianShiLBItem AskGet"));
+			Assert.Contains("ErrorCode=324&account=player1_1&orderID=7", game.Logged("click 7/btn_lq"));
 			Assert.Equal("领取成功", game.Box());
 			Assert.Contains("m_gold \"480\"", game.Run("show"));
 			Assert.Equal(3, grid.childCount);
@@ -299,7 +302,7 @@ public class ThroneHallTests
 		{
 			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"\"}");
 			game.Run("call UIMainMenu_JinLuanDian AskXianShiLiBaoInfo");
-			Assert.DoesNotContain("ErrorCode=324", game.Logged("call UiSlotXianShiLBItem AskGet"));
+			Assert.DoesNotContain("ErrorCode=324", game.Logged("click 7/btn_lq"));
 			Assert.Equal("请充值", game.Box());
 			game.Run("click btn_sure");
 			Assert.NotNull(game.Find<UIMainMenu_ChongZhi>());
@@ -379,18 +382,19 @@ public class ThroneHallTests
 			Assert.Equal(silverNext, store.m_yinkuLimit_next.gameObject.activeSelf);
 			Assert.Equal(silverNext, store.arrow_y.activeSelf);
 			game.Run("call UIJLD_QZ_GuoKu AskUpGuoku");
-			game.Run("call UiSlotUseItem AskUse");
+			game.Run("click item_1");
 			Assert.Equal("国库等级已达上限", game.Box());
 		}
 	}
 
 	// The activity-point pack: a claimed flag (first entry of the buy info, whatever its id) shows the claimed
-	// marker; below 100 points the claim shows the code's message and asks nothing.
+	// marker; below 100 points the claim button is disabled, so a tap asks nothing (the code's own message for
+	// it, "活跃点不足，请充值", is out of a player's reach).
 	[Theory]
-	[InlineData(120, "[\\\"9|1\\\"]", true, null)]
-	[InlineData(99, "", false, "活跃点不足，请充值")]
-	[InlineData(100, "[\\\"9|0\\\"]", false, null)]
-	public void ActivityPackRules(int points, string info, bool claimed, string message)
+	[InlineData(120, "[\\\"9|1\\\"]", true)]
+	[InlineData(99, "", false)]
+	[InlineData(100, "[\\\"9|0\\\"]", false)]
+	public void ActivityPackRules(int points, string info, bool claimed)
 	{
 		using (Harness game = Hall(points: points))
 		{
@@ -402,9 +406,9 @@ public class ThroneHallTests
 			Assert.Equal(!claimed, pack.btn.activeSelf);
 			Assert.Equal(points >= 100, pack.btn.GetComponent<UIButton>().isEnabled);
 			if (claimed) return;
-			string log = game.Logged("call UIJLD_LiBao AskGetLibao");
-			Assert.Equal(message == null, log.Contains("ErrorCode=306"));
-			if (message != null) Assert.Equal(message, game.Box());
+			string log = game.Logged("click UIJLD_LiBao/btn");
+			Assert.Equal(points >= 100, log.Contains("ErrorCode=306"));
+			Assert.Null(game.Box());
 		}
 	}
 
@@ -420,7 +424,7 @@ public class ThroneHallTests
 			game.Reply(349, "{\"ErrorCode\":\"350\",\"type\":\"5\",\"INFO\":\"\"}");
 			game.Reply(324, "{\"ErrorCode\":\"" + reply + "\",\"type\":\"5\",\"gold\":\"480\"}");
 			game.Run("call UIMainMenu_JinLuanDian AskXianShiLiBaoInfo");
-			string log = game.Logged("call UiSlotXianShiLBItem AskGet");
+			string log = game.Logged("click 3/btn_lq");
 			Assert.Equal(message, game.Box());
 			Assert.Equal(reply == 325, log.Contains("ErrorCode=349"));
 		}
@@ -437,7 +441,7 @@ public class ThroneHallTests
 			game.Run("call UIMainMenu_JinLuanDian CloseGongGaoPanel");
 			game.Run("call UIMainMenu_JinLuanDian ActiveRenWuPanel");
 			Assert.True(UIJLD_RenWu.Instance.m_Panels[3].GetComponent<UIJLD_RW_ZhuXian>().btn_lq.activeSelf);
-			string log = game.Logged("call UIJLD_RW_ZhuXian AskGetAward");
+			string log = game.Logged("click UIJLD_RW_ZhuXian/btn_lq");
 			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=14&objId=0", log);
 			Assert.Contains("ErrorCode=320&account=player1_1&token=***&type=4", log);
 			Assert.Null(game.Find<UIMsgTipBox>());
