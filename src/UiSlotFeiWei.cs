@@ -55,6 +55,9 @@ public class UiSlotFeiWei : MonoBehaviour {
                 string str = UIManager.Instance.GetFeiZiHeadName("" + m_headData[0], int.Parse(tmpArry[0]));
                 m_template_1.atlas = UIManager.Instance.m_uiSprite.atlas;
                 m_template_1.spriteName = UIManager.Instance.m_uiSprite.spriteName;
+                // Named by head id, as the third rank's portraits are: tapping a seat opens the rank
+                // card of the consort its name gives (ShowFeiWeiDetailPanel).
+                m_template_1.gameObject.name = "" + m_headData[0];
             }
             else
             {
@@ -85,6 +88,7 @@ public class UiSlotFeiWei : MonoBehaviour {
                 string str1 = UIManager.Instance.GetFeiZiHeadName("" + m_headData[0], int.Parse(tmp1Arry[0]));
                 m_template_2.atlas = UIManager.Instance.m_uiSprite.atlas;
                 m_template_2.spriteName = UIManager.Instance.m_uiSprite.spriteName;
+                m_template_2.gameObject.name = "" + m_headData[0];
                 tmp.spriteName = "0";
             }
             else if (m_headData.Count == 2)
@@ -94,11 +98,13 @@ public class UiSlotFeiWei : MonoBehaviour {
                 string str1 = UIManager.Instance.GetFeiZiHeadName("" + m_headData[0], int.Parse(tmp1Arry[0]));
                 m_template_2.atlas = UIManager.Instance.m_uiSprite.atlas;
                 m_template_2.spriteName = UIManager.Instance.m_uiSprite.spriteName;
+                m_template_2.gameObject.name = "" + m_headData[0];
                 FeiZi tmp2 = GameMain.GetInstance().Me.GetMyFeiZiForTag(int.Parse(m_headData[1].ToString()));
                 string[] tmp2Arry = tmp2.headState.Split(',');
                 string str2= UIManager.Instance.GetFeiZiHeadName("" + m_headData[1], int.Parse(tmp2Arry[0]));
                 tmp.atlas = UIManager.Instance.m_uiSprite.atlas;
                 tmp.spriteName = UIManager.Instance.m_uiSprite.spriteName;
+                tmp.gameObject.name = "" + m_headData[1];
             }
             else
             {
