@@ -16,6 +16,7 @@ public static class Scenes
 		"UIHelpPanel: lab_content=content0,content1,content2,content3,content4,content5,content6,content7,content8,content9,content10",
 		"UIMainMenu_HouGong: m_Panels=UIHG_Loading,UIHG_MainMenu,UIHG_ChuXiuGong,UIHG_SanGongLiuYuan,UIHG_JiaoTaiDianPanel,UIHG_LengGong,UIHG_TaiHeDian,UIHG_YuHuaYuan,UIHG_XiuJianPanel,UIHG_FeiZiInfoPanel,UIHG_HouGongShiLi",
 		"UIHG_ChuXiuGong: xuanxiuPanel=UIHG_CXG_XuanXiu peiyangPanel=UIHG_CXG_PeiYang fzlbPanel=UIHG_CXG_FeiziLiebiao m_Buttons=tab_xuanxiu,tab_peiyang",
+		"UIHG_CXG_XuanXiu: gn1=gn1@resultPanel gn2=gn2@resultPanel gn3=gn3@resultPanel",
 		"UIHG_CXG_PeiYang: m_template=UiSlotMaid@grid",
 		"UIHG_CXG_FeiziLiebiao: m_template=UiSlotCXGFeiZiItem@grid",
 		"UIHG_SanGongLiuYuan: m_Panels=UISGLY_Feizi,UISGLY_FeiWeiPanel,UISGLY_LiGongPanel,UIDetail_FeiZi,UIDetail_FeiWei m_Buttons=tab_feizi,tab_feiwei,tab_ligong m_resultItem=result1@resultPanel,result2@resultPanel,result3@resultPanel",
@@ -30,11 +31,12 @@ public static class Scenes
 		"UIHG_LG_AddPanel: m_template=UiSlotLGAdd@grid",
 		"UIHG_TaiHeDian: m_Panels=UIHG_THD_YanHui,UIHG_THD_BangDan,UIHG_THD_DuiHuan m_btns=btn_yanhui,btn_bangdan,btn_duihuan",
 		"UIHG_THD_YanHui: qwfyPanel=UIHG_THD_YH_FuYan mdyhPanel=UIHG_THD_YH_MyYanHui",
-		"UIHG_THD_YH_FuYan: m_item=item1,item2,item3",
+		"UIHG_THD_YH_FuYan: m_item=item1@fyPanel,item2@fyPanel,item3@fyPanel",
+		"UIHG_THD_YH_MyYanHui: feizi1=feizi1@chooseFeiZiPanel feizi2=feizi2@chooseFeiZiPanel feizi3=feizi3@chooseFeiZiPanel btn_lab1=btn_lab1@propPanel btn_lab2=btn_lab2@propPanel",
 		"UIHG_THD_BangDan: m_template=UiSlotPdOfTHD@grid",
 		"UIHG_THD_DuiHuan: m_template=UiSlotDuiHuan@grid",
 		"UIHG_YuHuaYuan: goumaiPanel=UIHG_YHY_GouMai",
-		"UIHG_YHY_GouMai: finishPanel=UIHG_YHY_FinishPanel m_wuping=1,2,3,4,5,6,7",
+		"UIHG_YHY_GouMai: finishPanel=UIHG_YHY_FinishPanel m_wuping=1@zhongzi,2@zhongzi,3@zhongzi,4@zhongzi,5@zhongzi,6@zhongzi,7@zhongzi",
 		"UIHG_XiuJianPanel: m_template=UiSlotJianZhu@grid",
 		"UIHG_FeiZiInfoPanel: m_template=UislotFzinfoItem maidTotalNum=maidTotalNum@m_xqPanel maid1Num=maid1Num@m_xqPanel maid2Num=maid2Num@m_xqPanel maid3Num=maid3Num@m_xqPanel childAbility=childAbility@m_xqPanel m_template_nan=m_template_nan@m_xqPanel m_template_nv=m_template_nv@m_xqPanel",
 		"UIHG_HouGongShiLi: m_template=UiSlotPd@grid",
@@ -297,6 +299,127 @@ public static class Scenes
 		UislotFzinfoItem consort = ((UIHG_FeiZiInfoPanel)hougong.m_Panels[9]).m_template.GetComponent<UislotFzinfoItem>();
 		Wire(consort.btn_chakan, consort.gameObject, "ActiveDetail");
 		Wire(consort.btn_shouqi, consort.gameObject, "Shouqi");
+		// The harem hub's menu: the consort hall, cold palace, buildings, consort list and strength ranking,
+		// the national power and recharge buttons.
+		GameObject hubMenu = hougong.m_Panels[1].gameObject;
+		string[] hubButtons = { "btn_sangongliuyuan", "ActiveSanGongLiuYuanPanel", "btn_lenggong", "ActiveLengGong", "btn_xiujian", "ActiveXiuJianPanel", "btn_feiziinfo", "ActiveFeiZiInfoPanel", "btn_shili", "ActiveShiLiInfo" };
+		for (int i = 0; i < hubButtons.Length; i += 2) Button(hubMenu, hubButtons[i], hougong.gameObject, hubButtons[i + 1]);
+		Button(hubMenu, "btn_guoli", hubMenu, "ShowNPPanel");
+		Button(hubMenu, "btn_chongzhi", hubMenu, "ShowCZPanel");
+		// The drafting hall's tabs (training asks the maids first) and seat expansion; the draft, the lock, the
+		// candidates (MyChoose reads their sprites) and the refusal; a maid row's give and speed-up buttons.
+		Wire(chuxiugong.m_Buttons[0], chuxiugong.gameObject, "ActiveXuanXiuPanel");
+		Wire(chuxiugong.m_Buttons[1], chuxiugong.gameObject, "AskMaidInfo");
+		Button(chuxiugong.peiyangPanel.gameObject, "btn_kuojian", chuxiugong.gameObject, "ShowBox");
+		UIHG_CXG_XuanXiu xuanxiu = (UIHG_CXG_XuanXiu)chuxiugong.xuanxiuPanel;
+		Button(xuanxiu.xxmainPanel, "btn_xuanxiu", xuanxiu.gameObject, "AskXuanxiu");
+		Wire(xuanxiu.bgSuo, xuanxiu.gameObject, "AskUnlock");
+		foreach (GameObject candidate in new GameObject[] { xuanxiu.gn1, xuanxiu.gn2, xuanxiu.gn3 }) Wire(candidate, xuanxiu.gameObject, "MyChoose");
+		Button(xuanxiu.resultPanel, "btn_refuse", xuanxiu.gameObject, "AskRefuseChoose");
+		UiSlotMaid maid = ((UIHG_CXG_PeiYang)chuxiugong.peiyangPanel).m_template.GetComponent<UiSlotMaid>();
+		Wire(maid.btn_sifeng, chuxiugong.gameObject, "ActiveFeiZiLieBiao");
+		Wire(maid.btn_jiasu, maid.gameObject, "AskAccelete");
+		// The consort hall's tabs, tablet flips and the birth notice's way to the study hall; a consort row and
+		// a rank's portraits open their cards (by name); an official seat's speed-up and the seat purchase.
+		UIHG_SanGongLiuYuan sgly = (UIHG_SanGongLiuYuan)hougong.m_Panels[3];
+		string[] sglyTabs = { "ShowFeiziPanel", "ShowFeiweiPanel", "AskLiGuanInfo" };
+		for (int i = 0; i < sglyTabs.Length; i++) Wire(sgly.m_Buttons[i], sgly.gameObject, sglyTabs[i]);
+		UISGLY_Feizi feiziList = (UISGLY_Feizi)sgly.m_Panels[0];
+		Wire(feiziList.m_template, sgly.gameObject, "ShowFeiziInfoPanel");
+		Button(feiziList.gameObject, "btn_fanpaizi", feiziList.gameObject, "AskFanPaiZi");
+		Button(feiziList.gameObject, "btn_kuaisu", feiziList.gameObject, "AskQuickFanPaiZi");
+		Button(feiziList.bornPanel, "btn_ssf", sgly.gameObject, "ToSSF");
+		UiSlotFeiWei rank = ((UISGLY_FeiWeiPanel)sgly.m_Panels[1]).m_template.GetComponent<UiSlotFeiWei>();
+		foreach (UISprite seat in new UISprite[] { rank.m_template_1, rank.m_template_2, rank.m_template_3 }) Wire(seat.gameObject, sgly.gameObject, "ShowFeiWeiDetailPanel");
+		UISGLY_LiGongPanel ligong = (UISGLY_LiGongPanel)sgly.m_Panels[2];
+		Button(ligong.gameObject, "btn_add", ligong.gameObject, "AskAddLiGuan");
+		foreach (GameObject seat in ligong.m_liguanItem) Wire(seat.GetComponent<UiSlotLiGuan>().btn_jiasu, seat, "AskAccelete");
+		// The consort card: editing (the agreement's consent opens it), the portraits that take a photo, the
+		// restore and upload confirmations, NaSha and gifts; a gift row's button; the rank card's promotion
+		// and study.
+		Button(card.gameObject, "btn_zidingyi", card.gameObject, "ActiveXieYiPanel");
+		Button(card.xyPanel, "btn_tongyi", card.gameObject, "ActiveZhiDingYiPanel");
+		foreach (UISprite icon in new UISprite[] { card.zdy_icon_1, card.zdy_icon_2 }) Wire(icon.gameObject, card.gameObject, "ShowMsgPhoto");
+		Button(card.msg_huifu, "btn_sure", card.gameObject, "AskHuiFuHead");
+		Button(card.msg_shangchuang, "btn_sure", card.gameObject, "AskUpdateHead");
+		Button(card.gameObject, "btn_nasha", card.gameObject, "ActiveNaShaPanel");
+		Button(card.gameObject, "btn_shangci", card.gameObject, "ActiveShangCiPanel");
+		Button(card.m_panel[0].gameObject, "btn_one", card.m_panel[0].gameObject, "AskNaShaForOne");
+		Button(card.m_panel[0].gameObject, "btn_ten", card.m_panel[0].gameObject, "AskNaShaForTen");
+		GameObject present = ((UIShangCiPanel)card.m_panel[1]).m_template;
+		Button(present, "btn_sc", present, "AskSC");
+		UIDetail_FeiWei rankCard = (UIDetail_FeiWei)sgly.m_Panels[4];
+		Wire(rankCard.btn_jf, rankCard.gameObject, "AskUpStatus");
+		Button(rankCard.gameObject, "btn_xili", rankCard.gameObject, "AskStudy");
+		// JiaoTaiDian's halls (selectButton tells them apart by sprite), the appointment and review buttons, the
+		// rivalry's choices, the expansion's confirmation and the review's claim.
+		UIHG_JiaoTaiDianPanel jtd = (UIHG_JiaoTaiDianPanel)hougong.m_Panels[4];
+		foreach (GameObject hall in jtd.m_btns) Wire(hall, jtd.gameObject, "selectButton");
+		UIHG_JTD_WeiRenPanel weiren = (UIHG_JTD_WeiRenPanel)jtd.m_Panels[1];
+		Wire(weiren.btn_wenren, jtd.gameObject, "AskWeiRen");
+		Wire(weiren.btn_chayue, jtd.gameObject, "ActiveChaYuePanel");
+		Wire(jtd.t_choose_a.gameObject, jtd.gameObject, "ChooseA");
+		Wire(jtd.t_choose_b.gameObject, jtd.gameObject, "ChooseB");
+		Wire(jtd.r_choose_a.gameObject, jtd.gameObject, "ChooseA");
+		Wire(jtd.r_choose_b.gameObject, jtd.gameObject, "ChooseB");
+		Wire(jtd.r_choose_c.gameObject, jtd.gameObject, "ChooseC");
+		Button(jtd.kuojianPanel, "btn_sure", jtd.gameObject, "AskKuoJian");
+		Button(jtd.chayuePanel.gameObject, "btn_lingqu", jtd.chayuePanel.gameObject, "AskFeiZiGainReward");
+		// The cold palace's add and expansion buttons with their confirmations; a consort row of the add list
+		// (named by her id) picks her.
+		UIHG_LengGong lenggong = (UIHG_LengGong)hougong.m_Panels[5];
+		Button(lenggong.gameObject, "btn_add", lenggong.gameObject, "ActiveAddPanel");
+		Button(lenggong.gameObject, "btn_kuojian", lenggong.gameObject, "ActiveKuojianPanel");
+		Button(lenggong.kuojianPanel, "btn_sure", lenggong.gameObject, "AskKuojian");
+		UIHG_LG_AddPanel lgAdd = (UIHG_LG_AddPanel)lenggong.addPanel;
+		Wire(lgAdd.m_template, lgAdd.gameObject, "ShowMsgPanel");
+		Button(lgAdd.msgPanel, "btn_sure", lgAdd.gameObject, "AskAddLengGong");
+		// TaiHeDian's tabs. Attending: the look-up by number, the invitation's random attend and its confirmation,
+		// going to the banquet found, attending it for gold or silver, the three gifts (AddChooseItem reads the
+		// item id from the name) and the claim. Hosting: the two kinds (ShowConditionPanel reads btn_yanhui1 as
+		// kind 1), the host button, the three consorts (ShowTipPanel reads her id from the name) and the gift's
+		// two buttons.
+		UIHG_TaiHeDian thd = (UIHG_TaiHeDian)hougong.m_Panels[6];
+		string[] thdTabs = { "ActiveYanHuiPanel", "AskBnagdanInfo", "ActiveDuiHuanPanel" };
+		for (int i = 0; i < thdTabs.Length; i++) Wire(thd.m_btns[i], thd.gameObject, thdTabs[i]);
+		UIHG_THD_YanHui yanhui = (UIHG_THD_YanHui)thd.m_Panels[0];
+		Button(yanhui.gameObject, "btn_qianwang", yanhui.gameObject, "ActiveQianWang");
+		Button(yanhui.gameObject, "btn_myyanhui", yanhui.gameObject, "ActiveMyYanHui");
+		UIHG_THD_YH_FuYan attend = (UIHG_THD_YH_FuYan)yanhui.qwfyPanel;
+		Button(attend.xuanzePanel, "btn_chaxun", attend.gameObject, "AskPlayerYanHuiInfo");
+		Button(attend.xuanzePanel, "btn_suiji", attend.gameObject, "ShowBox");
+		Button(attend.box, "btn_sure", attend.gameObject, "AskUseItemFuYan");
+		Wire(attend.btn_qw, attend.gameObject, "AskQianWangChaKan");
+		Wire(attend.btn_fy, attend.gameObject, "ChooseFuYan");
+		Button(attend.choosePanel, "btn_yuanbao", attend.gameObject, "AskGoldFuYan");
+		Button(attend.choosePanel, "btn_yinliang", attend.gameObject, "AskMoneyFuYan");
+		foreach (GameObject item in attend.m_item) Wire(item, attend.gameObject, "AddChooseItem");
+		Button(attend.fyPanel, "btn_lingqu", attend.gameObject, "AskLingQu");
+		UIHG_THD_YH_MyYanHui host = (UIHG_THD_YH_MyYanHui)yanhui.mdyhPanel;
+		Button(host.choosePanel, "btn_yanhui1", host.gameObject, "ShowConditionPanel");
+		Button(host.choosePanel, "btn_yanhui2", host.gameObject, "ShowConditionPanel");
+		Button(host.conditionPanel, "btn_juban", host.gameObject, "ShowSelectFeizi");
+		foreach (GameObject feizi in new GameObject[] { host.feizi1, host.feizi2, host.feizi3 }) Wire(feizi, host.gameObject, "ShowTipPanel");
+		Wire(host.btn_lab1.gameObject, host.gameObject, "AskGetProp");
+		Wire(host.btn_lab2.gameObject, host.gameObject, "AskGetProp");
+		// The exchange's paid refresh and an exchange row's button.
+		UIHG_THD_DuiHuan duihuan = (UIHG_THD_DuiHuan)thd.m_Panels[2];
+		Wire(duihuan.btn_sx, duihuan.gameObject, "ShowShuaXinTip");
+		UiSlotDuiHuan dhRow = duihuan.m_template.GetComponent<UiSlotDuiHuan>();
+		Wire(dhRow.btn_dh, dhRow.gameObject, "AskDuihuan");
+		// The garden: the seed shop, the expansion lock, drawing and confirming consorts; in the shop the seeds
+		// (ChooseZhongZi reads the id from the name), the storage slots that discard, the buy button and its
+		// confirmation.
+		UIHG_YuHuaYuan garden = (UIHG_YuHuaYuan)hougong.m_Panels[7];
+		Button(garden.gameObject, "btn_zhongzi", garden.gameObject, "ActiveBuyPanel");
+		Wire(garden.bgSuo, garden.gameObject, "AskUnlock");
+		Wire(garden.btn_sx, garden.gameObject, "AskUpdateFeiZi");
+		Wire(garden.btn_sure, garden.gameObject, "AskConfirmFeizi");
+		UIHG_YHY_GouMai seeds = garden.goumaiPanel.GetComponent<UIHG_YHY_GouMai>();
+		foreach (GameObject seed in seeds.m_wuping) Wire(seed, seeds.gameObject, "ChooseZhongZi");
+		foreach (GameObject slot in new GameObject[] { seeds.kucun1, seeds.kucun2, seeds.kucun3 }) Wire(slot, seeds.gameObject, "DiscardZhongZi");
+		Button(seeds.gameObject, "btn_goumai", seeds.gameObject, "ShowBox");
+		Button(seeds.box, "btn_sure", seeds.gameObject, "AskBuy");
 		// Culture and treasure-house rows carry their buttons; a treasure opens its detail. A treasure panel's
 		// second bonus label is its total label jc1 (the treasure tab adds both labels up as numbers).
 		UiSlotCulture culture = ((UIMainMenu_CultureMonument)ui.m_Panels[7]).m_template.GetComponent<UiSlotCulture>();
