@@ -57,13 +57,13 @@ public class UIHG_HouGongShiLi : UIGamePanelBase
 	{
 		m_template.SetActive(false);
 		
-		// Rows are never removed; when the list shrinks, the existing rows are still refilled by
-		// index, so the list must not be shorter than the rows already made.
+		// Rows are never removed; a shorter list fills its rows and hides the rest, kept for reuse.
 		if(m_objToInfo.Count < GameMain.GetInstance().m_PangDanInfo.Count)
 		{
 			for (int i = 0; i < m_objToInfo.Count; i++)
 			{
 				m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1,GameMain.GetInstance().m_PangDanInfo[i]);
+				m_objToInfo[i].SetActive(true);
 			}
 			
 			for (int i = m_objToInfo.Count; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
@@ -76,9 +76,14 @@ public class UIHG_HouGongShiLi : UIGamePanelBase
 		}
 		else
 		{
-			for (int i = 0; i < m_objToInfo.Count; i++)
+			for (int i = 0; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
 			{
 				m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1,GameMain.GetInstance().m_PangDanInfo[i]);
+				m_objToInfo[i].SetActive(true);
+			}
+			for (int i = GameMain.GetInstance().m_PangDanInfo.Count; i < m_objToInfo.Count; i++)
+			{
+				m_objToInfo[i].SetActive(false);
 			}
 		}
 	}
