@@ -79,11 +79,12 @@ public static class Scenes
 		"UILM_MemberPanel: m_template=UiSlotLmMember@grid",
 		"UILM_ManagerPanel: m_template=UiSlotLabTwo@objParent",
 		"UILM_MoreDetail: btn_lmManager=btn_lmManager@grid",
-		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji m_template=UiSlotDuiHuanOfItem",
+		"UILM_DuiHuanPanel: m_btns=btn_putong,btn_gaoji m_template=UiSlotDuiHuanOfItem@lowerPanel m_template_h=UiSlotFBDuiHuan@highterPanel",
 		"UiSlotDuiHuanOfItem: count=count@countBox",
 		"UILM_CreateMiracle: m_template=UiSlotQiJi@cm_mainPanel/grid m_template1=UiSlotQjXiangQing@infoPanel/grid",
 		"UILM_FuBenPanel: ghItem=gh0@fbghPanel,gh1@fbghPanel,gh2@fbghPanel,gh3@fbghPanel,gh4@fbghPanel,gh5@fbghPanel,gh6@fbghPanel",
 		"UIMainMenu_JiaoChang: fengguanPanel=UIJC_GZRM_FengGuan guanweiPanel=UIJC_GZRM_GuanWei fangsouInfoPanel=UIJC_LFXX_FangSouInfo chourenPanel=UIJC_LFXX_ChouRen duizhanPanel=UIYXD_LZ_DuiZhan dc_info=dc1@jiaochangPanel,dc2@jiaochangPanel,dc3@jiaochangPanel m_aItem=0@liansPanel,1@liansPanel,2@liansPanel,3@liansPanel,4@liansPanel,5@liansPanel",
+		"UIJC_GZRM_FengGuan: m_template=UiSlotFengGuan@grid",
 		"UIMainMenu_YangXinDian: mainPanel=UIYXD_MainPanel m_Panels=UIYXD_LunZhanPanel,UIYXD_InfoPanel,UIYXD_RenMianPanel,UIYXD_BangDanPanel",
 		"UIYXD_LunZhanPanel: zhenrongPanel=UIYXD_LZ_ZhenRong yanqingPanel=UIYXD_LZ_YanQing duizhanPanel=UIYXD_LZ_DuiZhan m_aItem=0,1,2,3,4,5",
 		"UIYXD_LZ_DuiZhan: enemy_skills=e_skill1,e_skill2,e_skill3,e_skill4 myCz_skills=m_skill1,m_skill2,m_skill3,m_skill4",
@@ -249,6 +250,20 @@ public static class Scenes
 		Wire(pick.btn_chuzhan, pick.gameObject, "AskConfirm");
 		Wire(pick.btn_huifu, pick.gameObject, "TipRecoverDC");
 		for (int i = 1; i <= 2; i++) Button(Child(fuben.OpenPanel, "" + i), "btn_kaiqi", fuben.gameObject, "AskOpenFuBen");
+		// A member row's position button, a join request's accept and refuse buttons, an exchange row's button
+		// and the premium (minister) row's; a ranking row's join button and its underlined name (the detail).
+		UiSlotLmMember member = ((UILM_MemberPanel)lmDetail.m_Panels[0]).m_template.GetComponent<UiSlotLmMember>();
+		Wire(member.btn_update, member.gameObject, "AskUpdatePosition");
+		GameObject request = ((UILM_ManagerPanel)lmDetail.m_Panels[1]).m_template;
+		Button(request, "btn_confirm", request, "ConfirmJoin");
+		Button(request, "btn_refuse", request, "RefuseJoin");
+		UILM_DuiHuanPanel lmExchange = (UILM_DuiHuanPanel)lmDetail.m_Panels[2];
+		UiSlotDuiHuanOfItem lmItem = lmExchange.m_template.GetComponent<UiSlotDuiHuanOfItem>();
+		Wire(lmItem.btn_dh, lmItem.gameObject, "AskDuiHuan");
+		Button(lmExchange.m_template_h, "btn_duihuan", lmExchange.m_template_h, "AsklmDuiHuan");
+		UiSlotlmpd lmRank = ((UILM_Paihangbang)((UIMainMenu_LianMeng)ui.m_Panels[14]).pdPanel).m_template.GetComponent<UiSlotlmpd>();
+		Wire(lmRank.btn_enter, lmRank.gameObject, "AskEnter");
+		Wire(lmRank.lmName.gameObject, lmRank.gameObject, "AskDetailInfo");
 		// A recharge pack's buy button sits in the pack (AskRecharge reads the pack's name); the cost dialog's
 		// slots are its buttons.
 		GameObject pack = ((UICZ_RechargeList)((UIMainMenu_ChongZhi)ui.m_chongzhiPanel).rechargeListPanel).m_template;
@@ -333,6 +348,11 @@ public static class Scenes
 		UiSlotTiQinItem proposal = ((UILFD_InfoList)lfd.tqInfoPanel).m_template.GetComponent<UiSlotTiQinItem>();
 		Wire(proposal.btn_heqin, proposal.gameObject, "AskHeQin");
 		Wire(proposal.btn_refuse, proposal.gameObject, "AskConfuseLianYin");
+		// A couple row's portrait opens the heir's card; a married row's partner portrait the partner's.
+		Wire(couple.my_icon.gameObject, lfd.gameObject, "ActiveMyDetailInfoPanel");
+		UiSlotCouple married = ((UILFD_YiHuanPanel)lfd.yihunPanel).m_template.GetComponent<UiSlotCouple>();
+		Wire(married.my_icon.gameObject, lfd.gameObject, "ActiveMyDetailInfoPanel");
+		Wire(married.other_icon.gameObject, lfd.gameObject, "ActiveOtherDetailInfoPanel");
 		// Each conquest map (country x 10 + city) holds its stage points, named by stage, each a button with a
 		// Background that opens the attack.
 		UIMainMenu_ZhengFuShiJie zfsj = (UIMainMenu_ZhengFuShiJie)ui.m_Panels[12];
@@ -349,10 +369,12 @@ public static class Scenes
 		// The world map starts hidden (ActiveWorldMap shows it); its close button closes its parent.
 		zfsj.sjdtPanel.SetActive(false);
 		Button(zfsj.sjdtPanel, "btn_close", zfsj.gameObject, "ClosePanel");
-		// The bounty rows are shown as they are, each with its attack button.
+		// The bounty rows are shown as they are, each with its attack button, named apart (tafa1..3).
 		UIZFSJ_TaoFaBang taofa = (UIZFSJ_TaoFaBang)zfsj.taofaPanel;
-		foreach (GameObject target in taofa.m_tafaItem)
+		for (int i = 0; i < taofa.m_tafaItem.Length; i++)
 		{
+			GameObject target = taofa.m_tafaItem[i];
+			target.name = "tafa" + (i + 1);
 			target.SetActive(true);
 			Button(target, "btn_taofa", taofa.gameObject, "AskTaoFa");
 		}
@@ -366,6 +388,34 @@ public static class Scenes
 		// An event shop row has its exchange button.
 		GameObject exchange = ((UIMainMenu_JiangShiFuBen)ui.m_Panels[17]).m_templateDuiHuan;
 		Button(exchange, "btn_duihuan", exchange, "AskDuiHuan");
+		// The event's two battles, each button under the parent ShowZhanDouPanel tells them apart by (yaomo2_1 the
+		// boss); a minister row's deploy and recover buttons.
+		UIMainMenu_JiangShiFuBen jsfb = (UIMainMenu_JiangShiFuBen)ui.m_Panels[17];
+		foreach (string battle in new string[] { "yaomo1_1", "yaomo2_1" }) Button(Child(jsfb.fb_MainPanel, battle), "btn_zhandou", jsfb.gameObject, "ShowZhanDouPanel");
+		UiSlotFBDachen fbDc = jsfb.m_template.GetComponent<UiSlotFBDachen>();
+		Wire(fbDc.btn_kz, fbDc.gameObject, "AskConfirm");
+		Wire(fbDc.btn_fh, fbDc.gameObject, "TipRecoverDC");
+		// Drill ground: the opponent's minister heads (named by id) start a duel, the win-streak cards draw; a
+		// notice or rival row's challenge button, a temporary attribute row's buy button, a promotion row's button.
+		UIMainMenu_JiaoChang jc = (UIMainMenu_JiaoChang)ui.m_Panels[15];
+		foreach (UISprite head in jc.dc_info) Wire(head.gameObject, jc.gameObject, "AskDuiZhan");
+		foreach (GameObject draw in jc.m_aItem) Wire(draw, jc.gameObject, "AskChouJiang");
+		Button(jc.m_ggTemplate, "tiaozhan", jc.m_ggTemplate, "ShowTip");
+		GameObject rival = ((UIJC_LFXX_ChouRen)jc.chourenPanel).m_template;
+		Button(rival, "tiaozhan", rival, "ShowTip");
+		Button(jc.m_templateLS, "btn_buy", jc.m_templateLS, "AskBuy");
+		UiSlotFengGuan promote = ((UIJC_GZRM_FengGuan)jc.fengguanPanel).m_template.GetComponent<UiSlotFengGuan>();
+		Wire(promote.btn_fj, promote.gameObject, "AskFengGuang");
+		// YangXinDian: the debate's win-streak cards, the three envoy seats (each opens its list) and a minister
+		// row's appoint and dismiss buttons.
+		UIMainMenu_YangXinDian yxd = (UIMainMenu_YangXinDian)ui.m_Panels[16];
+		UIYXD_LunZhanPanel lunzhan = (UIYXD_LunZhanPanel)yxd.m_Panels[0];
+		foreach (GameObject draw in lunzhan.m_aItem) Wire(draw, lunzhan.gameObject, "AskChouJiang");
+		UIYXD_RenMianPanel renmian = (UIYXD_RenMianPanel)yxd.m_Panels[2];
+		foreach (GameObject seat in renmian.shijie) Wire(seat, renmian.gameObject, "ActiveMingChengLieBiao");
+		UiSlotMingChen envoy = ((UIYXD_RM_MingChen)renmian.mcPanel).m_template.GetComponent<UiSlotMingChen>();
+		Wire(envoy.btn_rm, envoy.gameObject, "AskChuRen");
+		Wire(envoy.btn_bm, envoy.gameObject, "AskBaMian");
 	}
 
 	// The login panel's inputs (a UILabel under a UIInput), the sex buttons, the server list and the buttons

@@ -101,7 +101,8 @@ public class AllianceTests
 		}
 	}
 
-	// L2: members and a position change, a rename (empty first), join requests accepted, leaving.
+	// L2: members and a position change (the leader's own row has no button), a rename (empty first), the second
+	// of two join requests accepted, leaving.
 	[Fact]
 	public void L2_MembersAndManagement()
 	{
@@ -114,7 +115,7 @@ public class AllianceTests
 			string members = game.Run("show");
 			Assert.Contains("m_name \"龙帝(成员)\"", members);
 			Assert.Contains("totalNP \"1500\"", members);
-			game.Run("call UiSlotLmMember AskUpdatePosition");
+			game.Run("click 2/btn_update");
 			game.Reply(462, "{\"ErrorCode\":\"463\"}");
 			game.Reply(211, "{\"ErrorCode\":\"212\"," + Members.Replace("lmPosition\\\":3", "lmPosition\\\":4") + "}");
 			game.Run("call UILM_MemberPanel AskSetJinYing");
@@ -130,12 +131,12 @@ public class AllianceTests
 			game.Run("call UILM_ManagerPanel AskModifyName");
 			Assert.Contains("m_lmName \"玄武盟\"", game.Run("show"));
 
-			game.Reply(458, "{\"ErrorCode\":\"459\",\"sqInfo\":\"[\\\"张三,12000\\\"]\",\"lmCount\":\"2\"}");
+			game.Reply(458, "{\"ErrorCode\":\"459\",\"sqInfo\":\"[\\\"张三,12000\\\",\\\"李四,8000\\\"]\",\"lmCount\":\"2\"}");
 			game.Run("call UILM_ManagerPanel AskJoinInfo");
 			Assert.Contains("value1 \"张三\"", game.Run("show"));
 			game.Reply(460, "{\"ErrorCode\":\"461\"}");
 			game.Reply(458, "{\"ErrorCode\":\"459\",\"sqInfo\":\"[]\",\"lmCount\":\"3\"}");
-			game.Run("call UiSlotLabTwo ConfirmJoin");
+			Assert.Contains("playerName=" + Uri.EscapeDataString("李四") + "&type=1", game.Logged("click 2/btn_confirm"));
 			string joined = game.Run("show");
 			Assert.Contains("lm_count \"3/13\"", joined);
 			Assert.Contains("tip_wu", joined);
@@ -149,8 +150,9 @@ public class AllianceTests
 		}
 	}
 
-	// L3: the exchange list by alliance level; an exchange (275) lowers the contribution, then too little is refused;
-	// the premium (minister) list refuses above the alliance level.
+	// L3: the exchange list by alliance level (rows are named by their data's type, so the click reaches the first
+	// unlocked one, the second); an exchange (275) lowers the contribution, then too little is refused; the premium
+	// (minister) list shows without the normal rows and refuses above the alliance level.
 	[Fact]
 	public void L3_Exchange()
 	{
@@ -158,27 +160,28 @@ public class AllianceTests
 		{
 			game.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n5\t人参\t3\t0\t1\t10\t0\t2\t补气\n6\t灵芝\t4\t0\t1\t10\t0\t2\t延寿\n");
 			game.Table("DaChenData.txt", "id\thead\tname\tzd\tdetail\tspec\ta\tb\tc\trecruit\n301\t5\t李白\t0,10\t诗人\t1\t0\t0\t0\t联盟3级\n");
-			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"10\",\"info\":\"[\\\"5,40,2,1\\\",\\\"6,30,2,3\\\"]\"}");
+			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"10\",\"info\":\"[\\\"6,30,2,3\\\",\\\"5,40,2,1\\\"]\"}");
 			EnterMine(game, 1);
 			game.Run("call UIMainMenu_LianMeng ActiveLMDetail");
 			game.Run("call UILM_DetailPanel ActiveLMDuiHuan");
 			string list = game.Run("show");
 			Assert.Contains("consume \"40贡献\"", list);
 			Assert.Contains("lab_limit \"联盟3级解锁\"", list);
-			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"10\",\"value\":\"10\",\"propInfo\":\"5|1\",\"info\":\"[\\\"5,40,1,1\\\",\\\"6,30,2,3\\\"]\"}");
-			game.Run("call UiSlotDuiHuanOfItem AskDuiHuan btn_dh");
+			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"10\",\"value\":\"10\",\"propInfo\":\"5|1\",\"info\":\"[\\\"6,30,2,3\\\",\\\"5,40,1,1\\\"]\"}");
+			game.Run("click lowerPanel/ThreeData/btn_dh");
 			string after = game.Run("show");
 			Assert.Contains("myContribution \"10\"", after);
 			Assert.Contains("count \"1\"", after);
 			Assert.Equal(5, GameMain.GetInstance().Me.m_propNumList[0].m_First);
-			game.Run("call UiSlotDuiHuanOfItem AskDuiHuan btn_dh");
+			game.Run("click lowerPanel/ThreeData/btn_dh");
 			Assert.Equal("贡献度不足", Box(game));
 
 			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"34\",\"info\":\"[\\\"301,5,0,3\\\"]\"}");
 			game.Run("call UILM_DuiHuanPanel AskGaoJiDuiHuanInfo");
 			string premium = game.Run("show");
 			Assert.Contains("prop_name \"李白\"", premium);
-			game.Run("call UiSlotFBDuiHuan AsklmDuiHuan");
+			Assert.DoesNotContain("人参", premium);
+			game.Run("click highterPanel/ThreeData/btn_duihuan");
 			Assert.Equal("条件不足", Box(game));
 		}
 	}

@@ -202,7 +202,7 @@ public class DrillAndDungeonTests
 
 			game.Reply(191, Reply("192", F("ps", "9"), F("winner", "0"), F("hzNum", "5"), F("skillInfo", "[1,0,1,0,1,1,0,0]"), F("shInfo", "[100,100,100,100,50,50,50,50]"),
 				",\"dachen\":" + S(Dc(301, ",\"jc_curWincount\":3")), F("awInfo", "2")));
-			game.Run("call UIMainMenu_JiaoChang AskDuiZhan jiaochangPanel/302");
+			game.Run("click jiaochangPanel/302");
 			Assert.Equal("临时属性尚未购买，\n\n是否继续开始战斗？", game.Box());
 			game.Run("click btn_sure");
 			string duel = game.Run("show");
@@ -219,7 +219,7 @@ public class DrillAndDungeonTests
 			game.Run("frames 110");
 			Assert.True(UIMainMenu_JiaoChang.Instance.liansPanel.activeSelf);
 			game.Reply(431, Reply("432", F("ps", "9"), F("type", "1"), F("value", "60")));
-			game.Run("call UIMainMenu_JiaoChang AskChouJiang liansPanel/2");
+			game.Run("click liansPanel/2");
 			string prize = game.Run("show");
 			Assert.Contains("dmContext \"获得功勋60\"", prize);
 			Assert.Contains("成长点\\n\\n+", prize);
@@ -230,7 +230,7 @@ public class DrillAndDungeonTests
 		}
 	}
 
-	// C1: the temporary attributes: one of each tier from the table, a purchase (429 -> 430) raises attack, a
+	// C1: the temporary attributes: one of each tier from the table, a purchase (429 -> 430) raises skill, a
 	// second look is refused; the drill-ground ranking (347 ps 9 -> 348) with the player's own place.
 	[Fact]
 	public void C1_TemporaryAttributesAndRanking()
@@ -244,9 +244,9 @@ public class DrillAndDungeonTests
 			Assert.Contains("m_name \"低级攻击加成\"", shop);
 			Assert.Contains("l_xiaoguo \"回复最大血量值+30%\"", shop);
 			Assert.Contains("l_consume \"10\"", shop);
-			game.Reply(429, Reply("430", F("gold", "480"), F("hzNum", "3"), F("lssx", "10,0,0"), F("bloods", "750")));
-			game.Run("call UiSlotLsItem AskBuy");
-			Assert.Contains("my_dc_attack \"10%\"", game.Run("show"));
+			game.Reply(429, Reply("430", F("gold", "480"), F("hzNum", "3"), F("lssx", "0,0,15"), F("bloods", "750")));
+			Assert.Contains("dcID=301&id=3", game.Logged("click 3/btn_buy"));
+			Assert.Contains("my_dc_skill \"15%\"", game.Run("show"));
 			Assert.False(UIMainMenu_JiaoChang.Instance.linshiPanel.activeSelf);
 			Assert.Equal(480, GameMain.GetInstance().Me.m_Gold);
 			game.Run("call UIMainMenu_JiaoChang SetLinShiInfo");
@@ -261,35 +261,34 @@ public class DrillAndDungeonTests
 		}
 	}
 
-	// C3: ministers with merit are listed against the next rank; one with enough is promoted (417 -> 418); the
-	// ranks overview puts each minister's head in its rank's row.
+	// C3: ministers with merit are listed against the next rank; one with enough (the second) is promoted
+	// (417 -> 418); the ranks overview puts each minister's head in its rank's row.
 	[Fact]
 	public void C3_AppointmentsAndRanks()
 	{
 		using (Harness game = new Harness())
 		{
 			game.Table("DiWeiData.txt", "id\ttype\tstatusId\tname\tcond\tr1\tr2\tlimit\n1\t3\t28\t县令\t100\t5\t0\t0\n2\t3\t29\t知府\t300\t10\t0\t0\n3\t1\t28\t才人\t0\t0\t0\t0\n");
-			DrillGround(game, "[" + Dc(301, ",\"gongxun\":120") + "," + Dc(302, ",\"gongxun\":50,\"guanzhi\":28") + "," + Dc(303) + "]");
+			DrillGround(game, "[" + Dc(301, ",\"gongxun\":50,\"guanzhi\":28") + "," + Dc(302, ",\"gongxun\":120") + "," + Dc(303) + "]");
 			game.Run("call UIMainMenu_JiaoChang ActiveGuanZhiRenMingPanel");
 			string list = game.Run("show");
 						Assert.Contains("value \"120/100\"", list);
 			Assert.Contains("dc_guanzhi \"官职:县令\"", list);
 			Assert.Contains("value \"50/300\"", list);
 			Assert.DoesNotContain("王维", list);
-			Assert.NotNull(Commands.Find("301/btn_fj"));
-			Assert.Null(Commands.Find("302/btn_fj"));
+			Assert.Null(Commands.Find("301/btn_fj"));
 
-			game.Run("call UiSlotFengGuan AskFengGuang 301/btn_fj");
+			game.Run("click 302/btn_fj");
 			string tip = game.Run("show");
 			Assert.Contains("t_juewi \"县令\"", tip);
 			Assert.Contains("t_bus \"300\"", tip);
 			Assert.Contains("t_bus_add \"+5\"", tip);
-			game.Reply(417, Reply("418", F("type", "9"), ",\"info\":" + S(Dc(301, ",\"gongxun\":120,\"guanzhi\":28,\"xx_bus\":305"))));
+			game.Reply(417, Reply("418", F("type", "9"), ",\"info\":" + S(Dc(302, ",\"gongxun\":120,\"guanzhi\":28,\"xx_bus\":305"))));
 			game.Run("call UIJC_GZRM_FengGuan AskFengGuan");
 			string done = game.Run("show");
 			Assert.Contains("c_juewi \"县令\"", done);
 			Assert.Contains("value \"120/300\"", done);
-			Assert.Equal(28, GameMain.GetInstance().Me.GetMyChenZi(301).guanzhi);
+			Assert.Equal(28, GameMain.GetInstance().Me.GetMyChenZi(302).guanzhi);
 
 			game.Run("call UIMainMenu_JiaoChang ActiveGuanWei");
 			string ranks = game.Run("show");

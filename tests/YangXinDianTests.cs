@@ -44,13 +44,13 @@ public class YangXinDianTests
 			game.Reply(259, "{\"ErrorCode\":\"260\",\"position\":\"12\",\"click\":\"1\",\"isNeed\":\"1\",\"unlockInfo\":\"[0]\"}");
 			Hall(game);
 			game.Reply(259, "{\"ErrorCode\":\"260\",\"position\":\"12\",\"click\":\"1\",\"isNeed\":\"1\",\"unlockInfo\":\"[0]\"}");
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			Assert.Equal("开启条件：征服世界1-2", game.Box());
 			Assert.Null(game.Find<UIMainMenu_YangXinDian>());
 			game.Run("click btn_sure");
 
 			game.Reply(259, "{\"ErrorCode\":\"260\",\"position\":\"12\",\"click\":\"1\",\"isNeed\":\"1\",\"unlockInfo\":\"[1]\"}");
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			Assert.NotNull(game.Find<UIMainMenu_YangXinDian>());
 			Assert.Contains("ganTan", game.Run("show"));
 			Assert.Equal("燕王", UIYXD_MainPanel.Instance.curSJ.zhuren);
@@ -75,7 +75,7 @@ public class YangXinDianTests
 			game.Reply(191, "{\"ErrorCode\":\"192\",\"ps\":\"12\",\"winner\":\"0\",\"hzNum\":\"0\",\"skillInfo\":\"[1,2,3,4,1,2,3,4]\",\"shInfo\":\"[10,20,30,40,5,5,5,5]\",\"dachen\":"
 				+ S(Dc(2, ",\"yxd_curWincount\":1")) + ",\"awInfo\":\"8,3,2\"}");
 			Hall(game);
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
 			Assert.Contains("yanyu \"启禀皇上，邻国燕王派遣萧何前来挑衅了\"", game.Run("show"));
 			game.Run("click UIYXD_LunZhanPanel/btn");
@@ -105,7 +105,7 @@ public class YangXinDianTests
 			game.Reply(351, "{\"ErrorCode\":\"352\",\"count\":\"1\"}");
 			game.Reply(189, "{\"ErrorCode\":\"92\",\"jxCount\":\"1\"}");
 			Hall(game);
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
 			game.Run("click UIYXD_LunZhanPanel/btn");
 			game.Run("call UIYXD_LunZhanPanel ActiveZhenRongPanel");
@@ -134,7 +134,7 @@ public class YangXinDianTests
 			game.Reply(472, "{\"ErrorCode\":\"473\",\"csAwardInfo\":" + S("[\"2|1|1|燕国|0|5,2,0|2026-01-01 10:00:00\"]") + "}");
 			game.Reply(421, "{\"ErrorCode\":\"422\",\"csInfo\":" + S("[\"1,1,30\"]") + "}");
 			Hall(game, "[" + Dc(1, ",\"level\":70") + "," + Dc(2) + "]");
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			game.Run("call UIMainMenu_YangXinDian AskChuShi");
 			string envoys = game.Run("show");
 			Assert.Contains("m_xuanyan \"和为贵\"", envoys);
@@ -147,12 +147,12 @@ public class YangXinDianTests
 			game.Run("call UIYXD_RenMianPanel AskChanegeXuan");
 			Assert.Equal("天下太平", UIYXD_RenMianPanel.Instance.m_xuanyan.text);
 
-			game.Run("call UIYXD_RenMianPanel ActiveMingChengLieBiao shijie2");
+			game.Run("click shijie2");
 			string list = game.Run("show");
 			Assert.Contains("mc_name \"张良\"", list);
 			Assert.Contains("mc_czd_type \"农业成长点:\"", list);
 			Assert.DoesNotContain("mc_name \"萧何\"", list);
-			game.Run("call UiSlotMingChen AskChuRen");
+			game.Run("click 1/btn_rm");
 			Assert.False(UIYXD_RM_MingChen.mingChenPanel.activeSelf);
 
 			game.Run("call UIYXD_RenMianPanel AskChuShiInfo");
@@ -173,7 +173,7 @@ public class YangXinDianTests
 		{
 			game.Reply(347, "{\"ErrorCode\":\"348\",\"ps\":\"37\",\"value\":\"0\",\"pdInfo\":" + S("[\"燕王,2,9\",\"示例帝,1,6\"]") + "}");
 			Hall(game);
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			game.Run("call UIMainMenu_YangXinDian ActiveBangDanPanel");
 			string board = game.Run("show");
 			Assert.Contains("value \"萧何\"", board);
@@ -215,7 +215,7 @@ public class YangXinDianTests
 				UIManager.isNextOpen = true;
 			}
 			Assert.NotNull(game.Find<UIMainMenu_JiangShiFuBen>());
-			game.Run("call UIMainMenu_JiangShiFuBen ShowZhanDouPanel fb_MainPanel");
+			game.Run("click yaomo1_1/btn_zhandou");
 			string fight = game.Run("show");
 			Assert.Contains("zd_yao_name \"妖族军团第2波\"", fight);
 			Assert.Contains("燕王战胜第1波妖魔军团后", fight);
@@ -223,7 +223,7 @@ public class YangXinDianTests
 			Assert.Equal("请选择出战将领", game.Box());
 			game.Run("click btn_sure");
 			game.Run("call UIMainMenu_JiangShiFuBen ShowMCPanel");
-			game.Run("call UiSlotFBDachen AskConfirm");
+			game.Run("click 2/btn_kz");
 			game.Run("call UIMainMenu_JiangShiFuBen AskKaiZhan");
 			game.Run("frames 400");
 			string won = game.Run("show");
@@ -344,7 +344,7 @@ public class YangXinDianTests
 			Hall(game);
 			string envoy = File.ReadAllText(Path.Combine(game.Replies, "187.json"));
 			game.Reply(187, "{\"ErrorCode\":\"188\",\"time\":\"90\",\"zjInfo\":\"0\",\"zjCount\":\"0\",\"csInfo\":" + S("[" + Dc(1) + "]") + ",\"jxCount\":\"0\",\"type\":\"0\",\"qsInfo\":\"1\"}");
-			game.Run("call mainManage AskUnlockInfo btn_yanxindian");
+			game.Run("click btn_yanxindian");
 			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
 			Assert.Contains("box_tip \"    启禀皇上，是否消除冷却时间？\"", game.Run("show"));
 			game.Run("call UIYXD_MainPanel ShowBox");
