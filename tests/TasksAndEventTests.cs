@@ -66,7 +66,7 @@ public class TasksAndEventTests
 			Assert.Contains("maidNum \"2\"", appoint);
 			game.Reply(167, "{\"ErrorCode\":\"168\",\"time\":\"2\",\"ps\":\"1\",\"feiziID\":\"1\",\"taskID\":\"5\"}");
 			game.Reply(161, Task("0"));
-			Assert.Contains("ErrorCode=167&account=player1_1&token=***&feiziId=1&position=1&taskId=5", game.Logged("call UIHG_JiaoTaiDianPanel AskWeiRen"));
+			Assert.Contains("ErrorCode=167&account=player1_1&token=***&feiziId=1&position=1&taskId=5", game.Logged("click btn_wenren"));
 			string running = game.Run("show");
 			Assert.Contains("taskDetail \"清点内务府账目\"", running);
 			Assert.Contains("taskTime \"( 时间 :00:00:0", running);
@@ -86,14 +86,14 @@ public class TasksAndEventTests
 		using (Harness game = JiaoTaiDian(Hall("5", "0")))
 		{
 			Assert.True(UIHG_JTD_WeiRenPanel.jtdWeiRenPanel.activeSelf);
-			game.Run("call UIHG_JiaoTaiDianPanel ActiveChaYuePanel");
+			game.Run("click btn_chayue");
 			string review = game.Run("show");
 			Assert.Contains("total_reward \"35\"", review);
 			Assert.Contains("item_name \"林妃( 贵妃 )\"", review);
 			Assert.Contains("taskDetail \"派遣宫女(百里挑一）清点内务府账目\"", review);
 			Assert.Contains("taskDetail \"派遣宫女(千里挑一）清点内务府账目\"", review);
 			game.Reply(165, "{\"ErrorCode\":\"166\",\"ps\":\"1\",\"feizi\":" + S(Consort(1, "林妃", 12035, "1|1|0")) + "}");
-			string log = game.Logged("call UIHG_JTD_ChaYue AskFeiZiGainReward");
+			string log = game.Logged("click chayuePanel/btn_lingqu");
 			Assert.Contains("ErrorCode=165&account=player1_1&token=***&feiziId=1&position=1&taskId=5", log);
 			Assert.False(UIHG_JTD_ChaYue.chayuePanel.activeSelf);
 			Assert.Equal(12035, GameMain.GetInstance().Me.GetMyFeiZi(1).power);
@@ -115,11 +115,11 @@ public class TasksAndEventTests
 			Assert.Contains("lab_vs \"林妃 VS 赵妃\"", choice);
 			Assert.Contains("r_choose_a \"(林妃宫女：千里挑一)\"", choice);
 			Assert.Contains("r_choose_c \"（消耗合欢酒*2）\"", choice);
-			game.Run("call UIHG_JiaoTaiDianPanel ChooseC");
+			game.Run("click r_choose_c");
 			Assert.Equal("合欢酒数量不足！\n\n是否花费18元宝化解宫斗？", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_quxiao");
 			game.Reply(454, "{\"ErrorCode\":\"455\",\"propInfo\":\"46|1\",\"mFzId\":\"1\"}");
-			string log = game.Logged("call UIHG_JiaoTaiDianPanel ChooseA");
+			string log = game.Logged("click r_choose_a");
 			Assert.Contains("ErrorCode=454&account=player1_1&token=***&type=2&maidType=2&fzId=1", log);
 			Assert.Contains("ErrorCode=128", log);
 			string result = game.Run("show");
@@ -150,13 +150,13 @@ public class TasksAndEventTests
 			game.Reply(454, "{\"ErrorCode\":\"455\",\"propInfo\":\"\",\"mFzId\":\"" + chosen + "\"}");
 			if (chosen == "0")
 			{
-				game.Run("call UIHG_JiaoTaiDianPanel ChooseC");
+				game.Run("click r_choose_c");
 				Assert.Contains("fzId=0", game.Logged("click m_msgBox(Clone)/btn_sure"));
 				Assert.Null(game.Find<UIMsgTipBox>());
 			}
 			else
 			{
-				game.Run("call UIHG_JiaoTaiDianPanel " + (chosen == "1" ? "ChooseA" : "ChooseB"));
+				game.Run("click " + (chosen == "1" ? "t_choose_a" : "r_choose_b"));
 			}
 			string result = game.Run("show");
 			Assert.Contains(shown, result);
@@ -176,8 +176,8 @@ public class TasksAndEventTests
 			GameMain.GetInstance().Me.GetMyFeiZi(1).maid_1_Num = int.Parse(maids.Split('|')[0]);
 			GameMain.GetInstance().Me.GetMyFeiZi(1).maid_2_Num = int.Parse(maids.Split('|')[1]);
 			GameMain.GetInstance().Me.GetMyFeiZi(1).maid_3_Num = int.Parse(maids.Split('|')[2]);
-			game.Run("call UIHG_JiaoTaiDianPanel ActiveChaYuePanel");
-			game.Run("call UIHG_JiaoTaiDianPanel ActiveChaYuePanel");
+			game.Run("click btn_chayue");
+			game.Run("click btn_chayue");
 			Assert.Equal(total, UIHG_JTD_ChaYue.Instance.total_reward.text);
 		}
 	}

@@ -273,12 +273,12 @@ public class YangXinDianTests
 			string detail = game.Run("show");
 			Assert.Contains("yuanbao_toUp \"800\"", detail);
 			Assert.Contains("btn_qingshen", detail);
-			game.Run("call UIDetail_ShenXian AskUpShenXian");
+			game.Run("click btn_qingshen");
 			Assert.Equal("元宝不足", game.Box());
 			game.Run("click btn_sure");
 
 			GameMain.GetInstance().Me.m_Gold = 1000;
-			game.Run("call UIDetail_ShenXian AskUpShenXian");
+			game.Run("click btn_qingshen");
 			detail = game.Run("show");
 			Assert.Contains("xianji_detail_1 \"外交点+2\"", detail);
 			Assert.Contains("yuanbao_toUp \"300\"", detail);
