@@ -23,6 +23,7 @@ public static class Scenes
 		"UISGLY_Feizi: m_template=slot@grid",
 		"UISGLY_FeiWeiPanel: m_template=slot@grid",
 		"UISGLY_LiGongPanel: m_liguanItem=UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan,UiSlotLiGuan",
+		"UiSlotLiGuan: btn_jiasu=btn_jiasu@busyPanel lab_time=lab_time@busyPanel fzHead=fzHead@busyPanel",
 		"UIDetail_FeiZi: m_panel=UINaShaPanel,UIShangCiPanel",
 		"UIShangCiPanel: m_template=UiSlotShangCi@grid",
 		"UIHG_JiaoTaiDianPanel: +AudioSource m_Panels=UIHG_JTD_MainPanel,UIHG_JTD_WeiRenPanel,UIHG_JTD_ZhiXingPanel chayuePanel=UIHG_JTD_ChaYue m_btns=btn_zhengdian,btn_zuocedian,btn_youcedian gdStart=gdStart@gdPanel gdChoose=gdChoose@gdPanel gdResult=gdResult@gdPanel lab_event=lab_event@gdPanel/gdChoose lab_vs=lab_vs@gdPanel/gdChoose twoChoosePanel=twoChoosePanel@gdPanel/gdChoose threeChoosePanel=threeChoosePanel@gdPanel/gdChoose t_choose_a=t_choose_a@gdPanel/gdChoose/twoChoosePanel t_choose_b=t_choose_b@gdPanel/gdChoose/twoChoosePanel r_choose_a=r_choose_a@gdPanel/gdChoose/threeChoosePanel r_choose_b=r_choose_b@gdPanel/gdChoose/threeChoosePanel r_choose_c=r_choose_c@gdPanel/gdChoose/threeChoosePanel fzHead=fzHead@gdPanel/gdResult maidHead=maidHead@gdPanel/gdResult s_fz1Head=s_fz1Head@gdPanel/gdResult s_fz2Head=s_fz2Head@gdPanel/gdResult tip_ec=tip_ec@gdPanel/gdResult tip_yw=tip_yw@gdPanel/gdResult danmu=danmu@gdPanel/gdResult",
@@ -50,7 +51,7 @@ public static class Scenes
 		"UiSlotRenWu: rw_reward=reward1,reward2,reward3,reward4",
 		"UIMainMenu_ShangShuFang: m_Panels=UISSF_PeiYangPanel,UISSF_JueWeiPanel m_btns=btn_peiyang,btn_juewei",
 		"UISSF_PeiYangPanel: m_huangziInfoPanel=UIDetail_HuangZi m_template=UiSlotHuangzi@grid s_nan=nan1 s_nv=nv1 +AudioSource m_input=m_input@quMingPanel btn_sure=btn_sure@quMingPanel btn_close=btn_close@quMingPanel",
-		"UiSlotHuangzi: m_huoli=huoli1,huoli2,huoli3,huoli4,huoli5",
+		"UiSlotHuangzi: m_huoli=huoli1@peiyangPanel,huoli2@peiyangPanel,huoli3@peiyangPanel,huoli4@peiyangPanel,huoli5@peiyangPanel m_level=m_level@peiyangPanel lab_tip=lab_tip@yinerPanel lab_time=lab_time@yinerPanel tip=tip@yinerPanel btn_quMing=btn_quMing@yinerPanel btn_jiasu=btn_jiasu@yinerPanel",
 		"UISSF_JueWeiPanel: m_template_nan=row_nan@list m_template_nv=row_nv@list",
 		"UIMainMenu_HanLinYuan: m_Panels=UIHLY_DaChenListPanel,UIHLY_ZhaoMu m_btns=btn_dachen,btn_zhaomu",
 		"UIHLY_DaChenListPanel: m_template=UiSlotDaChen@grid",
@@ -98,6 +99,7 @@ public static class Scenes
 		"UINationalPower: m_panels=UINP_NationalPower,UINP_Paihangbang,UINP_Achievement m_btns=btn_guoli,btn_chengjiu,btn_paihang",
 		"UINP_Paihangbang: m_template=UiSlotPd",
 		"UINP_Achievement: m_template=UiSlotAchievement@list",
+		"UiSlotAchievement: mainName=mainName@mainObj jindutiao=jindutiao@mainObj btn_get=btn_get@mainObj weiDaCheng=weiDaCheng@mainObj yiDaCheng=yiDaCheng@mainObj childName=childName@childObj condition=condition@childObj award=award@childObj mk=mk@childObj",
 		"UIMainMenu_XianGong: detailPanel=UIDetail_ShenXian",
 		"UIMainMenu_Shenji: m_template=UiSlotShenJi@grid",
 		"UIMainMenu_JiangShiFuBen: fb_bangdanPanel=UIYMLX_PangDan m_template=UiSlotFBDachen m_templateDuiHuan=UiSlotFBDuiHuan@fb_duihuanPanel/grid m_templateBangDan=UiSlotPd@bd_grid",
@@ -398,7 +400,8 @@ public static class Scenes
 		Wire(maid.btn_sifeng, chuxiugong.gameObject, "ActiveFeiZiLieBiao");
 		Wire(maid.btn_jiasu, maid.gameObject, "AskAccelete");
 		// The consort hall's tabs, tablet flips and the birth notice's way to the study hall; a consort row and
-		// a rank's portraits open their cards (by name); an official seat's speed-up and the seat purchase.
+		// a rank's portraits open their cards (by name); an official seat's speed-up (the seats named apart,
+		// liguan1..5) and the seat purchase.
 		UIHG_SanGongLiuYuan sgly = (UIHG_SanGongLiuYuan)hougong.m_Panels[3];
 		string[] sglyTabs = { "ShowFeiziPanel", "ShowFeiweiPanel", "AskLiGuanInfo" };
 		for (int i = 0; i < sglyTabs.Length; i++) Wire(sgly.m_Buttons[i], sgly.gameObject, sglyTabs[i]);
@@ -411,7 +414,12 @@ public static class Scenes
 		foreach (UISprite seat in new UISprite[] { rank.m_template_1, rank.m_template_2, rank.m_template_3 }) Wire(seat.gameObject, sgly.gameObject, "ShowFeiWeiDetailPanel");
 		UISGLY_LiGongPanel ligong = (UISGLY_LiGongPanel)sgly.m_Panels[2];
 		Button(ligong.gameObject, "btn_add", ligong.gameObject, "AskAddLiGuan");
-		foreach (GameObject seat in ligong.m_liguanItem) Wire(seat.GetComponent<UiSlotLiGuan>().btn_jiasu, seat, "AskAccelete");
+		for (int i = 0; i < ligong.m_liguanItem.Count; i++)
+		{
+			GameObject seat = ligong.m_liguanItem[i];
+			seat.name = "liguan" + (i + 1);
+			Wire(seat.GetComponent<UiSlotLiGuan>().btn_jiasu, seat, "AskAccelete");
+		}
 		// The consort card: editing (the agreement's consent opens it), the portraits that take a photo, the
 		// restore and upload confirmations, NaSha and gifts; a gift row's button; the rank card's promotion
 		// and study.

@@ -86,13 +86,15 @@ public class CourtTests
 			Assert.Equal("66", Text("m_huangziInfoPanel/m_mother_qinmidu"));
 			Assert.Equal("神算(2级)", Text("m_huangziInfoPanel/m_skill_name"));
 			Assert.Contains("ErrorCode=155&account=player1_1&token=***&huangziId=11&type=1", game.Logged("click 11/btn_wen"));
+			Assert.Null(Commands.Find("grid/12/btn_quMing"));
+			Assert.Null(Commands.Find("grid/12/btn_jiasu"));
 
-			game.Run("click 13/btn_quMing");
+			game.Run("click 13/yinerPanel/btn_quMing");
 			game.Run("click quMingPanel/btn_sure");
 			Assert.Equal("请输入信息", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			game.Reply(131, Princes("1", Prince(13, 0, "三郎", 0, 0), Prince(11, 3, "长子", 1, 0), Prince(12, 5, "次子", 0, 0)));
-			game.Run("click 13/btn_quMing");
+			game.Run("click 13/yinerPanel/btn_quMing");
 			game.Run("type m_input 三郎");
 			game.Run("click quMingPanel/btn_sure");
 			Assert.Equal("三郎(皇子)", Text("grid/13/m_name"));
@@ -243,14 +245,15 @@ public class CourtTests
 			game.Reply(343, J(new { ErrorCode = "344", propInfo = "101,2", notPropStr = "" }));
 			game.Run("call mainManage ActiveNp");
 			game.Run("call UINationalPower AskAchieveInfo");
-			Assert.Equal("1、国力", Text("list/1/mainName"));
-			Assert.True(Commands.Find("list/1/weiDaCheng").activeSelf);
-			Assert.True(Commands.Find("list/2/btn_get").activeSelf);
+			Assert.Equal("1、国力", Text("list/1/mainObj/mainName"));
+			Assert.True(Commands.Find("list/1/mainObj/weiDaCheng").activeSelf);
+			Assert.True(Commands.Find("list/2/mainObj/btn_get").activeSelf);
 			game.Run("click list/1");
-			Assert.Equal("突破丹x2,银两增加", Text("list/1—1/award"));
-			Assert.Equal("国力达到1000", Text("list/1—2/condition"));
+			Assert.Equal("突破丹x2,银两增加", Text("list/1—1/childObj/award"));
+			Assert.Equal("国力达到1000", Text("list/1—2/childObj/condition"));
+			Assert.Null(Commands.Find("list/1—1/btn_get"));
 
-			game.Run("click list/2/btn_get");
+			game.Run("click list/2/mainObj/btn_get");
 			Assert.Equal(new List<string> { "突破丹,2" }, UIManager.Instance.str);
 			Assert.Equal(2, UINP_Achievement.instance.m_list.Count);
 		}
