@@ -98,7 +98,7 @@ public class CourtTests
 			Assert.Equal("三郎(皇子)", Text("grid/13/m_name"));
 
 			game.Run("click grid/12/btn_fengjue");
-			Assert.Equal("亲王", Text("UISSF_PeiYangPanel/fj_juewei"));
+			Assert.Equal("亲王", Text("UISSF_PeiYangPanel/fengjuePanel/fj_juewei"));
 			Assert.Null(Commands.Find("grid/12"));
 
 			game.Reply(131, J(new { ErrorCode = "132", type = "3", HuangZiInfo = J(new[] { Prince(11, 3, "长子", 1, 0), Prince(12, 5, "次子", 0, 10) }) }));
@@ -221,8 +221,8 @@ public class CourtTests
 			Assert.Equal("2", Text("UINP_Paihangbang/my_pm"));
 			Assert.True(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
 			game.Run("click btn_mb");
-			Assert.Equal("强国", Text("UINP_Paihangbang/mb_name"));
-			Assert.Equal("20", Text("UINP_Paihangbang/mb_re"));
+			Assert.Equal("强国", Text("UINP_Paihangbang/mbResultPanel/mb_name"));
+			Assert.Equal("20", Text("UINP_Paihangbang/mbResultPanel/mb_re"));
 			Assert.Equal("520", Text("m_GoldText"));
 			Assert.False(UINP_Paihangbang.instance.btn_mb.GetComponent<UIButton>().isEnabled);
 			game.Run("click arr_r");

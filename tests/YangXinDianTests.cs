@@ -78,7 +78,7 @@ public class YangXinDianTests
 			game.Run("click btn_yanxindian");
 			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
 			Assert.Contains("yanyu \"启禀皇上，邻国燕王派遣萧何前来挑衅了\"", game.Run("show"));
-			game.Run("click UIYXD_LunZhanPanel/btn");
+			game.Run("click UIYXD_LunZhanPanel/mainPanel/btn");
 			Assert.Contains("type \"君主燕王请求跟你进行商业论战\"", game.Run("show"));
 			game.Run("call UIYXD_LunZhanPanel ActiveZhenRongPanel");
 			string lineup = game.Run("show");
@@ -107,7 +107,7 @@ public class YangXinDianTests
 			Hall(game);
 			game.Run("click btn_yanxindian");
 			game.Run("call UIYXD_MainPanel isZhaoJianPanel");
-			game.Run("click UIYXD_LunZhanPanel/btn");
+			game.Run("click UIYXD_LunZhanPanel/mainPanel/btn");
 			game.Run("call UIYXD_LunZhanPanel ActiveZhenRongPanel");
 			game.Run("call UIYXD_LZ_ZhenRong ShowYanXiBox");
 			Assert.Contains("（消耗2500银两）", game.Run("show"));
