@@ -338,7 +338,7 @@ public class CourtTests
 			game.Run("click 3/btn_chl");
 			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
 			game.Run("frames 30");
-			Assert.Equal("9", Commands.Find("grid/3/pjNum").GetComponent<UISprite>().spriteName);
+			Assert.Equal("9", Commands.Find("grid/3/bg_pj/pjNum").GetComponent<UISprite>().spriteName);
 			Assert.Equal("剩余资质点：1", Text("UIHLY_DaChenListPanel/peidianCount"));
 			Assert.NotNull(Commands.Find("UIHLY_DaChenListPanel/msgTipPanel"));
 
@@ -387,7 +387,7 @@ public class CourtTests
 			Assert.Equal("2", Text("m_jiangChenInfoPanel(Clone)/xsd_num"));
 
 			game.Run("click btn_lzj");
-			Assert.Equal("x1", Text("skill1/upPropNum"));
+			Assert.Equal("x1", Text("skill1/upStarInfo/upPropNum"));
 			game.Reply(452, J(new { ErrorCode = "453", money = "8000", propInfo = "39|3", dcInfo = J(Minister(3)).Replace("\"skill_bus\":20", "\"skill_bus\":21") }));
 			Assert.Contains("dcID=3&operType=2&skillType=1", game.Logged("click skill1/btn_upStar"));
 			Assert.Equal("21", Text("skill1/cur_level"));

@@ -143,6 +143,7 @@ public class YangXinDianTests
 			game.Run("call UIYXD_RenMianPanel AskChanegeXuan");
 			Assert.Equal("请输入内容", game.Box());
 			game.Run("click btn_sure");
+			game.Run("call UIYXD_RenMianPanel ShowEditPanel");
 			game.Run("type m_input 天下太平");
 			game.Run("call UIYXD_RenMianPanel AskChanegeXuan");
 			Assert.Equal("天下太平", UIYXD_RenMianPanel.Instance.m_xuanyan.text);
