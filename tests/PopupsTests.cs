@@ -39,13 +39,13 @@ public class PopupsTests
 			Assert.Contains("content \"[麟德殿] 麟德殿奖励\"", mail);
 
 			game.Reply(397, "{\"ErrorCode\":\"398\",\"info\":" + S("[\"2|2|麟德殿奖励|1|2024-06-02 08:00:00\"]") + "}");
-			Assert.Contains("ErrorCode=399&account=player1_1&token=***&id=2", game.Logged("click UIMainMenu_Message/2/btn_lq"));
+			Assert.Contains("ErrorCode=399&account=player1_1&token=***&id=2", game.Logged("click msgPanel/grid/2/btn_lq"));
 			string claimed = game.Run("show");
 			Assert.Contains("oneItemTip(Clone) \"人参\"", claimed);
 			Assert.Contains("m_GoldText \"520\"", claimed);
 			Assert.Contains("msgNum \"0/9\"", claimed);
 			Assert.DoesNotContain("登基大礼", claimed);
-			game.Run("click UIMainMenu_Message/1/btn_lq");
+			game.Run("click msgPanel/grid/1/btn_lq");
 			Assert.Equal("已领取", game.Box());
 			game.Run("click btn_sure");
 

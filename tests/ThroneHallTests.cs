@@ -237,7 +237,7 @@ public class ThroneHallTests
 			game.Run("click btn_sure");
 
 			game.Run("call UIJLD_RenWu ActiveRenWuForZhuXian");
-			game.Run("click UIJLD_RW_ZhuXian/btn_qw");
+			game.Run("click UIJLD_RW_ZhuXian/m_zxTask/btn_qw");
 			Assert.True(qinzhengManage.qinzhengPanel.activeInHierarchy);
 			Assert.False(UIJLD_RenWu.rwPanel.activeSelf);
 		}
@@ -441,7 +441,7 @@ public class ThroneHallTests
 			game.Run("call UIMainMenu_JinLuanDian CloseGongGaoPanel");
 			game.Run("call UIMainMenu_JinLuanDian ActiveRenWuPanel");
 			Assert.True(UIJLD_RenWu.Instance.m_Panels[3].GetComponent<UIJLD_RW_ZhuXian>().btn_lq.activeSelf);
-			string log = game.Logged("click UIJLD_RW_ZhuXian/btn_lq");
+			string log = game.Logged("click UIJLD_RW_ZhuXian/m_zxTask/btn_lq");
 			Assert.Contains("ErrorCode=318&account=player1_1&token=***&taskId=14&objId=0", log);
 			Assert.Contains("ErrorCode=320&account=player1_1&token=***&type=4", log);
 			Assert.Null(game.Find<UIMsgTipBox>());
