@@ -273,7 +273,7 @@ public class CourtTests
 			Assert.Equal(2, GameMain.GetInstance().Me.GetMyHuangZi(11).huoliNum);
 			Assert.Null(GameMain.GetInstance().Me.GetMyHuangZi(99));
 			Assert.Equal(new[] { 0, 4, 1, 2 }, new[] { UISSF_PeiYangPanel.instance.hldNum, UISSF_PeiYangPanel.instance.xhdNum, UISSF_PeiYangPanel.instance.tmNum, UISSF_PeiYangPanel.instance.xlNum });
-			Assert.Equal("huoli", Commands.Find("grid/11/huoli2").GetComponent<UISprite>().spriteName);
+			Assert.Equal("huoli", Commands.Find("grid/11/11/huoli2").GetComponent<UISprite>().spriteName);
 			Assert.Equal("490", Text("m_GoldText"));
 		}
 	}
