@@ -156,11 +156,11 @@ public class CourtTests
 			Assert.Equal("房相", Text("m_jiangChenInfoPanel(Clone)/m_name"));
 			Assert.Equal("22", Text("m_jiangChenInfoPanel(Clone)/m_business"));
 			game.Run("click btn_tp");
-			Assert.Equal("10/160", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
-			Assert.Equal("40%  +0%", Text("m_jiangChenInfoPanel(Clone)/bus_per"));
+			Assert.Equal("10/160", Text("m_jiangChenInfoPanel(Clone)/topoPanel/bus_czd"));
+			Assert.Equal("40%  +0%", Text("m_jiangChenInfoPanel(Clone)/topoPanel/bus_per"));
 			game.Run("call UIDetail_JiangChen AskToPoForProp");
-			Assert.Equal("90/160", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
-			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/propNum"));
+			Assert.Equal("90/160", Text("m_jiangChenInfoPanel(Clone)/topoPanel/bus_czd"));
+			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/topoPanel/propNum"));
 			Assert.Equal("480", Text("m_GoldText"));
 			game.Run("click btn_lzj");
 			Assert.Equal("商业论战时有20%的几率造出240%的伤害", Text("skill1/effect"));
@@ -327,8 +327,8 @@ public class CourtTests
 			game.Reply(379, J(new { ErrorCode = "381" }));
 			game.Run("call mainManage ActiveHanLinYuan");
 			game.Run("click 3/btn_chl");
-			Assert.Equal("转生丹", Text("UIHLY_DaChenListPanel/propName"));
-			Assert.Equal("+20", Text("UIHLY_DaChenListPanel/extraLimit"));
+			Assert.Equal("转生丹", Text("UIHLY_DaChenListPanel/zsPanel/uPropPanel/propName"));
+			Assert.Equal("+20", Text("UIHLY_DaChenListPanel/zsPanel/uPropPanel/extraLimit"));
 			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
 			Assert.Equal("道具不足", game.Box());
 			game.Run("click m_msgBox(Clone)/btn_sure");
@@ -339,12 +339,12 @@ public class CourtTests
 			game.Run("call UIHLY_DaChenListPanel AskZhuanSheng");
 			game.Run("frames 30");
 			Assert.Equal("9", Commands.Find("grid/3/pjNum").GetComponent<UISprite>().spriteName);
-			Assert.Equal("剩余资质点：1", Text("UIHLY_DaChenListPanel/peidianCount"));
-			Assert.NotNull(Commands.Find("UIHLY_DaChenListPanel/msgTipPanel"));
+			Assert.Equal("剩余资质点：1", Text("UIHLY_DaChenListPanel/zsPanel/peiDianPanel/peidianCount"));
+			Assert.NotNull(Commands.Find("UIHLY_DaChenListPanel/zsPanel/msgTipPanel"));
 
 			game.Reply(382, J(new { ErrorCode = "383", gold = "400" }));
 			game.Run("call UIHLY_DaChenListPanel AskBuyZizhi");
-			Assert.Equal("剩余资质点：2", Text("UIHLY_DaChenListPanel/peidianCount"));
+			Assert.Equal("剩余资质点：2", Text("UIHLY_DaChenListPanel/zsPanel/peiDianPanel/peidianCount"));
 			Assert.Equal("400", Text("m_GoldText"));
 			game.Run("click box1/btn_add");
 			game.Run("call UIHLY_DaChenListPanel AskConfirmPeidain");
@@ -375,16 +375,16 @@ public class CourtTests
 			game.Run("click m_msgBox(Clone)/btn_sure");
 			game.Reply(389, J(new { ErrorCode = "390", daChenId = "3", dcInfo = mine.Replace("\"tb_bus\":\"1,1\"", "\"tb_bus\":\"2,1\"") }));
 			game.Run("call UIDetail_JiangChen AskToPoForBus");
-			Assert.Equal("10/240", Text("m_jiangChenInfoPanel(Clone)/bus_czd"));
-			Assert.Equal("2  +2", Text("m_jiangChenInfoPanel(Clone)/bus_zz"));
+			Assert.Equal("10/240", Text("m_jiangChenInfoPanel(Clone)/topoPanel/bus_czd"));
+			Assert.Equal("2  +2", Text("m_jiangChenInfoPanel(Clone)/topoPanel/bus_zz"));
 
 			game.Run("click btn_xd");
-			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/xd_bus"));
+			Assert.Equal("1", Text("m_jiangChenInfoPanel(Clone)/xidianPanel/xd_bus"));
 			game.Reply(392, J(new { ErrorCode = "393", daChenId = "3", propInfo = "56|2", dcInfo = mine.Replace("\"xiDian\":\"1,0,0,0\"", "\"xiDian\":\"0,0,0,0\"") }));
 			game.Run("call UIDetail_JiangChen AskXiDian");
-			Assert.Equal("0", Text("m_jiangChenInfoPanel(Clone)/xd_bus"));
-			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_bus"));
-			Assert.Equal("2", Text("m_jiangChenInfoPanel(Clone)/xsd_num"));
+			Assert.Equal("0", Text("m_jiangChenInfoPanel(Clone)/xidianPanel/xd_bus"));
+			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/xidianPanel/cur_bus"));
+			Assert.Equal("2", Text("m_jiangChenInfoPanel(Clone)/xidianPanel/xsd_num"));
 
 			game.Run("click btn_lzj");
 			Assert.Equal("x1", Text("skill1/upPropNum"));
@@ -393,8 +393,8 @@ public class CourtTests
 			Assert.Equal("21", Text("skill1/cur_level"));
 			Assert.Equal("商业论战时有25%的几率造出242%的伤害", Text("skill1/effect"));
 			Assert.NotNull(Commands.Find("skill1/star1"));
-			Assert.Equal("8000", Text("m_jiangChenInfoPanel(Clone)/cur_money"));
-			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/cur_propNum"));
+			Assert.Equal("8000", Text("m_jiangChenInfoPanel(Clone)/lzjPanel/cur_money"));
+			Assert.Equal("3", Text("m_jiangChenInfoPanel(Clone)/lzjPanel/cur_propNum"));
 			GameMain.GetInstance().Me.m_nationalPower.m_money = 0;
 			game.Run("click skill2/btn_upLevel");
 			Assert.Equal("银两不足", game.Box());
