@@ -518,12 +518,15 @@ public static class Scenes
 		Button(seeds.gameObject, "btn_goumai", seeds.gameObject, "ShowBox");
 		Button(seeds.box, "btn_sure", seeds.gameObject, "AskBuy");
 		// Culture and treasure-house rows carry their buttons; a treasure opens its detail. A treasure panel's
-		// second bonus label is its total label jc1 (the treasure tab adds both labels up as numbers).
+		// second bonus label is its total label jc1 (the treasure tab adds both labels up as numbers). The four
+		// treasure panels are named apart (zhenbao1..4).
 		UiSlotCulture culture = ((UIMainMenu_CultureMonument)ui.m_Panels[7]).m_template.GetComponent<UiSlotCulture>();
 		Wire(culture.btn_sj, culture.gameObject, "OnclickUp");
 		UIMainMenu_ZhenBaoGe zbg = (UIMainMenu_ZhenBaoGe)ui.m_Panels[8];
+		int zhenbao = 0;
 		foreach (GameObject zbPanel in ((UIZBG_ZhenBao)zbg.m_Panels[0]).m_zhenbaoPanels)
 		{
+			zbPanel.name = "zhenbao" + ++zhenbao;
 			zbPanel.SetActive(true);
 			UiSlotZhenBao treasure = zbPanel.GetComponent<UiSlotZhenBao>();
 			UnityEngine.Object.Destroy(treasure.jiacheng2.gameObject);
