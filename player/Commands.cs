@@ -98,12 +98,13 @@ public static class Commands
 	}
 
 	// Names separated by '/': the first matches any active object, the rest its active children; first match wins.
+	// A name may end in "#N": the N-th active object of that name among its siblings.
 	public static GameObject Find(string path)
 	{
 		string[] names = path.Split('/');
 		foreach (GameObject go in Engine.Objects.ToArray())
 		{
-			if (go != null && go.activeInHierarchy && go.name == names[0])
+			if (go != null && go.activeInHierarchy && Matches(go, names[0]))
 			{
 				GameObject found = Below(go, names, 1);
 				if (found != null) return found;
@@ -118,13 +119,25 @@ public static class Commands
 		for (int i = 0; i < go.transform.childCount; i++)
 		{
 			GameObject child = go.transform.GetChild(i).gameObject;
-			if (child.activeSelf && child.name == names[index])
+			if (child.activeSelf && Matches(child, names[index]))
 			{
 				GameObject found = Below(child, names, index + 1);
 				if (found != null) return found;
 			}
 		}
 		return null;
+	}
+
+	static bool Matches(GameObject go, string part)
+	{
+		int hash = part.LastIndexOf('#'), nth;
+		if (hash < 0 || !int.TryParse(part.Substring(hash + 1), out nth)) return go.name == part;
+		string name = part.Substring(0, hash);
+		if (go.name != name) return false;
+		Transform parent = go.transform.parent;
+		var siblings = parent == null ? Engine.Objects.Where(o => o.transform.parent == null)
+			: Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i).gameObject);
+		return siblings.Where(o => o.activeSelf && o.name == name).ElementAtOrDefault(nth - 1) == go;
 	}
 
 	// GetComponents, since GetComponent on a placeholder adds the missing component.

@@ -154,30 +154,30 @@ public class AllianceTests
 		}
 	}
 
-	// L3: the exchange list by alliance level (rows are named by their data's type, so the click reaches the first
-	// unlocked one, the second); an exchange (275) lowers the contribution, then too little is refused; the premium
+	// L3: the exchange list by alliance level (rows are all named by their data's type); an exchange (275) on the
+	// second row sends its item and lowers the contribution, then too little is refused; the premium
 	// (minister) list shows without the normal rows and refuses above the alliance level.
 	[Fact]
 	public void L3_Exchange()
 	{
 		using (Harness game = new Harness())
 		{
-			game.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n5\t人参\t3\t0\t1\t10\t0\t2\t补气\n6\t灵芝\t4\t0\t1\t10\t0\t2\t延寿\n");
+			game.Table("ItemData.txt", "id\tname\ticon\tobj\ttype\tvalue\tfujia\tconsume\tdetail\n5\t人参\t3\t0\t1\t10\t0\t2\t补气\n6\t灵芝\t4\t0\t1\t10\t0\t2\t延寿\n7\t夜明珠\t6\t0\t1\t10\t0\t2\t明珠\n");
 			game.Table("DaChenData.txt", "id\thead\tname\tzd\tdetail\tspec\ta\tb\tc\trecruit\n301\t5\t李白\t0,10\t诗人\t1\t0\t0\t0\t联盟3级\n");
-			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"10\",\"info\":\"[\\\"6,30,2,3\\\",\\\"5,40,2,1\\\"]\"}");
+			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"10\",\"info\":\"[\\\"6,30,2,1\\\",\\\"5,40,2,1\\\",\\\"7,50,2,3\\\"]\"}");
 			EnterMine(game, 1);
 			game.Run("call UIMainMenu_LianMeng ActiveLMDetail");
 			game.Run("call UILM_DetailPanel ActiveLMDuiHuan");
 			string list = game.Run("show");
 			Assert.Contains("consume \"40贡献\"", list);
 			Assert.Contains("lab_limit \"联盟3级解锁\"", list);
-			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"10\",\"value\":\"10\",\"propInfo\":\"5|1\",\"info\":\"[\\\"6,30,2,3\\\",\\\"5,40,1,1\\\"]\"}");
-			game.Run("click lowerPanel/ThreeData/btn_dh");
+			game.Reply(274, "{\"ErrorCode\":\"275\",\"ps\":\"10\",\"value\":\"10\",\"propInfo\":\"5|1\",\"info\":\"[\\\"6,30,2,1\\\",\\\"5,40,1,1\\\",\\\"7,50,2,3\\\"]\"}");
+			Assert.Contains("position=10&itemID=5", game.Logged("click lowerPanel/ThreeData#2/btn_dh"));
 			string after = game.Run("show");
 			Assert.Contains("myContribution \"10\"", after);
 			Assert.Contains("count \"1\"", after);
 			Assert.Equal(5, GameMain.GetInstance().Me.m_propNumList[0].m_First);
-			game.Run("click lowerPanel/ThreeData/btn_dh");
+			game.Run("click lowerPanel/ThreeData#2/btn_dh");
 			Assert.Equal("贡献度不足", Box(game));
 
 			game.Reply(272, "{\"ErrorCode\":\"273\",\"ps\":\"34\",\"info\":\"[\\\"301,5,0,3\\\"]\"}");
