@@ -642,9 +642,8 @@ public partial class GameMsgProcess : MonoBehaviour
         JsonData Newdachen = JsonMapper.ToObject((string)jsonData["dcInfo"]);
         UpDateOneDaChenInfo(Newdachen);
 
-        // money is stored in a long but parsed as an int here, so a value above int.MaxValue
-        // throws.
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse(jsonData["money"].ToString());
+        // money is stored in a long and parsed as a long here.
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse(jsonData["money"].ToString());
 
         dealPropInfo(jsonData["propInfo"].ToString());
 
@@ -688,8 +687,8 @@ public partial class GameMsgProcess : MonoBehaviour
     void doUpDaChenResult(string str)
     {
         JsonData jsonData = JsonMapper.ToObject(str);
-        // money is parsed as an int here as well, so large treasury totals throw.
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)jsonData["money"]);
+        // money is parsed as a long here as well.
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)jsonData["money"]);
         JsonData id = JsonMapper.ToObject((string)jsonData["DaChenInfo"]);
         JsonData result = JsonMapper.ToObject((string)jsonData["result"]);
         UpDateOneDaChenInfo(id);

@@ -281,7 +281,7 @@ public partial class GameMsgProcess : MonoBehaviour
         GameMain.GetInstance().Me.m_nationalPower.m_levyMoneyCount = (int)countJD[0];
         GameMain.GetInstance().Me.m_nationalPower.m_levyRiceCount = (int)countJD[1];
         GameMain.GetInstance().Me.m_nationalPower.m_levySoliderCount = (int)countJD[2];
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)jd["money"]);
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)jd["money"]);
         GameMain.GetInstance().Me.m_nationalPower.m_rice = int.Parse((string)jd["rice"]);
         GameMain.GetInstance().Me.m_nationalPower.m_solider = int.Parse((string)jd["solider"]);
 
@@ -824,7 +824,7 @@ public partial class GameMsgProcess : MonoBehaviour
     {
         JsonData jd = JsonMapper.ToObject(str);
 
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)jd["curMoney"]);
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)jd["curMoney"]);
         GameMain.GetInstance().Me.m_nationalPower.m_rice = int.Parse((string)jd["curRice"]);
         GameMain.GetInstance().Me.m_zhenzaiNum = int.Parse((string)jd["zzNum"]);
         GameMain.GetInstance().Me.m_curYunshi = int.Parse((string)jd["curYS"]);

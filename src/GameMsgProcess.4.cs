@@ -36,7 +36,7 @@ public partial class GameMsgProcess : MonoBehaviour {
         int re_type = int.Parse((string)json["type"]);
         int re_id = int.Parse((string)json["extract"]);
         int re_value = int.Parse((string)json["value"]);
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)json["money"]);
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)json["money"]);
         GameMain.GetInstance().Me.m_nationalPower.m_rice = int.Parse((string)json["rice"]);
         GameMain.GetInstance().Me.m_tili = int.Parse((string)json["tili"]);
         GameMain.GetInstance().Me.m_curYunshi = int.Parse((string)json["curYS"]);
@@ -83,7 +83,7 @@ public partial class GameMsgProcess : MonoBehaviour {
         JsonData json = JsonMapper.ToObject(str);
         GameMain.GetInstance().Me.m_tili = int.Parse((string)json["tili"]);
         GameMain.GetInstance().Me.m_curYunshi = int.Parse((string)json["curYS"]);
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)json["money"]);
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)json["money"]);
         GameMain.GetInstance().Me.m_nationalPower.m_rice = int.Parse((string)json["rice"]);
         // propNum is "props|cbt". Both segments are parsed below, so two segments are required.
         string[] strs = ((string)json["propNum"]).Split('|');
@@ -106,7 +106,7 @@ public partial class GameMsgProcess : MonoBehaviour {
     {
         JsonData json = JsonMapper.ToObject(str);
 
-        GameMain.GetInstance().Me.m_nationalPower.m_money = int.Parse((string)json["curMoney"]);
+        GameMain.GetInstance().Me.m_nationalPower.m_money = long.Parse((string)json["curMoney"]);
 
         // The dachen field holds JSON text inside a string and is parsed a second time.
         JsonData dcJson = JsonMapper.ToObject((string)json["dachen"]);

@@ -519,7 +519,7 @@ public partial class GameMsgProcess : MonoBehaviour
 	private void doConstructResult (string str)
 	{
 		JsonData data = JsonMapper.ToObject (str);
-		GameMain.GetInstance ().Me.m_nationalPower.m_money = int.Parse ((string)data ["money"]);
+		GameMain.GetInstance ().Me.m_nationalPower.m_money = long.Parse ((string)data ["money"]);
 		GameMain.GetInstance ().Me.m_Gold = int.Parse ((string)data ["gold"]);
 		// myInfo and lmInfo are JSON strings nested in the reply and must each be parsed again.
 		JsonData mydata = JsonMapper.ToObject ((string)data ["myInfo"]);
