@@ -5,8 +5,8 @@ using System;
 public partial class GameMsgProcess : MonoBehaviour
 {
     /// <summary>
-    /// Set only by GetInstance, never by Start or Awake, so the scene copy of this component is not
-    /// what this field holds.
+    /// Set only by GetInstance, never by Start or Awake; it holds the scene copy of this component
+    /// when one exists.
     /// </summary>
     private static GameMsgProcess Instance;
     //处理服务端下发数据组件，该脚本不允许删除
@@ -21,7 +21,11 @@ public partial class GameMsgProcess : MonoBehaviour
     {
         if (null == Instance)
         {
-            Instance = new GameMsgProcess();
+            Instance = FindObjectOfType<GameMsgProcess>();
+            if (null == Instance)
+            {
+                Instance = new GameObject("GameMsgProcess").AddComponent<GameMsgProcess>();
+            }
         }
         return Instance;
     }
