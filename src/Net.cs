@@ -39,14 +39,16 @@ public class MsgThread
     {
         while (running)
         {
-            if (SendQue.Count > 0)
+            if (GetSendQueCount() > 0)
             {
                 try
                 {
-                    String result = Net.GetInstance().SendMsgToServer(SendQue.Dequeue());
+                    String url;
+                    lock (SendQue) { url = SendQue.Dequeue(); }
+                    String result = Net.GetInstance().SendMsgToServer(url);
                     // Only successful replies are queued; on failure the URL is already dequeued,
                     // so that request is dropped and nothing is queued for it.
-                    ResultQue.Enqueue(result);
+                    EnResultQue(result);
                     Debug.Log(result);
                 }
                 catch (Exception ee)
@@ -66,30 +68,30 @@ public class MsgThread
 
     public void EnSendQue(String mUrl)
     {
-        SendQue.Enqueue(mUrl);
+        lock (SendQue) { SendQue.Enqueue(mUrl); }
     }
 
 
     public void EnResultQue(String str)
     {
-        ResultQue.Enqueue(str);
+        lock (ResultQue) { ResultQue.Enqueue(str); }
     }
 
     public int GetResultQueCount()
     {
-        return ResultQue.Count;
+        lock (ResultQue) { return ResultQue.Count; }
     }
 
 
     public String GetResultQueData()
     {
         // Throws InvalidOperationException when empty, so check GetResultQueCount first.
-        return ResultQue.Dequeue();
+        lock (ResultQue) { return ResultQue.Dequeue(); }
     }
 
     public int GetSendQueCount()
     {
-        return SendQue.Count;
+        lock (SendQue) { return SendQue.Count; }
     }
 }
 
