@@ -1,6 +1,7 @@
 // 在这里存放所有的构造类
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 /// <summary>
 /// 构造一个玩家的类，在这里存放所有玩家的信息
 /// </summary>
@@ -301,13 +302,14 @@ public class User
     }
 
     /// <summary>
-    /// Returns num distinct consort ids by retrying random picks. If num exceeds the number of
-    /// distinct consorts, or the list is empty while num &gt; 0, the loop never ends.
+    /// Returns num distinct consort ids by retrying random picks, or fewer when the list holds
+    /// fewer distinct consorts.
     /// </summary>
     public ArrayList GetFeiZiForRandom(int num)
     {
         ArrayList mIdList = new ArrayList();
-        while (num > 0)
+        int distinctCount = m_feiziList.Select(f => f.id).Distinct().Count();
+        while (num > 0 && mIdList.Count < distinctCount)
         {
             bool tag = true;
             int index = UnityEngine.Random.Range(0, m_feiziList.Count);
@@ -329,13 +331,13 @@ public class User
     }
 
     /// <summary>
-    /// Retries until a random minister with isMingJiang false is hit; never returns if every
-    /// minister is one, and throws on an empty list.
+    /// Retries until a random minister with isMingJiang false is hit; returns null if there is
+    /// no such minister.
     /// </summary>
     public DaChenInfo GetDaChenForRandom()
     {
         DaChenInfo mTemp = null;
-        while (mTemp == null)
+        while (mTemp == null && m_dachenList.Exists(d => d.isMingJiang == false))
         {
             int index = UnityEngine.Random.Range(0, m_dachenList.Count);
             if (m_dachenList[index].isMingJiang == false)
