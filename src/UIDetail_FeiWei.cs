@@ -112,9 +112,8 @@ public class UIDetail_FeiWei : UIGamePanelBase {
     /// </summary>
     public void AskUpStatus()
     {
-        // The condition read here is from the current rank's record, while SetDetailInfo shows the
-        // next rank's condition.
-        Status targetStatus = GameData.GetInstance().GetFeiZiStatus(m_feiziInfo.feiwei);
+        // The condition read here is from the next rank's record, matching what SetDetailInfo shows.
+        Status targetStatus = GameData.GetInstance().GetFeiZiStatus(m_feiziInfo.feiwei != 0 ? m_feiziInfo.feiwei - 1 : 9);
         //妃子数量
         int state1 = 0;
         int state2 = 0;
