@@ -64,6 +64,8 @@ public class UIHD_FuYanPanel : UIGamePanelBase {
     {
         wcPanel.SetActive(false);
         fyPanel.SetActive(true);
+        item1_ID = 0;
+        item2_ID = 0;
         SetItemInfo();
     }
 
