@@ -83,7 +83,7 @@ public class UIHG_FeiZiInfoPanel : UIGamePanelBase
 			}
 			else
 			{
-				posY = m_objs[m_objs.Count-1].transform.localPosition.y;
+				posY = m_objs[m_objs.Count-1].transform.localPosition.y + (m_objs.Count-1) * 110;
 			}
 			
 			for (int i = m_objs.Count; i < GameMain.GetInstance().Me.m_feiziList.Count; i++)
@@ -91,8 +91,8 @@ public class UIHG_FeiZiInfoPanel : UIGamePanelBase
 				GameObject obj = Instantiate(m_template) as GameObject;
 				obj.transform.parent = m_template.transform.parent;
 				obj.transform.localScale = m_template.transform.localScale;
-				// m_objs.Count grows inside the loop, so each new row sits one further step below
-				// the last existing row's position.
+				// posY is the template's y and m_objs.Count grows inside the loop, so each new row
+				// sits 110 units below the one before, as the existing rows do.
 				obj.transform.localPosition = new Vector3(m_template.transform.localPosition.x,posY - m_objs.Count * 110,m_template.transform.localPosition.z);
 				obj.name = "" + (i + 1);
 				obj.GetComponent<UislotFzinfoItem>().SetInfo(GameMain.GetInstance().Me.m_feiziList[i]);
