@@ -51,6 +51,7 @@ public class UIHG_YHY_FinishPanel : UIGamePanelBase
 
     public override void OnActivePanel()
     {
-
+        showTime = 0;
+        startTime = 5;
     }
 }
