@@ -355,6 +355,8 @@ public class UIHLY_DaChenListPanel : UIGamePanelBase
         // isShow false.
         if ("".Equals(curRe))
         {
+            index++;
+            isDelt = true;
             return;
         }
         resultPanel.SetActive(true);
@@ -381,11 +383,11 @@ public class UIHLY_DaChenListPanel : UIGamePanelBase
                 m_objList.Add(obj);
             }
         }
-        else if (count - 1 <= clist.Count)
+        else
         {
             // Existing slots are refreshed in order, then extra entries get new slots; slots
             // beyond a shorter list are left as they are.
-            for (int i = 0; i < count - 1; i++)
+            for (int i = 0; i < count - 1 && i < clist.Count; i++)
             {
                 m_objList[i].gameObject.name = clist[i].dachenid.ToString();
                 m_objList[i].GetComponent<UiSlotDaChen>().SetInfo(clist[i]);
