@@ -37,9 +37,9 @@ public class UIHLY_ZhaoMu : UIGamePanelBase
     {
         int count = m_template.transform.parent.childCount;
         List<DaChen> clist = GameData.GetInstance().GetDaChenZMInfoForMingChen();
-        // m_count starts at 1 and grows with each added slot, so the list is filled only while the
+        // m_count starts at 1 and grows with each added slot; the list is filled only while the
         // grid holds no slot besides the template.
-        if (count - 1 < m_count)
+        if (count <= 1)
         {
             for (int i = 0; i < clist.Count; i++)
             {

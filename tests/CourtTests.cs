@@ -112,8 +112,8 @@ public class CourtTests
 		}
 	}
 
-	// P2: the minister hall shows the bonuses and the ministers, recruits the second one not yet owned, levels one
-	// up; with no silver the level-up shows the code's message.
+	// P2: the minister hall shows the bonuses and the ministers, recruits the second one not yet owned (reopened,
+	// the list is not repeated), levels one up; with no silver the level-up shows the code's message.
 	[Fact]
 	public void MinisterHallRecruitsAndLevelsUp()
 	{
@@ -132,6 +132,8 @@ public class CourtTests
 			Assert.Equal("国力十万", Text("UIHLY_ZhaoMu/grid/8/m_condition"));
 			Assert.Contains("dachenID=9", game.Logged("click UIHLY_ZhaoMu/grid/9/btn_recruit"));
 			Assert.NotNull(GameMain.GetInstance().Me.GetMyChenZi(9));
+			game.Run("call UIMainMenu_HanLinYuan ActiveZhaoMuPanel");
+			Assert.Null(Commands.Find("UIHLY_ZhaoMu/grid/8#2"));
 
 			game.Run("call UIMainMenu_HanLinYuan ActiveMyCurDaChenPanel");
 			game.Run("click m_msgBox(Clone)/btn_sure");
