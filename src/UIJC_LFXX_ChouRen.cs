@@ -43,6 +43,10 @@ public class UIJC_LFXX_ChouRen : UIGamePanelBase
         if (UIMainMenu_JiaoChang.Instance.m_list.Count == 0)
         {
             lab_wu.SetActive(true);
+            for (int i = 0; i < m_objs.Count; i++)
+            {
+                m_objs[i].SetActive(false);
+            }
         }
         else if (m_objs.Count <= UIMainMenu_JiaoChang.Instance.m_list.Count)
         {
