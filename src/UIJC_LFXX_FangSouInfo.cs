@@ -35,12 +35,20 @@ public class UIJC_LFXX_FangSouInfo : UIGamePanelBase
 	//更新信息
     public void UpdateList()
     {
-        int num = m_template.transform.parent.childCount;
-        // A grid holding only the template counts as zero slots; slots are only ever added for
-        // entries past those already shown.
-        if (num == 1)
+        int num = m_template.transform.parent.childCount - 1;
+        // The template itself is not counted as a slot; existing slots are refreshed and new
+        // slots are added for entries past those already shown.
+        if (num < 0)
         {
             num = 0;
+        }
+        for (int i = 0; i < num && i < UIMainMenu_JiaoChang.Instance.m_list.Count; i++)
+        {
+            Transform slot = m_template.transform.parent.Find((i + 1).ToString());
+            if (slot != null)
+            {
+                slot.GetComponent<UiSlotJCInfo>().SetInfo(1, i + 1, UIMainMenu_JiaoChang.Instance.m_list[i]);
+            }
         }
         //首先 将每个额模板加入列表
         if (num < UIMainMenu_JiaoChang.Instance.m_list.Count)
