@@ -40,9 +40,13 @@ public class UIJLD_RW_Day : UIGamePanelBase {
         // slots are refilled in place and no slot is removed.
         if (m_objs.Count < m_task.Count)
         {
-            // The loop starts at 0, so every task gets a new slot even when some slots already
-            // exist.
-            for (int i = 0; i < m_task.Count; i++)
+            // Existing slots are refilled, then new slots are created only for the remaining tasks.
+            for (int i = 0; i < m_objs.Count; i++)
+            {
+                m_objs[i].GetComponent<UiSlotRenWu>().jdvalue = int.Parse(UIJLD_RenWu.Instance.list[i]);
+                m_objs[i].GetComponent<UiSlotRenWu>().SetInfo(m_task[i].m_First, m_task[i].m_Second);
+            }
+            for (int i = m_objs.Count; i < m_task.Count; i++)
             {
                 GameObject mo = Instantiate(m_template.gameObject) as GameObject;
                 mo.transform.parent = m_grid.GetComponent<UIGrid>().transform;
