@@ -59,6 +59,12 @@ public class UIJLD_RW_FeiZi : UIGamePanelBase
         {
             for (int i = 0; i < m_taskFeizi.Count; i++)
             {
+                if (i < m_objs.Count)
+                {
+                    m_objs[i].GetComponent<UiSlotRenWu>().jdvalue = int.Parse(UIJLD_RenWu.Instance.list[i]);
+                    m_objs[i].GetComponent<UiSlotRenWu>().SetInfoForFeiZi((int)m_taskFeizi[i] ,m_task[i].m_First, m_task[i].m_Second);
+                    continue;
+                }
                 GameObject mo = Instantiate(m_template.gameObject) as GameObject;
                 mo.transform.parent = m_grid.GetComponent<UIGrid>().transform;
                 mo.transform.localScale = Vector3.one;
