@@ -47,7 +47,7 @@ public class UIJLD_RW_MingChen : UIGamePanelBase
         // count.
         if (m_objs.Count < m_taskChenzi.Count)
         {
-            for (int i = 0; i < m_taskChenzi.Count; i++)
+            for (int i = m_objs.Count; i < m_taskChenzi.Count; i++)
             {
                 GameObject mo = Instantiate(m_template.gameObject) as GameObject;
                 mo.transform.parent = m_grid.GetComponent<UIGrid>().transform;
