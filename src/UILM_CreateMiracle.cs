@@ -171,11 +171,22 @@ public class UILM_CreateMiracle : UIGamePanelBase
         }
         else
         {
-            // The refresh path assumes the member count hasn't grown since the rows were built; a
-            // longer m_memInfo indexes past m_objToInfo.
+            // The refresh path adds rows when the member count has grown since the rows were built,
+            // and hides surplus rows when it has shrunk.
             for (int i = 0; i < m_memInfo.Count; ++i)
             {
+                if (i >= m_objToInfo.Count)
+                {
+                    GameObject item = UIManager.Instance.AddItem2Grid(m_template1, true);
+                    item.gameObject.name = "" + (i + 1);
+                    m_objToInfo.Add(item);
+                }
+                m_objToInfo[i].SetActive(true);
                 m_objToInfo[i].GetComponent<UiSlotQjXiangQing>().SetInfo(m_memInfo[i]);
+            }
+            for (int i = m_memInfo.Count; i < m_objToInfo.Count; ++i)
+            {
+                m_objToInfo[i].SetActive(false);
             }
         }
 
