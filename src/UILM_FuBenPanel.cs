@@ -413,8 +413,8 @@ public class UILM_FuBenPanel : UIGamePanelBase
         m_template_dc.SetActive(false);
         List<DaChenInfo> list = GameMain.GetInstance().Me.GetDaChenForMingChen();
 
-        // New rows are only created for ministers with level above 0. Existing rows are always
-        // shown, and for level 0 they keep their previous content.
+        // A row is kept for every minister so row indexes match list indexes. Rows are only
+        // shown and filled for ministers with level above 0.
         if (dcItems.Count < list.Count)
         {
             for (int i = 0; i < dcItems.Count; i++)
@@ -424,17 +424,18 @@ public class UILM_FuBenPanel : UIGamePanelBase
                 {
                     dcItems[i].GetComponent<UiSlotDaChenOfLm>().SetInfo(list[i]);
                 }
-                dcItems[i].SetActive(true);
+                dcItems[i].SetActive(list[i].level > 0);
             }
             for (int j = dcItems.Count; j < list.Count; j++)
             {
+                GameObject go = UIManager.Instance.AddItem2Grid(m_template_dc, true);
+                go.gameObject.name = "" + (j + 1);
                 if (list[j].level > 0)
                 {
-                    GameObject go = UIManager.Instance.AddItem2Grid(m_template_dc, true);
-                    go.gameObject.name = "" + (j + 1);
                     go.GetComponent<UiSlotDaChenOfLm>().SetInfo(list[j]);
-                    dcItems.Add(go);
                 }
+                go.SetActive(list[j].level > 0);
+                dcItems.Add(go);
 
 
             }
@@ -448,7 +449,7 @@ public class UILM_FuBenPanel : UIGamePanelBase
                 {
                     dcItems[i].GetComponent<UiSlotDaChenOfLm>().SetInfo(list[i]);
                 }
-                dcItems[i].SetActive(true);
+                dcItems[i].SetActive(list[i].level > 0);
             }
             // Surplus rows are hidden, not destroyed, so they can be reused on the next refresh.
             for (int i = list.Count; i < dcItems.Count; i++)
