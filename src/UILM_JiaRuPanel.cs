@@ -143,9 +143,15 @@ public class UILM_JiaRuPanel : UIGamePanelBase
     /// </summary>
     public void AskSelectLm()
     {
-        // Input text must be an integer. Empty or non-numeric text makes int.Parse throw before
-        // any request is sent.
-        int id = int.Parse(select_lmID.transform.parent.GetComponent<UIInput>().value);
+        // Input text must be an integer. Empty or non-numeric text shows a tip and no request
+        // is sent.
+        int id;
+        if (!int.TryParse(select_lmID.transform.parent.GetComponent<UIInput>().value, out id))
+        {
+            UIManager.Instance.ActiveMsgBox();
+            FindObjectOfType<UIMsgTipBox>().SetInfo("请输入联盟ID");
+            return;
+        }
         ToServer.GetInstance().AskFindLMInfo(id);
     }
 
@@ -154,7 +160,13 @@ public class UILM_JiaRuPanel : UIGamePanelBase
     /// </summary>
     public void AskJoinLm()
     {
-        int id = int.Parse(select_lmID.transform.parent.GetComponent<UIInput>().value);
+        int id;
+        if (!int.TryParse(select_lmID.transform.parent.GetComponent<UIInput>().value, out id))
+        {
+            UIManager.Instance.ActiveMsgBox();
+            FindObjectOfType<UIMsgTipBox>().SetInfo("请输入联盟ID");
+            return;
+        }
         ToServer.GetInstance().AskJoinLMInfo(id);
     }
 

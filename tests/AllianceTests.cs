@@ -38,8 +38,8 @@ public class AllianceTests
 		return text;
 	}
 
-	// L1: no alliance yet: the join screen with its countdown; a search for a missing id shows the code's
-	// message, a found one its row; creating without a name is refused, then creates; the ranking lists alliances.
+	// L1: no alliance yet: the join screen with its countdown; a search without an id asks for one, for a
+	// missing id shows the code's message, a found one its row; creating without a name is refused, then creates; the ranking lists alliances.
 	[Fact]
 	public void L1_JoinSearchCreateAndRanking()
 	{
@@ -47,6 +47,8 @@ public class AllianceTests
 		{
 			Assert.Contains("lab_time \"剩余时间:01:02:0", game.Run("show"));
 			game.Run("call UILM_JiaRuPanel ActiveSelectPanel");
+			game.Run("call UILM_JiaRuPanel AskSelectLm");
+			Assert.Equal("请输入联盟ID", Box(game));
 			game.Run("type input_lmid 8");
 			game.Reply(209, "{\"ErrorCode\":\"210\",\"type\":\"1\",\"lmInfo\":\"0\"}");
 			game.Run("call UILM_JiaRuPanel AskSelectLm");
