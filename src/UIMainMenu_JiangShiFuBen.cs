@@ -78,7 +78,7 @@ public class UIMainMenu_JiangShiFuBen : UIGamePanelBase
     public int index;
     /// <summary>
     /// The general picked for battle. AskKaiZhan treats 0 as no choice. Passing null to
-    /// SetMingChenInfo does not reset it.
+    /// SetMingChenInfo resets it to 0.
     /// </summary>
     private int mc_ID;
     private List<GameObject> m_objs;
@@ -415,7 +415,7 @@ public class UIMainMenu_JiangShiFuBen : UIGamePanelBase
         }
         else
         {
-            for (int i = 0; i < m_objToInfo.Count; i++)
+            for (int i = 0; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
             {
                 m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1, GameMain.GetInstance().m_PangDanInfo[i]);
             }
@@ -513,6 +513,7 @@ public class UIMainMenu_JiangShiFuBen : UIGamePanelBase
             temp = (int)(temp2 * 10000);
             float temp3 = (float)temp / 100;
             zd_yao_blood.text = String.Empty + temp3 + "%";
+            temp = temp3;
         }
         zd_yao_blood.gameObject.SetActive(true);
         startenemyCount = yaozuCount;
@@ -537,6 +538,7 @@ public class UIMainMenu_JiangShiFuBen : UIGamePanelBase
             zd_my_head.GetComponent<UIButton>().normalSprite = "0";
             zd_my_head.GetComponent<UIButton>().pressedSprite = "0";
             zd_my_jindu.SetActive(false);
+            mc_ID = 0;
             return;
         }
         else
