@@ -382,6 +382,7 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
         {
             for (int i = 0; i < m_ggObjs.Count; i++)
             {
+                m_ggObjs[i].SetActive(true);
                 m_ggObjs[i].GetComponent<UiSlotJcGongGao>().SetInfo(i+1, ggInfo[i], 9);
             }
 
@@ -397,7 +398,11 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
         {
             for (int i = 0; i < m_ggObjs.Count; i++)
             {
-                m_ggObjs[i].GetComponent<UiSlotJcGongGao>().SetInfo(i + 1, ggInfo[i], 9);
+                m_ggObjs[i].SetActive(i < ggInfo.Count);
+                if (i < ggInfo.Count)
+                {
+                    m_ggObjs[i].GetComponent<UiSlotJcGongGao>().SetInfo(i + 1, ggInfo[i], 9);
+                }
             }
         }
     }
@@ -539,6 +544,10 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
             {
                 type = 1;
             }
+        }
+        else
+        {
+            type = value;
         }
         tAward.m_First = type;
         if (type == 1)
@@ -730,6 +739,10 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
         if (playerDc.Count == 0 || m_curBloods == 0)
         {
             isEnd = true;
+        }
+        else
+        {
+            isEnd = false;
         }
         myName.text = GameMain.GetInstance().Me.m_PlayerName +"(分数："+ GameMain.GetInstance().Me.m_jcJiFen +")";
        DaChen cur_zie = GameData.GetInstance().GetDaChenInfo(false, m_chenziId);
@@ -927,6 +940,7 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
         {
             for (int i = 0; i < m_objToInfo.Count; i++)
             {
+                m_objToInfo[i].SetActive(true);
                 m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1, GameMain.GetInstance().m_PangDanInfo[i]);
             }
             for (int i = m_objToInfo.Count; i < GameMain.GetInstance().m_PangDanInfo.Count; i++)
@@ -941,7 +955,11 @@ public class UIMainMenu_JiaoChang : UIGamePanelBase
         {
             for (int i = 0; i < m_objToInfo.Count; i++)
             {
-                m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1, GameMain.GetInstance().m_PangDanInfo[i]);
+                m_objToInfo[i].SetActive(i < GameMain.GetInstance().m_PangDanInfo.Count);
+                if (i < GameMain.GetInstance().m_PangDanInfo.Count)
+                {
+                    m_objToInfo[i].GetComponent<UiSlotPd>().SetInfo(i + 1, GameMain.GetInstance().m_PangDanInfo[i]);
+                }
             }
         }
         my_zhi.text = string.Empty + curValue;

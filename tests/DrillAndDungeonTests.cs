@@ -231,7 +231,8 @@ public class DrillAndDungeonTests
 	}
 
 	// C1: the temporary attributes: one of each tier from the table, a purchase (429 -> 430) raises skill, a
-	// second look is refused; the drill-ground ranking (347 ps 9 -> 348) with the player's own place.
+	// second look is refused; the drill-ground ranking (347 ps 9 -> 348) with the player's own place, and a
+	// shorter one drops the rows it no longer has.
 	[Fact]
 	public void C1_TemporaryAttributesAndRanking()
 	{
@@ -258,6 +259,9 @@ public class DrillAndDungeonTests
 			Assert.Contains("my_zhi \"12\"", ranking);
 			Assert.Contains("my_pm \"2\"", ranking);
 			Assert.Contains("m_name \"虎帝\"", ranking);
+			game.Reply(347, Reply("348", F("ps", "9"), F("value", "12"), ",\"pdInfo\":" + S("[\"虎帝,30\"]")));
+			game.Run("call UIMainMenu_JiaoChang AskBangdanInfo");
+			Assert.DoesNotContain("m_name \"示例帝\"", game.Run("show"));
 		}
 	}
 
