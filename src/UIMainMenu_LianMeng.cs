@@ -90,7 +90,7 @@ public class UIMainMenu_LianMeng : UIGamePanelBase {
 		morePanel.SetActive(true);
 		m_ggTemplate.SetActive(false);
 		// Existing notice items are refilled first and any missing ones are then added. When there
-		// are more items than m_list entries, m_list[i] goes out of range.
+		// are more items than m_list entries, only the first m_list.Count items are refilled.
 		if (m_ggObjs.Count < m_list.Count) {
 			for (int i = 0; i < m_ggObjs.Count; i++) {
 				m_ggObjs[i].GetComponent<UiSlotJcGongGao>().SetInfo(i + 1, m_list[i], 10);
@@ -102,7 +102,7 @@ public class UIMainMenu_LianMeng : UIGamePanelBase {
 				m_ggObjs.Add(gj);
 			}
 		} else {
-			for (int i = 0; i < m_ggObjs.Count; i++) {
+			for (int i = 0; i < m_list.Count; i++) {
 				m_ggObjs[i].GetComponent<UiSlotJcGongGao>().SetInfo(i + 1, m_list[i], 10);
 			}
 		}
