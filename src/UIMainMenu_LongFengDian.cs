@@ -309,7 +309,9 @@ public class UIMainMenu_LongFengDian : UIGamePanelBase {
         //Gold
         m_gold.text = "" + GameMain.GetInstance().Me.m_Gold;
         //Time
-        if (sxCount == 1) {
+        if (sxCount == 0) {
+            consume = 1;
+        }else if (sxCount == 1) {
             consume = 2;
         }else if(sxCount == 2) {
             consume = 4;
