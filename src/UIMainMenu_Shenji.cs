@@ -47,6 +47,7 @@ public class UIMainMenu_Shenji : UIGamePanelBase {
 		{
 			for(int i=0;i<list.Count;i++)
 			{
+				m_objs[i].SetActive(true);
 				m_objs[i].GetComponent<UiSlotShenJi>().SetInfo(list[i]);
 			}
 			for (int i = list.Count; i < tempCount-1; i++)
@@ -58,6 +59,7 @@ public class UIMainMenu_Shenji : UIGamePanelBase {
 		{
 			for (int i = 0; i < tempCount-1; i++)
 			{
+				m_objs[i].SetActive(true);
 				m_objs[i].GetComponent<UiSlotShenJi>().SetInfo(list[i]);
 			}
 			for (int i = tempCount-1; i < list.Count; i++)
