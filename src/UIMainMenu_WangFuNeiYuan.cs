@@ -99,8 +99,8 @@ public class UIMainMenu_WangFuNeiYuan : UIGamePanelBase
 		qinganPanel.GetComponent<UIDetail_QingAn>().SetDetailInfo(button.GetComponent<UiSlotQingAnSeat>().huangziId, temp.iconId);
 		qinganPanel.gameObject.SetActive(true);
 
-		mResult.Remove(mResult[index]);
-		mItemResult.Remove(mItemResult[index]);
+		mResult.RemoveAt(index);
+		mItemResult.RemoveAt(index);
 		SetQingAnInfo(mResult);
 	}
 
