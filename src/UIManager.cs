@@ -105,9 +105,8 @@ public class UIManager: MonoBehaviour {
 	/// UIMananger object.
 	/// </returns>
 	public static UIManager GetInstance () {
-		Instance=null;
-		if(Instance){
-			Instance=new UIManager();
+		if(Instance==null){
+			Instance=FindObjectOfType<UIManager>();
 		}
 		return Instance;
 	}
@@ -981,12 +980,13 @@ public class UIManager: MonoBehaviour {
 			m_uiAltas.AddComponent<UIAtlas>();
 			m_uiAltas.GetComponent<UIAtlas>().spriteMaterial=m;
 		}
-		m_uiAltas.GetComponent<UIAtlas>().spriteMaterial.mainTexture=www.texture;
+		Texture2D tex=www.texture;
+		m_uiAltas.GetComponent<UIAtlas>().spriteMaterial.mainTexture=tex;
 		UIAtlas.Sprite sprite=new UIAtlas.Sprite();
-		sprite.name=www.texture.name;
+		sprite.name=tex.name;
 		// Inner and outer cover the whole texture. A 128x128 image gives x=0, y=0, width=128,
 		// height=128, and all four borders come out as 0.
-		sprite.outer=sprite.inner=new Rect(0,0,www.texture.width,www.texture.height);
+		sprite.outer=sprite.inner=new Rect(0,0,tex.width,tex.height);
 		// The atlas holds only one sprite at a time, so each new load replaces the previous
 		// portrait.
 		m_uiAltas.GetComponent<UIAtlas>().spriteList.Clear();
@@ -1009,7 +1009,7 @@ public class UIManager: MonoBehaviour {
 		m_uiAltas.GetComponent< UIAtlas>().spriteList.Add(addSprite);
 		print("huangdi  aaa  "+m_uiAltas.GetComponent<UIAtlas>().spriteList.Count);
 		m_uiSprite.atlas=m_uiAltas.GetComponent<UIAtlas>();
-		m_uiSprite.spriteName=www.texture.name;
+		m_uiSprite.spriteName=tex.name;
 		isGetData=true;
 	}
 	
