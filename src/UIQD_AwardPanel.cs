@@ -53,6 +53,7 @@ public class UIQD_AwardPanel : UIGamePanelBase
     {
         // The last day of the month is the full-attendance box; its rewards are stored under ID
         // 28, so ID is remapped before lookup.
+        int day = ID;
         if (ID == System.DateTime.DaysInMonth(System.DateTime.Now.Year,System.DateTime.Now.Month) )
         {
             ID = 28;
@@ -66,7 +67,7 @@ public class UIQD_AwardPanel : UIGamePanelBase
 
         // isGet follows IsCanGetAward: 0 means not yet claimed, and only then can AskGetAward send
         // a claim.
-        isGet = UIMainMenu_QianDao.Instance.IsCanGetAward(ID);
+        isGet = UIMainMenu_QianDao.Instance.IsCanGetAward(day);
 
         UpdateList();
     }
