@@ -36,7 +36,8 @@ public class UISC_ChongZhiLiBao : UIGamePanelBase
 
         m_goods = GameData.GetInstance().GetGoosListForType(1);
 
-        m_objs = new List<GameObject>();
+        if (m_objs == null)
+            m_objs = new List<GameObject>();
     }
 
     public override void OnActivePanel()
