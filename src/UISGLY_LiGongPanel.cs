@@ -55,11 +55,11 @@ public class UISGLY_LiGongPanel : UIGamePanelBase
          kjCount = int.Parse(info[6]);
          max = max + kjCount;
 
+         m_CurliguanItem.Clear();
          for (int i = 0; i < max; i++)
          {
              m_liguanItem[i].SetActive(true);
-             // The current list is never cleared, so repeated activations append again; only the
-             // first max entries hold this refresh.
+             // The current list is rebuilt on each activation and holds only this refresh.
              m_CurliguanItem.Add(m_liguanItem[i]);
          }
          
