@@ -90,7 +90,7 @@ public class UIYXD_LZ_DuiZhan : UIGamePanelBase {
                 // four-entry skill arrays. Both skill lists need at least four entries.
                 if (changeCount == 8 || temp_e_Bloods == 0 || temp_m_Bloods == 0)
                 {
-                    // Reset so that a later duel starts its count from zero.
+                    // Reset so that a later duel starts a fresh count.
                     changeCount = 0;
                     if (ps == 12)
                     {
@@ -292,6 +292,8 @@ public class UIYXD_LZ_DuiZhan : UIGamePanelBase {
     public void ShowSkills()
     {
         showIndex = 0;
+        // The opening play counts as the first exchange.
+        changeCount = 1;
 
         // es is forced to 0, so the enemy always opens and the es == 1 branch never runs.
         es = 0;
