@@ -363,8 +363,8 @@ public class UIYXD_LunZhanPanel : UIGamePanelBase
     private PairData ExtractLianShenAward()
     {
         PairData bean = new PairData();
-        int i1 = 0;
         int ran = UnityEngine.Random.Range(1, 3);
+        int i1 = ran;
         int[] nums1 = { 20, 40, 60, 80,120 };
         int[] nums2 = { 10, 30,50, 80,100 };
         int numDef = 0;
