@@ -27,7 +27,7 @@ public class Ugui_Calendar : MonoBehaviour
 
     private void setInfoToItem()
     {
-        int start = date.Day;
+        int start = (int)new DateTime(date.Year, date.Month, 1).DayOfWeek;
         int daysOfMonth = getDaysOfMonth(date.Month, date.Year);
         int lastDaysOfMonth = getDaysOfMonth(_month == 1 ? 12 : _month - 1, _month == 1 ? _year - 1 : _year);
         Array array = itemList.ToArray();
