@@ -200,12 +200,6 @@ int dcID;
 			m_consume.text = "(等级已达上限)";
 			jindutiao.value = 1;
 			btn_chl.SetActive(true);
-			if(mDaChen.level == 170)
-			{
-				btn_chl.SetActive(false);
-				UIManager.Instance.ActiveMsgBox();
-				FindObjectOfType<UIMsgTipBox>().SetInfo("银两不足");
-			}
 			btn_sj.SetActive(false);
 			btn_peidian.SetActive(false);
 		}		
