@@ -32,14 +32,14 @@ public class UiSlotFBDuiHuan : MonoBehaviour
         itemId= id;
         if (ps == 17)
         {
-            // Ids 201 to 216 are treasures. rawId 1 to 16 divided by 4 gives the category. For
+            // Ids 201 to 216 are treasures. rawId 1 to 16, less one, divided by 4 gives the category. For
             // example id 205 gives rawId 5 and category 1 (农业), while id 216 gives rawId 16 and
-            // category 4, which matches no branch and leaves t empty.
+            // category 3 (军事).
             if (id > 200 && id <= 216)
             {
                 string t = string.Empty;
                 int rawId = id - 200;
-                int cendor = rawId / 4;
+                int cendor = (rawId - 1) / 4;
                 if (cendor == 0)
                 {
                     t = "商业";
