@@ -8,6 +8,7 @@ public class UiSlotFeizi : MonoBehaviour
     public GameObject m_mask;    //全局遮罩
     public GameObject tip_lgz;
     private int m_IconID;
+    private int m_Tag;
     void Awake()
     {
         
@@ -22,7 +23,7 @@ public class UiSlotFeizi : MonoBehaviour
         if (m_IconID != 0)
         {
 
-            FeiZi tmp = GameMain.GetInstance().Me.GetMyFeiZiForTag(m_IconID);
+            FeiZi tmp = GameMain.GetInstance().Me.GetMyFeiZiForTag(m_Tag);
             string[] tmpArry = tmp.headState.Split(',');
 
             // The portrait key is headId + "-1", and the second field of headState picks the
@@ -45,6 +46,7 @@ public class UiSlotFeizi : MonoBehaviour
     public void SetInfo(int index)
     {
         tip_lgz.SetActive(false);
+        m_Tag = index;
         FeiZi tmp = GameMain.GetInstance().Me.GetMyFeiZiForTag(index);
         if (tmp != null)
         {
