@@ -51,6 +51,14 @@ public class UiSlotFengGuan : MonoBehaviour
             status_curr = GameData.GetInstance().GetDaChenStatus(mDachen.guanzhi+1);
         }
 
+        if (status_curr == null)
+        {
+            jindutiao.GetComponent<UISlider>().value = 1f;
+            value.text = "" + mDachen.gongxun;
+            btn_fj.SetActive(false);
+            return;
+        }
+
         // The slider is capped at 1, but the label still shows the raw ratio. For example 150 of
         // 100 shows a full bar and "150/100".
         float temp = (float)(mDachen.gongxun)/(float)status_curr.condition;
