@@ -89,6 +89,8 @@ public class UiSlotHdItem : MonoBehaviour
         // endTime is compared with the device's local clock, so the countdown depends on the local
         // time setting.
         delt = (int)(end - now).TotalSeconds;
+        isCan = true;
+        cont = 0;
         hdTime.gameObject.SetActive(true);
     }
 
