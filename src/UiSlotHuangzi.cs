@@ -158,6 +158,8 @@ public class UiSlotHuangzi : MonoBehaviour {
         }
         else
         {
+            this.isWaiting = false;
+            this.contDown = 0.0f;
             this.m_name.text = mHuangZi.name;
             this.m_headId = mHuangZi.head_id;
             this.head.spriteName = mHuangZi.sex + "_" + 1 + "_" + mHuangZi.head_id;
