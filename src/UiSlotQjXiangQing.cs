@@ -29,6 +29,9 @@ public class UiSlotQjXiangQing : MonoBehaviour {
 		// Amounts from 10^4 to 10^8 are divided by 10^4 and marked 万. 1234567 shows as 123万, and
 		// 5000 as 5千.
 		int temp = GetDanWei(mPlayer.todayConsume);
+		if(mPlayer.todayConsume>0 && mPlayer.todayConsume<1000){
+			temp=0;
+		}
 		int tempValue = (int)(Mathf.Pow(10,temp));
 		string tempStr = GetDanWeiToString(tempValue);
 		if(temp>=4 && temp <=8){
@@ -39,6 +42,9 @@ public class UiSlotQjXiangQing : MonoBehaviour {
 		todayConsume.text=tempInt+tempStr;
 		
 		temp = GetDanWei(mPlayer.totalConsume);
+		if(mPlayer.totalConsume>0 && mPlayer.totalConsume<1000){
+			temp=0;
+		}
 		tempValue = (int)(Mathf.Pow(10,temp));
 		tempStr = GetDanWeiToString(tempValue);
 		if(temp>=4 && temp <=8){
