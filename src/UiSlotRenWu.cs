@@ -78,7 +78,7 @@ public class UiSlotRenWu : MonoBehaviour
 		rw_requieValue.text = jdvalue + "/" + mTask.value;
 		int labIndex = 0;
 		// reward and awardNum are parallel comma lists, and "0" means no item rewards. Each item
-		// goes into the slot at its own list position. labIndex counts the shown items so the
+		// goes into the slot at its own list position. labIndex moves past the last shown item so the
 		// fixed rewards below start after them.
 		if(!mTask.reward.Equals("0"))
 		{
@@ -93,7 +93,7 @@ public class UiSlotRenWu : MonoBehaviour
 					rw_reward[i].spriteName = "" + item.iconId;
 					
 					rw_reward[i].gameObject.SetActive(true);
-					labIndex++;
+					labIndex = i + 1;
 				}
 			}
 		}
@@ -213,7 +213,7 @@ public class UiSlotRenWu : MonoBehaviour
 					rw_reward[i].spriteName = "" + item.iconId;
 					
 					rw_reward[i].gameObject.SetActive(true);
-					labIndex++;
+					labIndex = i + 1;
 				}
 			}
 		}
@@ -313,7 +313,7 @@ public class UiSlotRenWu : MonoBehaviour
 					rw_reward[i].spriteName = "" + item.iconId;
 					
 					rw_reward[i].gameObject.SetActive(true);
-					labIndex++;
+					labIndex = i + 1;
 				}
 			}
 		}
