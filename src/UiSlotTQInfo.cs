@@ -16,6 +16,7 @@ public class UiSlotTQInfo : MonoBehaviour
 	[HideInInspector]
 	public HuangZi mHz;
 	private int fy;
+	private int pId;
 
 	[HideInInspector]
 	public int myHZID;
@@ -53,7 +54,7 @@ public class UiSlotTQInfo : MonoBehaviour
 		playerHZid = oHz.temp.id;
 		playerName = oHz.fatherName;
 
-		int pId = 0;
+		pId = 0;
 		if(mHz.juewei == 15 ||mHz.juewei == 16 
 		   ||mHz.juewei == 22 ||mHz.juewei == 23)
 		{
@@ -77,8 +78,8 @@ public class UiSlotTQInfo : MonoBehaviour
 
 	public void AskLianYin()
 	{
-		int num = GameMain.GetInstance().Me.GetNumOfProp(43);
-		// Opens the selection only if the player holds item 43 or has at least 18 gold.
+		int num = GameMain.GetInstance().Me.GetNumOfProp(pId);
+		// Opens the selection only if the player holds the rank's cost item or has at least 18 gold.
 		if(num > 0 || GameMain.GetInstance().Me.m_Gold >= 18)
 		{
 			UILFD_InfoList.Instance.targerObj = gameObject;
