@@ -35,7 +35,8 @@ public class ttz : MonoBehaviour
     {
         WWW www = new WWW("http://resources.example:8080/HuangDi/Resources.zip");
         yield return www;
-        writeFile(www.bytes, Application.persistentDataPath + "/Resources_" + M_versionID + ".zip");
+        if (string.IsNullOrEmpty(www.error) && www.bytes != null && www.bytes.Length > 0)
+            writeFile(www.bytes, Application.persistentDataPath + "/Resources_" + M_versionID + ".zip");
         UnZipFile(Application.persistentDataPath + "/Resources_" + M_versionID + ".zip");
     }
 

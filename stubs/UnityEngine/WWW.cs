@@ -16,6 +16,7 @@ namespace UnityEngine
         readonly string m_Url;
         volatile bool m_Done;
         byte[] m_Bytes = new byte[0];
+        string m_Error;
         Texture2D m_Texture;
 
         public WWW(string url)
@@ -35,9 +36,10 @@ namespace UnityEngine
                 else
                     data = s_Http.GetByteArrayAsync(m_Url).GetAwaiter().GetResult();
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 data = null;
+                m_Error = e.Message;
             }
             m_Bytes = data ?? new byte[0];
             m_Done = true;
@@ -46,6 +48,12 @@ namespace UnityEngine
         public bool isDone
         {
             get { return m_Done; }
+        }
+
+        // null when the download succeeded.
+        public string error
+        {
+            get { return m_Error; }
         }
 
         public byte[] bytes
