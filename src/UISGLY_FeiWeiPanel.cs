@@ -53,8 +53,8 @@ public class UISGLY_FeiWeiPanel : UIGamePanelBase
         m_PanelPosition[0] = (int)m_template.gameObject.transform.localPosition.y;
         int lastChildIndex = m_template.transform.parent.childCount;
 
-        // The head list is new per refresh but shared across rows, so each row receives the heads
-        // of all earlier ranks too.
+        // The head list is new per refresh and shared across rows; UiSlotFeiWei.SetInfo clears it
+        // after each row, so each row receives only the heads of its own rank.
         m_feizi_head_data = new ArrayList();
 
         if ((lastChildIndex - 1) < 9)
