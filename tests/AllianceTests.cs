@@ -39,7 +39,8 @@ public class AllianceTests
 	}
 
 	// L1: no alliance yet: the join screen with its countdown; a search without an id asks for one, for a
-	// missing id shows the code's message, a found one its row; creating without a name is refused, then creates; the ranking lists alliances.
+	// missing id shows the code's message, a found one its row; creating without a name is refused, then
+	// creates; the ranking lists alliances.
 	[Fact]
 	public void L1_JoinSearchCreateAndRanking()
 	{
