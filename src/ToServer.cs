@@ -30,7 +30,7 @@ public class ToServer
     public void AskLogin(string Account, string PassWord)
     {
         string mURL = "http://" + ServerHost + "/HuangDi/LoginRelated.do?ErrorCode=" + 1 + "&account="
-        + WWW.EscapeURL(Account) + "&password=" + PassWord;
+        + WWW.EscapeURL(Account) + "&password=" + WWW.EscapeURL(PassWord);
         UIManager.Instance.NetAsk(mURL);
     }
     /// <summary>
@@ -61,7 +61,7 @@ public class ToServer
     public void AskRegister(string Account, string PassWord)
     {
         string mURL = "http://" + ServerHost + "/HuangDi/LoginRelated.do?ErrorCode=" + 4 + "&account="
-            + WWW.EscapeURL(Account) + "&password=" + PassWord;
+            + WWW.EscapeURL(Account) + "&password=" + WWW.EscapeURL(PassWord);
         UIManager.Instance.NetAsk(mURL);
     }
 

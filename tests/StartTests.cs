@@ -65,8 +65,8 @@ public class StartTests
 		}
 	}
 
-	// X3: account and password where the code takes them: an empty field shows its box; a reply with no
-	// name opens character creation, whose reply enters the game.
+	// X3: account and password where the code takes them: an empty field shows its box; the password goes out
+	// URL-encoded; a reply with no name opens character creation, whose reply enters the game.
 	[Fact]
 	public void AccountLoginAndCreatePlayer()
 	{
@@ -83,8 +83,8 @@ public class StartTests
 				game.Reply(1, File.ReadAllText(Path.Combine(game.Replies, "1.json")).Replace("示例帝", ""));
 				game.Reply(108, "{\"ErrorCode\":\"109\",\"PlayerName\":\"新帝\",\"sex\":\"1\"}");
 				game.Run("type input_account a1");
-				game.Run("type input_password p1");
-				game.Run("click btn_login");
+				game.Run("type input_password p&1");
+				Assert.Contains("&password=p%261", game.Logged("click btn_login"));
 				Assert.True(game.Find<loginManage>().createPlayerInfo.activeSelf);
 				game.Run("type input_name 新帝");
 				game.Run("click btn_nan");
