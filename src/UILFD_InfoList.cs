@@ -129,9 +129,10 @@ public class UILFD_InfoList : UIGamePanelBase
         }
         else
         {
-            // Too few rows: fill the pool, recording in t1/t2 the heir and proposal where it ran
-            // out, then create rows for the remainder.
+            // Too few rows: fill the pool, recording in t1/t2 the heir and the next proposal where
+            // it ran out (head: that heir's header is still to come), then create rows for the remainder.
             int t1 = 0, t2 = 0;
+            bool head = true;
             int ij;
             for (int i = 0; i < m_objs.Count; i = ij)
             {
@@ -148,11 +149,12 @@ public class UILFD_InfoList : UIGamePanelBase
                             m_objs[ij].GetComponent<UiSlotTiQinItem>().SetInfo(true, GameMain.GetInstance().Me.m_huangziList[j].id, GameMain.GetInstance().Me.m_huangziList[j], tFz.name);
                             m_objs[ij].SetActive(true);
                             ij++;
+                            head = false;
                         }
                         t2 = 0;
-                        for (int k = 0; k < tList.Count; k++)
+                        for (int k = 0; k < tList.Count && ij < m_objs.Count; k++)
                         {
-                            t2 = k;
+                            t2 = k + 1;
 
                             m_objs[ij].GetComponent<UiSlotTiQinItem>().SetInfo(false, GameMain.GetInstance().Me.m_huangziList[j].id, tList[k].temp, tList[k].fatherName);
                             m_objs[ij].SetActive(true);
@@ -168,6 +170,7 @@ public class UILFD_InfoList : UIGamePanelBase
                             break;
                         }
                     }
+                    i = ij;
                 }
             }
 
@@ -176,9 +179,9 @@ public class UILFD_InfoList : UIGamePanelBase
                 List<HZMarryInfo> tList = GetCanMarryHuangzi(GameMain.GetInstance().Me.m_huangziList[k]);
                 if (tList.Count > 0)
                 {
-                    // A header is created only when resuming at the start of an heir's list; t2 is
-                    // cleared after the first heir so later heirs start fresh.
-                    if (t2 == 0)
+                    // A header is created unless the pool already shows it; t2 and head are reset
+                    // after the first heir so later heirs start fresh.
+                    if (head)
                     {
                         GameObject tmp = UIManager.Instance.AddItem2Grid(m_template,true);
                         FeiZi tFz = GameMain.GetInstance().Me.GetMyFeiZi(GameMain.GetInstance().Me.m_huangziList[k].motherId);
@@ -193,13 +196,14 @@ public class UILFD_InfoList : UIGamePanelBase
                     }
                 }
                 t2 = 0;
+                head = true;
             }
         }
     }
 
     /// <summary>
-    /// Refusal entries are split on ',' into sender name, heir id, then a refused-id list. Because
-    /// that list is also comma-split, only infos[2] is ever read from it.
+    /// Refusal entries are split on ',' into sender name, heir id, then the refused ids, each read
+    /// from infos[2] on.
     /// </summary>
     public bool IsInRefuseList(string name, int hzID, int mHZid)
     {
@@ -212,10 +216,9 @@ public class UILFD_InfoList : UIGamePanelBase
                 // false.
                 if (!string.Empty.Equals(infos[2]))
                 {
-                    string[] ids = infos[2].Split(',');
-                    for (int j = 0; j < ids.Length; j++)
+                    for (int j = 2; j < infos.Length; j++)
                     {
-                        if (int.Parse(ids[j]) == mHZid)
+                        if (int.Parse(infos[j]) == mHZid)
                         {
                             return true;
                         }
