@@ -236,8 +236,8 @@ public class mainManage : UIGamePanelBase
 
     public void SwitchPosition()
     {
-        // Maps the spring target to a page: above -300 is 0, -300 to -800 is 1, -800 to -950 is 2.
-        // Exactly -300 or -800, or anything at or below -950, leaves the index unchanged.
+        // Maps the spring target to a page: above -300 is 0, -300 to -800 is 1, below -800 is 2.
+        // Exactly -300 or -800 leaves the index unchanged.
         int x = (int)mainView.GetComponent<SpringPanel>().target.x;
         if (x > -300)
         {
@@ -247,7 +247,7 @@ public class mainManage : UIGamePanelBase
         {
             m_currMainIndex = 1;
         }
-        else if (x < -800 && x > -950)
+        else if (x < -800)
         {
             m_currMainIndex = 2;
         }

@@ -53,6 +53,11 @@ public class MainScreenTests
 			game.Run("click arrow_left");
 			Assert.Equal(-540f, Main.mainView.GetComponent<SpringPanel>().target.x);
 			Assert.True(Main.arrow_left.activeSelf && Main.arrow_right.activeSelf);
+			// A drag that springs onto the third page: the left arrow then goes back to the second.
+			SpringPanel.Begin(Main.mainView, new Vector3(-1080, 0, 0), 540);
+			game.Run("frames 1");
+			game.Run("click arrow_left");
+			Assert.Equal(-540f, Main.mainView.GetComponent<SpringPanel>().target.x);
 
 			Assert.True(Main.btn_shouChong.activeSelf);
 			game.Run("click btn_shouChong");
