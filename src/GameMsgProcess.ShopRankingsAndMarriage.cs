@@ -302,6 +302,11 @@ public partial class GameMsgProcess : MonoBehaviour
         UILM_FuBenPanel.Instance.shanghai = int.Parse((string)jd["shz"]);
         UILM_FuBenPanel.Instance.gainContribute = int.Parse((string)jd["gainValue"]);
         GameMain.GetInstance().Me.m_tbCount = long.Parse ((string)jd["solider"]);
+        if (UILM_FuBenPanel.Instance.resultPanel.activeSelf)
+        {
+            UILM_FuBenPanel.Instance.ShowResultPanel();
+            UILM_FuBenPanel.Instance.UpdateBloodsInfo();
+        }
     }
 
     void doZhanSunResult(string str)

@@ -343,8 +343,8 @@ public class UILM_FuBenPanel : UIGamePanelBase
                 bg_combatAbility.SetActive(false);
                 bossName.gameObject.SetActive(false);
                 isPlay = true;
-                // The animation starts before the request is sent. The result values read at the
-                // end are whatever is in shanghai and gainContribute by then.
+                // The animation starts before the request is sent. The result shows shanghai and
+                // gainContribute at its end, and again when a later reply brings this fight's.
                 ToServer.GetInstance().AskKaiZhanLmfb(dcId, this.bossId);
             }
             else

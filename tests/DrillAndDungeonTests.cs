@@ -115,7 +115,6 @@ public class DrillAndDungeonTests
 			game.Reply(362, Reply("363", ",\"fbInfo\":" + S("[\"1,2500,1,示例帝,0\",\"2,0,1,龙帝,1\",\"4,0,0,,0\"]")));
 			game.Run("call UILM_FuBenPanel AskCombat");
 			game.Run("frames 10");
-			// The result panel reads the damage held when the 0.2 s attack ends, whether the reply came by then or not.
 			Assert.Contains("sh \"您对2级副本BOSS造成了\\n\\n", game.Run("show"));
 			Assert.Equal(1827, UILM_FuBenPanel.Instance.shanghai);
 			Assert.Equal(15000, GameMain.GetInstance().Me.m_tbCount);
