@@ -130,7 +130,8 @@ public class UILFD_InfoList : UIGamePanelBase
         else
         {
             // Too few rows: fill the pool, recording in t1/t2 the heir and the next proposal where
-            // it ran out (head: that heir's header is still to come), then create rows for the remainder.
+            // it ran out (head: that heir's header is still to come), then create rows for the
+            // remainder.
             int t1 = 0, t2 = 0;
             bool head = true;
             int ij;
